@@ -1,0 +1,10 @@
+namespace SMSPanel.Domain.Models
+{
+    /// <summary>
+    /// Process-wide switch for verbose logging, shared by all requests.
+    /// </summary>
+    public static class LogHelper
+    {
+        public static bool VerboseLogIsActive { get; set; }
+    }
+}
