@@ -117,10 +117,10 @@ namespace SMSPanel.Service.Concrete
                 return;
 
             // The IP is written both as a setting value and as a valid-IP row.
-            SettingValueRepository.AddOrUpdate(sectionId: user.ID, orgName: "Public",
-                name: "UserValidLoginIp", value: ip);
+            SettingValueRepository.AddOrUpdate(userId: user.ID, section: "Public",
+                key: "UserValidLoginIp", value: ip);
 
-            SettingRepository.InsertUserValidIp(sectionId: user.ID, ip: ip);
+            SettingRepository.InsertUserValidIp(userId: user.ID, ips: ip);
         }
         private void SendSms(string toNumber, string content, User user)
         {

@@ -151,7 +151,7 @@ namespace SMSPanel.Service.Concrete
                 string simCardUser = string.Empty;
                 string simCardPassword = string.Empty;
 
-                var setting = _settingRepository.GetCandooSetting(smsSettingOwner, tracking: true);
+                var setting = _settingRepository.GetCandooSetting(smsSettingOwner, fromCache: true);
                 bool isVip = false;
 
                 // The VIP path for faster delivery applies only to SimCard boxes sent through the
@@ -328,7 +328,7 @@ namespace SMSPanel.Service.Concrete
                 string simCardUser = string.Empty;
                 string simCardPassword = string.Empty;
 
-                var setting = _settingRepository.GetCandooSetting(smsSettingOwner, tracking: true);
+                var setting = _settingRepository.GetCandooSetting(smsSettingOwner, fromCache: true);
                 bool isVip = false;
 
                 // Unlike the list-based method, this one checks the VIP prefix for every SimCard

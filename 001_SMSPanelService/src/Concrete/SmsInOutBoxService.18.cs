@@ -258,7 +258,7 @@ namespace SMSPanel.Service.Concrete
                         smsInfo.SmsOutboxSimCardSmsProvider = simCardSmsProvider;
                         smsInfo.SmsOutboxSimCardSmsGatewayDeviceNumber = smsGatewayDeviceNumber;
                         var topParent = _userRepository.GetTopParent(smsInfo.SmsOutboxCreatorUserId);
-                        var newsLine = _settingRepository.GetValue(topParent, "NewsSend", "NewsLineNumber");
+                        var newsLine = _settingRepository.GetValue(topParent, "NewsSend", "NewsLineNumber", "");
                         if (newsLine.StartsWith("1000"))
                         {
                             smsInfo.vNumber = newsLine;

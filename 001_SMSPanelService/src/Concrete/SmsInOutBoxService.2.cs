@@ -353,7 +353,7 @@ namespace SMSPanel.Service.Concrete
                         smsInfo.SmsOutboxSimCardSmsGatewayDeviceNumber = smsGatewayDeviceNumber;
 
                         var parentUserId = _userRepository.GetTopParent(smsInfo.SmsOutboxCreatorUserId);
-                        var newsLineNumber = _settingRepository.GetValue(parentUserId, "NewsSend", "NewsLineNumber");
+                        var newsLineNumber = _settingRepository.GetValue(parentUserId, "NewsSend", "NewsLineNumber", "");
                         // The line prefix picks the gateway: 1000 lines go through the parent's
                         // Rahyab setting and 5000 lines through Armaghan. Any other prefix sends
                         // nothing.

@@ -500,7 +500,7 @@ namespace SMSPanel.Service.Concrete
             int topParentId = _userRepository.GetTopParent(userId);
             SmsOperatorSetting setting = new SmsOperatorSetting()
             {
-                SlsSetting = _settingRepository.GetSlsSetting(topParentId, zeroPrefix: true)
+                SlsSetting = _settingRepository.GetSlsSetting(topParentId, fromCache: true)
             };
             List<string> targetNumbers = new List<string>();
 

@@ -164,7 +164,7 @@ namespace SMSPanel.Service.Concrete
             {
                 errorMessage = String.Empty;
 
-                var deliveryReportSetting = _settingRepository.GetDeliveryReportSetting();
+                var deliveryReportSetting = _settingRepository.GetDeliveryReportSetting(1);
                 if (QuickLog.VerboseLog)
                 {
 
@@ -447,7 +447,7 @@ namespace SMSPanel.Service.Concrete
             try
             {
 
-                var deliveryReportSetting = _settingRepository.GetDeliveryReportSetting();
+                var deliveryReportSetting = _settingRepository.GetDeliveryReportSetting(1);
 
                 var forceAccessToGetDelivery =
                     _userRepository.UserHasForceAccessToGetDelivery(smsInOutBox.Users_ID_Creator);

@@ -21,7 +21,7 @@ namespace SMSPanel.Domain.Concrete
     /// one section for one user and maps known keys onto a typed object. Missing keys leave that
     /// property at its default.
     /// </summary>
-    public class EFSettingRepository : EFRepository<Setting>, ISettingRepository
+    public partial class EFSettingRepository : EFRepository<Setting>, ISettingRepository
     {
         public EFSettingRepository(ISmsPanelContext smsPanelContext)
             : base(smsPanelContext)
@@ -31,8 +31,6 @@ namespace SMSPanel.Domain.Concrete
 
         public string GetValue(int userId, string section, string key, string defaultValue)
         {
-            defaultValue = "9999999";
-
             SqlParameter usersIdParameter = new SqlParameter { ParameterName = "userId", Value = userId };
             
             SqlParameter sectionParameter = new SqlParameter { ParameterName = "section", Value = section };
@@ -91,7 +89,7 @@ namespace SMSPanel.Domain.Concrete
                 .Where(x => x.Setting.Section == "AdminPanel" && x.Users_ID == userId);
 
             var settingValuesext =
-                settingValues.Select(x => new KeyValuePair<string, string>(x.Setting.Key, x.Value)).ToList();
+                settingValues.AsEnumerable().Select(x => new KeyValuePair<string, string>(x.Setting.Key, x.Value)).ToList();
            
             var defaultNumber = settingValuesext.FirstOrDefault(x => x.Key == "DefaultNumber");
             if (defaultNumber != null)
@@ -157,7 +155,7 @@ namespace SMSPanel.Domain.Concrete
             KeyValuePair<string, string> settingValue;
 
             var settingValuesext =
-                settingValues.Select(x => new KeyValuePair<string, string>(x.Setting.Key, x.Value)).ToList();
+                settingValues.AsEnumerable().Select(x => new KeyValuePair<string, string>(x.Setting.Key, x.Value)).ToList();
 
             settingValue = settingValuesext.FirstOrDefault(x => x.Key == "UserId");
             if (settingValue != null && !string.IsNullOrEmpty(settingValue.Value))
@@ -211,7 +209,7 @@ namespace SMSPanel.Domain.Concrete
             KeyValuePair<string, string> settingValue;
 
             var settingValuesext =
-                settingValues.Select(x => new KeyValuePair<string, string>(x.Setting.Key, x.Value)).ToList();
+                settingValues.AsEnumerable().Select(x => new KeyValuePair<string, string>(x.Setting.Key, x.Value)).ToList();
 
             settingValue = settingValuesext.FirstOrDefault(x => x.Key == "User");
             if (settingValue != null && !string.IsNullOrEmpty(settingValue.Value))
@@ -265,7 +263,7 @@ namespace SMSPanel.Domain.Concrete
             KeyValuePair<string, string> settingValue;
 
             var settingValuesext =
-                settingValues.Select(x => new KeyValuePair<string, string>(x.Setting.Key, x.Value)).ToList();
+                settingValues.AsEnumerable().Select(x => new KeyValuePair<string, string>(x.Setting.Key, x.Value)).ToList();
 
             settingValue = settingValuesext.FirstOrDefault(x => x.Key == "BatchId");
             if (settingValue != null)
@@ -350,7 +348,7 @@ namespace SMSPanel.Domain.Concrete
                 .Where(x => x.Setting.Section == "Magfa" && x.Users_ID == userId);
 
             var settingValuesext =
-               settingValues.Select(x => new KeyValuePair<string, string>(x.Setting.Key, x.Value)).ToList();
+               settingValues.AsEnumerable().Select(x => new KeyValuePair<string, string>(x.Setting.Key, x.Value)).ToList();
 
             var keyValuePair = settingValuesext.FirstOrDefault(x => x.Key == "DefaultNumber");
             if (keyValuePair != null)
@@ -408,7 +406,7 @@ namespace SMSPanel.Domain.Concrete
                 .Where(x => x.Setting.Section == "SendSetting" && x.Users_ID == userId);
 
             var settingValuesext =
-               settingValues.Select(x => new KeyValuePair<string, string>(x.Setting.Key, x.Value)).ToList();
+               settingValues.AsEnumerable().Select(x => new KeyValuePair<string, string>(x.Setting.Key, x.Value)).ToList();
 
             KeyValuePair<string, string> settingValue;
 
@@ -471,7 +469,7 @@ namespace SMSPanel.Domain.Concrete
             KeyValuePair<string, string> settingValue;
 
             var settingValuesext =
-               settingValues.Select(x => new KeyValuePair<string, string>(x.Setting.Key, x.Value)).ToList();
+               settingValues.AsEnumerable().Select(x => new KeyValuePair<string, string>(x.Setting.Key, x.Value)).ToList();
 
             settingValue = settingValuesext.FirstOrDefault(x => x.Key == "DefaultNumber");
             if (settingValue != null)
@@ -550,7 +548,7 @@ namespace SMSPanel.Domain.Concrete
                 .Where(x => x.Setting.Section == "SMSInBox" && x.Users_ID == userId);
 
             var settingValuesext =
-               settingValues.Select(x => new KeyValuePair<string, string>(x.Setting.Key, x.Value)).ToList();
+               settingValues.AsEnumerable().Select(x => new KeyValuePair<string, string>(x.Setting.Key, x.Value)).ToList();
 
             KeyValuePair<string, string> settingValue =
                 settingValuesext.FirstOrDefault(x => x.Key == "DisplayListAsc");
@@ -704,7 +702,7 @@ namespace SMSPanel.Domain.Concrete
                 .Where(x => x.Setting.Section == "DeliveryReport" && x.Users_ID == userId);
 
             var settingValuesext =
-               settingValues.Select(x => new KeyValuePair<string, string>(x.Setting.Key, x.Value)).ToList();
+               settingValues.AsEnumerable().Select(x => new KeyValuePair<string, string>(x.Setting.Key, x.Value)).ToList();
 
             KeyValuePair<string, string> settingValue = settingValuesext.FirstOrDefault(x => x.Key == "LimitationIsActive");
 
@@ -776,7 +774,7 @@ namespace SMSPanel.Domain.Concrete
                 .Where(x => x.Setting.Section == "ResponsiblePost" && x.Users_ID == userId);
 
             var settingValuesext =
-               settingValues.Select(x => new KeyValuePair<string, string>(x.Setting.Key, x.Value)).ToList();
+               settingValues.AsEnumerable().Select(x => new KeyValuePair<string, string>(x.Setting.Key, x.Value)).ToList();
 
             KeyValuePair<string, string> settingValue = settingValuesext.FirstOrDefault(x => x.Key == "DefaultTicketPostId");
             if (settingValue != null)
@@ -885,7 +883,7 @@ namespace SMSPanel.Domain.Concrete
             KeyValuePair<string, string> settingValue;
 
             var settingValuesext =
-               settingValues.Select(x => new KeyValuePair<string, string>(x.Setting.Key, x.Value)).ToList();
+               settingValues.AsEnumerable().Select(x => new KeyValuePair<string, string>(x.Setting.Key, x.Value)).ToList();
 
             settingValue = settingValuesext.FirstOrDefault(x => x.Key == "DefaultGroupForAutomaticRegistration");
             if (settingValue != null)
@@ -912,7 +910,7 @@ namespace SMSPanel.Domain.Concrete
                 .Where(x => x.Setting.Section == "SendSmsGlobal" && x.Users_ID == userId);
 
             var settingValuesext =
-                settingValues.Select(x => new KeyValuePair<string, string>(x.Setting.Key, x.Value)).ToList();
+                settingValues.AsEnumerable().Select(x => new KeyValuePair<string, string>(x.Setting.Key, x.Value)).ToList();
 
             KeyValuePair<string, string> settingValue;
 
@@ -953,7 +951,7 @@ namespace SMSPanel.Domain.Concrete
                 .Where(x => x.Setting.Section == "SimCard" && x.Users_ID == userId);
 
             var settingValuesext =
-                settingValues.Select(x => new KeyValuePair<string, string>(x.Setting.Key, x.Value)).ToList();
+                settingValues.AsEnumerable().Select(x => new KeyValuePair<string, string>(x.Setting.Key, x.Value)).ToList();
 
             // For 2201 these fixed values are set first, so the ArianTell keys read further down,
             // when present, override them.
@@ -1159,7 +1157,7 @@ namespace SMSPanel.Domain.Concrete
             KeyValuePair<string, string> settingValue;
 
             var settingValuesext =
-                settingValues.Select(x => new KeyValuePair<string, string>(x.Setting.Key, x.Value)).ToList();
+                settingValues.AsEnumerable().Select(x => new KeyValuePair<string, string>(x.Setting.Key, x.Value)).ToList();
 
 
             settingValue = settingValuesext.FirstOrDefault(x => x.Key == "Password");
@@ -1206,7 +1204,7 @@ namespace SMSPanel.Domain.Concrete
                 .Where(x => x.Setting.Section == "SmsOutBox" && x.Users_ID == userId);
 
             var settingValuesext =
-                settingValues.Select(x => new KeyValuePair<string, string>(x.Setting.Key, x.Value)).ToList();
+                settingValues.AsEnumerable().Select(x => new KeyValuePair<string, string>(x.Setting.Key, x.Value)).ToList();
 
             KeyValuePair<string, string> settingValue = settingValuesext.FirstOrDefault(x => x.Key == "DisableSendToTelecomBlackListFromSim");
 
@@ -1247,7 +1245,7 @@ namespace SMSPanel.Domain.Concrete
                 .Where(x => x.Setting.Section == "PhoneBook" && x.Users_ID == userId);
 
             var settingValuesext =
-                settingValues.Select(x => new KeyValuePair<string, string>(x.Setting.Key, x.Value)).ToList();
+                settingValues.AsEnumerable().Select(x => new KeyValuePair<string, string>(x.Setting.Key, x.Value)).ToList();
 
             KeyValuePair<string, string> settingValue = settingValuesext.FirstOrDefault(x => x.Key == "WelcomeSmsText");
 
