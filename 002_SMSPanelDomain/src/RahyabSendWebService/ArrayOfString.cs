@@ -1,0 +1,14 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace SMSPanel.Domain.RahyabSendWebService
+{
+    [GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
+    [Serializable]
+    [CollectionDataContract(Name = "ArrayOfString", Namespace = "http://tempuri.org/", ItemName = "string")]
+    public class ArrayOfString : List<string>
+    {
+    }
+}

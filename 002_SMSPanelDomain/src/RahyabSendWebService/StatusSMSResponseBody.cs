@@ -1,0 +1,22 @@
+using System.CodeDom.Compiler;
+using System.Diagnostics;
+using System.Runtime.Serialization;
+
+namespace SMSPanel.Domain.RahyabSendWebService
+{
+    [DebuggerStepThrough]
+    [GeneratedCode("System.ServiceModel", "4.0.0.0")]
+    [DataContract(Namespace = "http://tempuri.org/")]
+    public class StatusSMSResponseBody
+    {
+        [DataMember(EmitDefaultValue = false, Order = 0)]
+        public STC_SMSStatus[] StatusSMSResult;
+
+        [DataMember(EmitDefaultValue = false, Order = 1)]
+        public string strResultMessage;
+
+        public StatusSMSResponseBody()
+        {
+        }
+    }
+}
