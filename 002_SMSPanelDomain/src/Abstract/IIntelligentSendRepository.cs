@@ -95,7 +95,7 @@ namespace SMSPanel.Domain.Abstract
         /// Sends still waiting for cost calculation, fetched in batches of batchCount.
         /// </summary>
         IEnumerable<IntelligentSendWaitForClacCostList> GetWaitForClacCostList(int userId, int batchCount);
-        IEnumerable<IntelligentSendDetailListForCalcCost> GetDetailListForCalcCost(int id, int batchCount);
+        IEnumerable<Concrete.IntelligentSendDetailListForCalcCost> GetDetailListForCalcCost(int id, int batchCount);
 
         bool UpdateSimCardSmsProvider(int id, SimCardSmsProvider smsProvider);
 

@@ -13,7 +13,7 @@ using SMSPanel.Domain.Models;
 
 namespace SMSPanel.Domain.Concrete
 {
-    public class EFSmsTopicRepository : ISmsTopicRepository
+    public partial class EFSmsTopicRepository : ISmsTopicRepository
     {
         #region Implementation of ISmsTopicRepository
 
