@@ -322,13 +322,12 @@ namespace SMSPanel.Domain.RahyabSendWebService {
             return base.Channel.IsBlackList(request);
         }
         
-        public bool IsBlackList(string strServiceID, string strServiceToken, string strMobileNumber, ref string strResultMessage) {
+        public bool IsBlackList(string strServiceID, string strServiceToken, string strMobileNumber, out string strResultMessage) {
             IsBlackListRequest inValue = new IsBlackListRequest();
             inValue.Body = new IsBlackListRequestBody();
             inValue.Body.strServiceID = strServiceID;
             inValue.Body.strServiceToken = strServiceToken;
             inValue.Body.strMobileNumber = strMobileNumber;
-            inValue.Body.strResultMessage = strResultMessage;
             IsBlackListResponse retVal = ((SendWebServiceSoap)(this)).IsBlackList(inValue);
             strResultMessage = retVal.Body.strResultMessage;
             return retVal.Body.IsBlackListResult;
