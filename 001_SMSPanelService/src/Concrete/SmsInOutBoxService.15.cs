@@ -18,9 +18,7 @@ using System.Transactions;
 using System.Web.WebSockets;
 using Dapper;
 using SMSPanel.Domain.QueueModels;
-using SMSPanel.PMeliWebService;
 using SMSPanel.RPGWebService;
-using SMSPanel.SignalWebService;
 
 namespace SMSPanel.Service.Concrete
 {

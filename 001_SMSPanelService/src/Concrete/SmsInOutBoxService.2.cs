@@ -5,7 +5,6 @@ using System.Text.RegularExpressions;
 using Dapper;
 using SLS.SmartSms.Samples.Logic;
 using SMSPanel.ArianTellWebService;
-using SMSPanel.CandooWebService;
 using SMSPanel.Common;
 using SMSPanel.Common.Caching;
 using SMSPanel.Common.Enums;

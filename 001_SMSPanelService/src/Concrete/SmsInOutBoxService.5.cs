@@ -9,13 +9,11 @@ using SMSPanel.Domain.Enums;
 using SMSPanel.Domain.Models;
 using SMSPanel.Service.Abstract;
 using SMSPanel.Service.Models;
-using SMSPanel.Service.WebService;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Threading;
-using SMSPanel.CandooWebService.Data;
 using Slack.Services;
 
 namespace SMSPanel.Service.Concrete

@@ -15,12 +15,8 @@ using SMSPanel.Domain.Models;
 using SMSPanel.Service.Abstract;
 using SMSPanel.ArianTellWebService;
 using SMSPanel.ArmaghanWebService;
-using SMSPanel.CandooWebService;
 using SMSPanel.FanapWebService;
-using SMSPanel.HodHodWebService;
-using SMSPanel.PMeliWebService;
 using SMSPanel.RPGWebService;
-using SMSPanel.SignalWebService;
 using SMSPanel.ZarinCallWebService;
 
 

@@ -10,7 +10,6 @@ using SMSPanel.Domain.Concrete;
 using SMSPanel.Domain.Enums;
 using SMSPanel.Domain.Helpers;
 using SMSPanel.Domain.Models;
-using SMSPanel.PMeliWebService;
 using SMSPanel.Service.Abstract;
 using SMSPanel.ZarinCallWebService;
 using System;

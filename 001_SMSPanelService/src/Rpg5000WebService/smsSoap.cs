@@ -1,4 +1,5 @@
 namespace SMSPanel.Service.Rpg5000WebService {
+    using SMSPanel.RPGWebService.Rpg5000WebService;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(Namespace="http://srv-pardis.sms1000.ir/", ConfigurationName="Rpg5000WebService.smsSoap")]

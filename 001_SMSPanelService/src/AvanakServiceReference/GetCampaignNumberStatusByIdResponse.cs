@@ -1,0 +1,18 @@
+namespace SMSPanel.Service.AvanakServiceReference
+{
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName = "GetCampaignNumberStatusByIdResponse", WrapperNamespace = "http://tempuri.org/", IsWrapped = true)]
+    public class GetCampaignNumberStatusByIdResponse
+    {
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://tempuri.org/", Order = 0)]
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable = true)]
+        public System.Nullable<int> GetCampaignNumberStatusByIdResult;
+
+        public GetCampaignNumberStatusByIdResponse()
+        {
+        }
+    }
+}

@@ -1,0 +1,55 @@
+using System.Collections.Generic;
+using System.Configuration;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Text;
+using System.Threading.Tasks;
+using Newtonsoft.Json;
+
+namespace SMSPanel.ArmaghanWebService
+{
+    /// <summary>
+    /// Client of the Armaghan REST API. The base address is the "ArmaghanApiUrl" app setting and
+    /// the account's API key the "ArmaghanApiKey" app setting, sent as a bearer token.
+    /// </summary>
+    public class ArmaghanSmsManager
+    {
+        private const string ApiUrlSettingKey = "ArmaghanApiUrl";
+        private const string ApiKeySettingKey = "ArmaghanApiKey";
+
+        private static readonly HttpClient Client = new HttpClient();
+
+        /// <summary>
+        /// Asks for the delivery status of the given message ids with one JSON POST to
+        /// {ArmaghanApiUrl}/delivery. Ids the API does not know are missing from the answer; an
+        /// empty answer gives an empty list. A non-success HTTP status throws
+        /// HttpRequestException.
+        /// </summary>
+        public async Task<List<ArmaghanDeliveryModel>> GetDelivery(string[] messageIds)
+        {
+            using (var request = new HttpRequestMessage(HttpMethod.Post, GetSetting(ApiUrlSettingKey).TrimEnd('/') + "/delivery"))
+            {
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", GetSetting(ApiKeySettingKey));
+                request.Content = new StringContent(JsonConvert.SerializeObject(new { ids = messageIds }), Encoding.UTF8, "application/json");
+
+                using (var response = await Client.SendAsync(request).ConfigureAwait(false))
+                {
+                    response.EnsureSuccessStatusCode();
+                    var json = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
+                    return JsonConvert.DeserializeObject<List<ArmaghanDeliveryModel>>(json) ?? new List<ArmaghanDeliveryModel>();
+                }
+            }
+        }
+
+        private static string GetSetting(string key)
+        {
+            var value = ConfigurationManager.AppSettings[key];
+            if (string.IsNullOrWhiteSpace(value))
+            {
+                throw new ConfigurationErrorsException("The app setting " + key + " is not set.");
+            }
+
+            return value;
+        }
+    }
+}

@@ -1,0 +1,15 @@
+namespace SMSPanel.RPGWebService.Rpg5000WebService {
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public partial class getInfoXMLRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="getInfoXML", Namespace="http://srv-pardis.sms1000.ir/", Order=0)]
+        public getInfoXMLRequestBody Body;
+        
+        public getInfoXMLRequest() {
+        }
+    }
+}
