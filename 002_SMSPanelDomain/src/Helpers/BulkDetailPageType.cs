@@ -1,16 +1,15 @@
 namespace SMSPanel.Domain.Helpers
 {
     /// <summary>
-    /// Which view of an SLS message a status read stands for: a single message (Sms, or the
-    /// NormalBulkDetail of one recipient) or a message to many recipients (BulkSms, or the
-    /// DeliveryBulkDetail of its recipients). Helper.GetSlsSmsStatus reads the bulk kinds per
-    /// recipient.
+    /// Which view of an SLS message a status read stands for: the one-recipient view (Sms, also
+    /// called NormalBulkDetail) or the view of a message to many recipients (BulkSms, also called
+    /// DeliveryBulkDetail). Helper.GetSlsSmsStatus reads the second per recipient.
     /// </summary>
     public enum BulkDetailPageType
     {
         Sms = 1,
+        NormalBulkDetail = Sms,
         BulkSms = 2,
-        NormalBulkDetail = 3,
-        DeliveryBulkDetail = 4
+        DeliveryBulkDetail = BulkSms
     }
 }
