@@ -142,7 +142,7 @@ namespace SMSPanel.Domain.Helpers
         /// <summary>
         /// Address of the ArianTell API that GetArianTellSmsStatus asks.
         /// </summary>
-        public static string ArianTellApiUrl => AppSetting(nameof(ArianTellApiUrl));
+        private static string ArianTellApiUrl => AppSetting(nameof(ArianTellApiUrl));
 
         public static string PMeliUser => AppSetting(nameof(PMeliUser));
 
@@ -166,9 +166,9 @@ namespace SMSPanel.Domain.Helpers
         /// <summary>
         /// Service id and token that the Rahyab web service asks with every call.
         /// </summary>
-        public static string RahyabServiceId => AppSetting(nameof(RahyabServiceId));
+        private static string RahyabServiceId => AppSetting(nameof(RahyabServiceId));
 
-        public static string RahyabServiceToken => AppSetting(nameof(RahyabServiceToken));
+        private static string RahyabServiceToken => AppSetting(nameof(RahyabServiceToken));
 
         /// <summary>
         /// The sender that stands in for a temporary SIM card; a send from it takes the
