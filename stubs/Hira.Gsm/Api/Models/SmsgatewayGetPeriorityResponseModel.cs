@@ -1,0 +1,8 @@
+// Stand-in for Hira.Gsm.Api.Models.SmsgatewayGetPeriorityResponseModel from the outside Hira.Gsm.Api library (client of the GSM-modem
+// gateway): the gateway's answer to a priority query for one outbox message. Callers read only Success and Message.
+namespace Hira.Gsm.Api.Models
+{
+    public class SmsgatewayGetPeriorityResponseModel : GsmResult
+    {
+    }
+}
