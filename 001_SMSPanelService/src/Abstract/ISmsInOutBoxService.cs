@@ -1,5 +1,4 @@
 using Hira.Gsm.Api.Models;
-using RahyabRestApi.v1.Models;
 using SLS.SmartSms.Samples.Logic;
 using SMSPanel.Common;
 using SMSPanel.Common.Security;

@@ -1,4 +1,3 @@
-using SLS.SmartSms.Samples.Logic.aspnet;
 using SMSPanel.Common;
 using SMSPanel.Common.Attributes;
 using SMSPanel.Common.Enums;

@@ -20,7 +20,6 @@ using SMSPanel.RPGWebService;
 using SMSPanel.Service.Abstract;
 using SMSPanel.Service.Enums;
 using SMSPanel.Service.Models;
-using SLS.SmartSms.Samples.Logic.Model;
 
 namespace SMSPanel.Service.Concrete
 {

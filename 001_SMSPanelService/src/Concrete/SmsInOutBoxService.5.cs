@@ -1,4 +1,3 @@
-using SLSWebServices;
 using SMSPanel.Common;
 using SMSPanel.Common.Extensions;
 using SMSPanel.Common.Utils;

@@ -26,7 +26,6 @@ using System.Security.Cryptography;
 using SMSPanel.Common.Extensions;
 using System.Web;
 using System.Web.Helpers;
-using ListItem = SLS.SmartSms.Samples.Logic.ListItem;
 
 namespace SMSPanel.Service.Concrete
 {

@@ -6,7 +6,6 @@ using System.Data;
 using System.Data.Entity;
 using System.Linq;
 using System.Web;
-using ElmetroCommon.Helpers;
 using SMSPanel.Domain.Abstract;
 using SMSPanel.Domain.Models;
 

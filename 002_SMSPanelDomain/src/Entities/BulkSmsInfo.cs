@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web.Mvc;
-using SLS.SmartSms.Samples.Logic.SmartSmsWebService;
 using System.ComponentModel.DataAnnotations;
 using SMSPanel.Domain.Enums;
 using SMSPanel.Common.Enums;

@@ -1,4 +1,3 @@
-using SLS.SmartSms.Samples.Logic.SmartSmsWebService;
 using SMSPanel.Common.Enums;
 using SMSPanel.Domain.Enums;
 using System;

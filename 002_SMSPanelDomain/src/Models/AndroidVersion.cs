@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using SMSPanel.Domain.Abstract;
-using ElmetroCommon.Attributes;
 
 namespace SMSPanel.Domain.Models
 {

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel.DataAnnotations;
-using ElmetroCommon.Attributes;
 using SMSPanel.Common.Enums;
 using SMSPanel.Domain.Abstract;
 using SMSPanel.Domain.Enums;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
-using ElmetroCommon.Attributes;
 using SMSPanel.Domain.Abstract;
 using SMSPanel.Domain.Enums;
 

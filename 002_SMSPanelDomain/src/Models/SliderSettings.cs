@@ -1,4 +1,3 @@
-using ElmetroCommon.Web;
 using SMSPanel.Common;
 using SMSPanel.Domain.Abstract;
 using SMSPanel.Domain.DeleteStrategy.CommonDeleteStrategy.UserDeleteStrategy;

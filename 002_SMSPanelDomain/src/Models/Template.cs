@@ -1,4 +1,3 @@
-using ElmetroCommon.Web;
 using SMSPanel.Domain.Abstract;
 using SMSPanel.Domain.DeleteStrategy.CommonDeleteStrategy;
 using SMSPanel.Domain.Enums;
