@@ -1,36 +1,8 @@
 namespace SMSPanel.Service.Rpg5000WebServiceSmsCity
 {
 
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
-    [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.onetutor.com/")]
-    public enum GetCreditStatus
-    {
-
-        Invalid,
-
-        InProgress,
-
-        Completed,
-
-        DateTimeNotValid,
-    }
-    
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "10.0.1619.0")]
-    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
-    public partial class ProvinceResponse
-    {
-        
-        [System.ServiceModel.MessageBodyMemberAttribute(Name="ProvinceResponse", Namespace="http://www.onetutor.com/", Order=0)]
-        public ProvinceResponseBody Body;
-        
-        public ProvinceResponse()
-        {
-        }
-    }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "10.0.1619.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.onetutor.com/")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://rahyabbulk.ir/smsbulk")]
     public partial class ProvinceResponseBody
     {
         
@@ -47,7 +19,7 @@ namespace SMSPanel.Service.Rpg5000WebServiceSmsCity
     public partial class CityResponse
     {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Name="CityResponse", Namespace="http://www.onetutor.com/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="CityResponse", Namespace="http://rahyabbulk.ir/smsbulk", Order=0)]
         public CityResponseBody Body;
         
         public CityResponse()
@@ -56,7 +28,7 @@ namespace SMSPanel.Service.Rpg5000WebServiceSmsCity
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "10.0.1619.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.onetutor.com/")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://rahyabbulk.ir/smsbulk")]
     public partial class CityResponseBody
     {
         
@@ -73,29 +45,10 @@ namespace SMSPanel.Service.Rpg5000WebServiceSmsCity
     public partial class CellCountResponse
     {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Name="CellCountResponse", Namespace="http://www.onetutor.com/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="CellCountResponse", Namespace="http://rahyabbulk.ir/smsbulk", Order=0)]
         public CellCountResponseBody Body;
         
         public CellCountResponse()
-        {
-        }
-    }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "10.0.1619.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.onetutor.com/")]
-    public partial class CellCountResponseBody
-    {
-        
-        [System.Runtime.Serialization.DataMemberAttribute(Order=0)]
-        public long CellCountResult;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(Order=1)]
-        public long PrePaid;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(Order=2)]
-        public long Women;
-        
-        public CellCountResponseBody()
         {
         }
     }
@@ -105,7 +58,7 @@ namespace SMSPanel.Service.Rpg5000WebServiceSmsCity
     public partial class doSendCityBulkResponse
     {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Name="doSendCityBulkResponse", Namespace="http://www.onetutor.com/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="doSendCityBulkResponse", Namespace="http://rahyabbulk.ir/smsbulk", Order=0)]
         public doSendCityBulkResponseBody Body;
         
         public doSendCityBulkResponse()
@@ -114,7 +67,7 @@ namespace SMSPanel.Service.Rpg5000WebServiceSmsCity
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "10.0.1619.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.onetutor.com/")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://rahyabbulk.ir/smsbulk")]
     public partial class doSendCityBulkResponseBody
     {
         
@@ -131,7 +84,7 @@ namespace SMSPanel.Service.Rpg5000WebServiceSmsCity
     public partial class doGetDeliveryResponse
     {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Name="doGetDeliveryResponse", Namespace="http://www.onetutor.com/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="doGetDeliveryResponse", Namespace="http://rahyabbulk.ir/smsbulk", Order=0)]
         public doGetDeliveryResponseBody Body;
         
         public doGetDeliveryResponse()
@@ -140,7 +93,7 @@ namespace SMSPanel.Service.Rpg5000WebServiceSmsCity
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "10.0.1619.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.onetutor.com/")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://rahyabbulk.ir/smsbulk")]
     public partial class doGetDeliveryResponseBody
     {
         
@@ -157,29 +110,10 @@ namespace SMSPanel.Service.Rpg5000WebServiceSmsCity
     public partial class doGetDelivery2Response
     {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Name="doGetDelivery2Response", Namespace="http://www.onetutor.com/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="doGetDelivery2Response", Namespace="http://rahyabbulk.ir/smsbulk", Order=0)]
         public doGetDelivery2ResponseBody Body;
         
         public doGetDelivery2Response()
-        {
-        }
-    }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "10.0.1619.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.onetutor.com/")]
-    public partial class doGetDelivery2ResponseBody
-    {
-        
-        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
-        public string doGetDelivery2Result;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(Order=1)]
-        public long SentCount;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(Order=2)]
-        public long DeliveredCount;
-        
-        public doGetDelivery2ResponseBody()
         {
         }
     }
@@ -189,7 +123,7 @@ namespace SMSPanel.Service.Rpg5000WebServiceSmsCity
     public partial class doGetCreditResponse
     {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Name="doGetCreditResponse", Namespace="http://www.onetutor.com/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="doGetCreditResponse", Namespace="http://rahyabbulk.ir/smsbulk", Order=0)]
         public doGetCreditResponseBody Body;
         
         public doGetCreditResponse()
@@ -198,7 +132,7 @@ namespace SMSPanel.Service.Rpg5000WebServiceSmsCity
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "10.0.1619.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.onetutor.com/")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://rahyabbulk.ir/smsbulk")]
     public partial class doGetCreditResponseBody
     {
         
@@ -215,7 +149,7 @@ namespace SMSPanel.Service.Rpg5000WebServiceSmsCity
     public partial class doApproveResponse
     {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Name="doApproveResponse", Namespace="http://www.onetutor.com/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="doApproveResponse", Namespace="http://rahyabbulk.ir/smsbulk", Order=0)]
         public doApproveResponseBody Body;
         
         public doApproveResponse()
@@ -224,7 +158,7 @@ namespace SMSPanel.Service.Rpg5000WebServiceSmsCity
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "10.0.1619.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.onetutor.com/")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://rahyabbulk.ir/smsbulk")]
     public partial class doApproveResponseBody
     {
         
@@ -238,23 +172,10 @@ namespace SMSPanel.Service.Rpg5000WebServiceSmsCity
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "10.0.1619.0")]
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
-    public partial class ProvinceRequest
-    {
-        
-        [System.ServiceModel.MessageBodyMemberAttribute(Name="Province", Namespace="http://www.onetutor.com/", Order=0)]
-        public ProvinceRequestBody Body = new ProvinceRequestBody();
-        
-        public ProvinceRequest()
-        {
-        }
-    }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "10.0.1619.0")]
-    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class CityRequest
     {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Name="City", Namespace="http://www.onetutor.com/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="City", Namespace="http://rahyabbulk.ir/smsbulk", Order=0)]
         public CityRequestBody Body = new CityRequestBody();
         
         public CityRequest()
@@ -267,7 +188,7 @@ namespace SMSPanel.Service.Rpg5000WebServiceSmsCity
     public partial class CellCountRequest
     {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Name="CellCount", Namespace="http://www.onetutor.com/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="CellCount", Namespace="http://rahyabbulk.ir/smsbulk", Order=0)]
         public CellCountRequestBody Body = new CellCountRequestBody();
         
         public CellCountRequest()
@@ -280,7 +201,7 @@ namespace SMSPanel.Service.Rpg5000WebServiceSmsCity
     public partial class doSendCityBulkRequest
     {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Name="doSendCityBulk", Namespace="http://www.onetutor.com/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="doSendCityBulk", Namespace="http://rahyabbulk.ir/smsbulk", Order=0)]
         public doSendCityBulkRequestBody Body = new doSendCityBulkRequestBody();
         
         public doSendCityBulkRequest()
@@ -293,7 +214,7 @@ namespace SMSPanel.Service.Rpg5000WebServiceSmsCity
     public partial class doGetDeliveryRequest
     {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Name="doGetDelivery", Namespace="http://www.onetutor.com/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="doGetDelivery", Namespace="http://rahyabbulk.ir/smsbulk", Order=0)]
         public doGetDeliveryRequestBody Body = new doGetDeliveryRequestBody();
         
         public doGetDeliveryRequest()
@@ -306,7 +227,7 @@ namespace SMSPanel.Service.Rpg5000WebServiceSmsCity
     public partial class doGetDelivery2Request
     {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Name="doGetDelivery2", Namespace="http://www.onetutor.com/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="doGetDelivery2", Namespace="http://rahyabbulk.ir/smsbulk", Order=0)]
         public doGetDelivery2RequestBody Body = new doGetDelivery2RequestBody();
         
         public doGetDelivery2Request()
@@ -319,7 +240,7 @@ namespace SMSPanel.Service.Rpg5000WebServiceSmsCity
     public partial class doGetCreditRequest
     {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Name="doGetCredit", Namespace="http://www.onetutor.com/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="doGetCredit", Namespace="http://rahyabbulk.ir/smsbulk", Order=0)]
         public doGetCreditRequestBody Body = new doGetCreditRequestBody();
         
         public doGetCreditRequest()
@@ -332,7 +253,7 @@ namespace SMSPanel.Service.Rpg5000WebServiceSmsCity
     public partial class doApproveRequest
     {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Name="doApprove", Namespace="http://www.onetutor.com/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="doApprove", Namespace="http://rahyabbulk.ir/smsbulk", Order=0)]
         public doApproveRequestBody Body = new doApproveRequestBody();
         
         public doApproveRequest()
@@ -341,16 +262,7 @@ namespace SMSPanel.Service.Rpg5000WebServiceSmsCity
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "10.0.1619.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.onetutor.com/")]
-    public partial class ProvinceRequestBody
-    {
-        public ProvinceRequestBody()
-        {
-        }
-    }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "10.0.1619.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.onetutor.com/")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://rahyabbulk.ir/smsbulk")]
     public partial class CityRequestBody
     {
         
@@ -363,131 +275,7 @@ namespace SMSPanel.Service.Rpg5000WebServiceSmsCity
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "10.0.1619.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.onetutor.com/")]
-    public partial class CellCountRequestBody
-    {
-        
-        [System.Runtime.Serialization.DataMemberAttribute(Order=0)]
-        public long Province_ID;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(Order=1)]
-        public long City_ID;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(Order=2)]
-        public long PrePaid;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(Order=3)]
-        public long Women;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=4)]
-        public string FromBirthYear;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=5)]
-        public string ToBirthYear;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=6)]
-        public string PreNumber;
-        
-        public CellCountRequestBody()
-        {
-        }
-        
-        public CellCountRequestBody(long Province_ID, long City_ID, long PrePaid, long Women, string FromBirthYear, string ToBirthYear, string PreNumber)
-        {
-            this.Province_ID = Province_ID;
-            this.City_ID = City_ID;
-            this.PrePaid = PrePaid;
-            this.Women = Women;
-            this.FromBirthYear = FromBirthYear;
-            this.ToBirthYear = ToBirthYear;
-            this.PreNumber = PreNumber;
-        }
-    }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "10.0.1619.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.onetutor.com/")]
-    public partial class doSendCityBulkRequestBody
-    {
-        
-        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
-        public string Username;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
-        public string Password;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
-        public string ShortCode;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=3)]
-        public string Message;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=4)]
-        public string SendDateTime;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(Order=5)]
-        public long FromRow;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(Order=6)]
-        public long SMSCount;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(Order=7)]
-        public bool SortNumber;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(Order=8)]
-        public int PrePaid;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(Order=9)]
-        public int Province;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(Order=10)]
-        public int City;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=11)]
-        public string Prefix;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(Order=12)]
-        public int Gender;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(Order=13)]
-        public int FromBirthYear;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(Order=14)]
-        public int ToBirthYear;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=15)]
-        public string FirstNumber;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=16)]
-        public string LastNumber;
-        
-        public doSendCityBulkRequestBody()
-        {
-        }
-        
-        public doSendCityBulkRequestBody(string Username, string Password, string ShortCode, string Message, string SendDateTime, long FromRow, long SMSCount, bool SortNumber, int PrePaid, int Province, int City, string Prefix, int Gender, int FromBirthYear, int ToBirthYear, string FirstNumber, string LastNumber)
-        {
-            this.Username = Username;
-            this.Password = Password;
-            this.ShortCode = ShortCode;
-            this.Message = Message;
-            this.SendDateTime = SendDateTime;
-            this.FromRow = FromRow;
-            this.SMSCount = SMSCount;
-            this.SortNumber = SortNumber;
-            this.PrePaid = PrePaid;
-            this.Province = Province;
-            this.City = City;
-            this.Prefix = Prefix;
-            this.Gender = Gender;
-            this.FromBirthYear = FromBirthYear;
-            this.ToBirthYear = ToBirthYear;
-            this.FirstNumber = FirstNumber;
-            this.LastNumber = LastNumber;
-        }
-    }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "10.0.1619.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.onetutor.com/")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://rahyabbulk.ir/smsbulk")]
     public partial class doGetDeliveryRequestBody
     {
         
@@ -509,7 +297,7 @@ namespace SMSPanel.Service.Rpg5000WebServiceSmsCity
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "10.0.1619.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.onetutor.com/")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://rahyabbulk.ir/smsbulk")]
     public partial class doGetDelivery2RequestBody
     {
         
@@ -539,7 +327,7 @@ namespace SMSPanel.Service.Rpg5000WebServiceSmsCity
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "10.0.1619.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.onetutor.com/")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://rahyabbulk.ir/smsbulk")]
     public partial class doGetCreditRequestBody
     {
         
@@ -561,7 +349,7 @@ namespace SMSPanel.Service.Rpg5000WebServiceSmsCity
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "10.0.1619.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.onetutor.com/")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://rahyabbulk.ir/smsbulk")]
     public partial class doApproveRequestBody
     {
         
@@ -584,60 +372,6 @@ namespace SMSPanel.Service.Rpg5000WebServiceSmsCity
             this.ReturnID = ReturnID;
             this.Approve = Approve;
         }
-    }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "10.0.1619.0")]
-    [System.ServiceModel.ServiceContractAttribute(Namespace="http://www.onetutor.com/", ConfigurationName="Rpg5000WebServiceSmsCity.smscitySoap")]
-    public partial interface smscitySoap
-    {
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://www.onetutor.com//Province", ReplyAction="*")]
-        ProvinceResponse Province(ProvinceRequest request);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://www.onetutor.com//Province", ReplyAction="*")]
-        System.Threading.Tasks.Task<ProvinceResponse> ProvinceAsync(ProvinceRequest request);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://www.onetutor.com//City", ReplyAction="*")]
-        CityResponse City(CityRequest request);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://www.onetutor.com//City", ReplyAction="*")]
-        System.Threading.Tasks.Task<CityResponse> CityAsync(CityRequest request);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://www.onetutor.com//CellCount", ReplyAction="*")]
-        CellCountResponse CellCount(CellCountRequest request);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://www.onetutor.com//CellCount", ReplyAction="*")]
-        System.Threading.Tasks.Task<CellCountResponse> CellCountAsync(CellCountRequest request);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://www.onetutor.com//doSendCityBulk", ReplyAction="*")]
-        doSendCityBulkResponse doSendCityBulk(doSendCityBulkRequest request);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://www.onetutor.com//doSendCityBulk", ReplyAction="*")]
-        System.Threading.Tasks.Task<doSendCityBulkResponse> doSendCityBulkAsync(doSendCityBulkRequest request);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://www.onetutor.com//doGetDelivery", ReplyAction="*")]
-        doGetDeliveryResponse doGetDelivery(doGetDeliveryRequest request);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://www.onetutor.com//doGetDelivery", ReplyAction="*")]
-        System.Threading.Tasks.Task<doGetDeliveryResponse> doGetDeliveryAsync(doGetDeliveryRequest request);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://www.onetutor.com//doGetDelivery2", ReplyAction="*")]
-        doGetDelivery2Response doGetDelivery2(doGetDelivery2Request request);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://www.onetutor.com//doGetDelivery2", ReplyAction="*")]
-        System.Threading.Tasks.Task<doGetDelivery2Response> doGetDelivery2Async(doGetDelivery2Request request);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://www.onetutor.com//doGetCredit", ReplyAction="*")]
-        doGetCreditResponse doGetCredit(doGetCreditRequest request);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://www.onetutor.com//doGetCredit", ReplyAction="*")]
-        System.Threading.Tasks.Task<doGetCreditResponse> doGetCreditAsync(doGetCreditRequest request);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://www.onetutor.com//doApprove", ReplyAction="*")]
-        doApproveResponse doApprove(doApproveRequest request);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://www.onetutor.com//doApprove", ReplyAction="*")]
-        System.Threading.Tasks.Task<doApproveResponse> doApproveAsync(doApproveRequest request);
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "10.0.1619.0")]
