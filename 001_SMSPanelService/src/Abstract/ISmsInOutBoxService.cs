@@ -10,6 +10,7 @@ using SMSPanel.Service.Concrete;
 using SMSPanel.Service.Models;
 using System.Collections.Generic;
 using System.Transactions;
+using SendSmsCostInfo = SMSPanel.Service.Concrete.SendSmsCostInfo;
 
 namespace SMSPanel.Service.Abstract
 {

@@ -166,7 +166,7 @@ namespace SMSPanel.Service.Concrete
         /// The Rpg setting is read for the creator's top-level parent, so every user under the same
         /// top parent shares one provider account.
         /// </summary>
-        public (long SendId, string ErrorDescription) DoGroupSendRpgAgeAndSex(AgeAndSexSend ageAndSexSend)
+        public (long batchID, string errorMessage) DoGroupSendRpgAgeAndSex(AgeAndSexSend ageAndSexSend)
         {
             var topParent = _userRepository.GetTopParent(ageAndSexSend.Users_ID_Creator);
             var setting = _settingRepository.GetRpg5000Setting(topParent, true);

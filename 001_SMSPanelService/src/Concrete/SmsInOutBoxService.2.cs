@@ -29,12 +29,8 @@ namespace SMSPanel.Service.Concrete
     /// hands the numbers to the gateway for the route, then records results, retries or refunds
     /// depending on how the send went.
     /// </summary>
-    public class SmsInOutBoxService : ISmsInOutBoxService
+    public partial class SmsInOutBoxService : ISmsInOutBoxService
     {
-        private readonly ISMSInOutBoxDetailRepository _smsInOutBoxDetailRepository;
-        private readonly ISmsInOutBoxRepository _smsInOutBoxRepository;
-        private readonly IUserRepository _userRepository;
-        private readonly ISettingRepository _settingRepository;
 
         /// <summary>
         /// smsInfo is passed by ref because this method rewrites its message, numbers, parts and

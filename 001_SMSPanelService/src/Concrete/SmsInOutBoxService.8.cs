@@ -1,6 +1,5 @@
 using Hira.Gsm.Api;
 using Hira.Gsm.Api.Models;
-using RabbitMQ.Client;
 using SLS.SmartSms.Samples.Logic;
 using SMSPanel.ArianTellWebService;
 using SMSPanel.Common;
