@@ -9,6 +9,7 @@ using SMSPanel.Service.Concrete;
 using SMSPanel.Service.Models;
 using System.Collections.Generic;
 using System.Transactions;
+using SendSmsCostInfo = SMSPanel.Service.Concrete.SendSmsCostInfo;
 
 namespace SMSPanel.Service.Abstract
 {
