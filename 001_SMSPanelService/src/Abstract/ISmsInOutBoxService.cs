@@ -2,7 +2,6 @@ using Hira.Gsm.Api.Models;
 using RahyabRestApi.v1.Models;
 using SLS.SmartSms.Samples.Logic;
 using SMSPanel.Common;
-using SMSPanel.Common.Security;
 using SMSPanel.Domain.Enums;
 using SMSPanel.Domain.Models;
 using SMSPanel.Domain.Entities;

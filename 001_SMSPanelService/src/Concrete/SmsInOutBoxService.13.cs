@@ -17,7 +17,6 @@ using Exception = System.Exception;
 using Slack.Services;
 using ParallelTask = System.Threading.Tasks;
 using SMSPanel.Domain.Enums;
-using SMSPanel.Common.Extensions.Validations;
 using SMSPanel.ArianTellWebService.Models;
 using SMSPanel.Domain.Pagination.Dapper;
 using System.Data;

@@ -7,7 +7,6 @@ using SLS.SmartSms.Samples.Logic;
 using SMSPanel.ArianTellWebService;
 using SMSPanel.CandooWebService;
 using SMSPanel.Common;
-using SMSPanel.Common.Caching;
 using SMSPanel.Common.Enums;
 using SMSPanel.Common.Extensions;
 using SMSPanel.Domain.Abstract;

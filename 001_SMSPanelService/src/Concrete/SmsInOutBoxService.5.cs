@@ -1,7 +1,6 @@
 using SLSWebServices;
 using SMSPanel.Common;
 using SMSPanel.Common.Extensions;
-using SMSPanel.Common.Utils;
 using SMSPanel.Domain.Abstract;
 using SMSPanel.Domain.Concrete;
 using SMSPanel.Domain.Entities;

@@ -2,7 +2,7 @@ using Dapper;
 using SMSPanel.Common;
 using SMSPanel.Domain.Helper;
 using SMSPanel.Domain.Models;
-using static SMSPanel.Common.Enums;
+using SMSPanel.Common.Enums;
 using SMSPanel.Domain.Enums;
 using System.Data.SqlClient;
 using System.Transactions;

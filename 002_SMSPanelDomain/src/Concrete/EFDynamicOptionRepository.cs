@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SMSPanel.Common.Logger;
 using SMSPanel.Domain.Abstract;
 using SMSPanel.Domain.Enums;
 using SMSPanel.Domain.Helpers;

@@ -2,7 +2,6 @@ using System;
 using SMSPanel.Common.Enums;
 using SMSPanel.Domain.Abstract;
 using SMSPanel.Domain.Enums;
-using SMSPanel.Common.ModelsPartial.Users;
 
 namespace SMSPanel.Domain.Models
 {

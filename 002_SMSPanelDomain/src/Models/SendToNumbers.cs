@@ -5,7 +5,6 @@ using SMSPanel.Common.Enums;
 using SMSPanel.Domain.Enums;
 using SMSPanel.Domain.Abstract;
 using System.ComponentModel.DataAnnotations.Schema;
-using SMSPanel.Common.ModelsPartial.MarketingSource;
 
 namespace SMSPanel.Domain.Models
 {
