@@ -22,7 +22,6 @@ using SMSPanel.SignalWebService;
 using SMSPanel.ZarinCallWebService;
 using MessageStatus = SLS.SmartSms.Samples.Logic.MessageStatus;
 using SmsInfo = SMSPanel.Domain.Models.SmsInfo;
-using static SMSPanel.Common.Enums.Enums;
 
 namespace SMSPanel.Service.Concrete
 {

@@ -20,7 +20,6 @@ using static SMSPanel.Domain.Helpers.ClsStatus;
 using System.Diagnostics;
 using ConfigurationManager = System.Configuration.ConfigurationManager;
 using SMSPanel.Domain.Enums;
-using static SMSPanel.Common.Enums.Enums;
 using System.Data.Entity.Core.Objects;
 using System.Data.SqlClient;
 

@@ -114,11 +114,6 @@ namespace SMSPanel.Common.Extensions
             return builder.ToString();
         }
 
-        public static string ToPersianString(this DateTime? date, string format = "yyyy/MM/dd HH:mm")
-        {
-            return date.HasValue ? date.Value.ToPersianString(format) : string.Empty;
-        }
-
         /// <summary>
         /// Formats the date in the Gregorian calendar with Latin digits, whatever the current
         /// culture, so "yyyy/MM/dd HH:mm:ss" always gives for example "2024/03/20 14:05:00" and such

@@ -12,8 +12,8 @@ namespace SMSPanel.Common.Extensions
     public static class EnumExtensionMethods
     {
         /// <summary>
-        /// The member's Description attribute; the member name when it has none. A value that is
-        /// no member (for example a cast number, or a flags combination) gives its ToString text,
+        /// The member's Description attribute; the member name when it has none (for a value
+        /// several members share, the one declared first). A value that is no member (for example a cast number, or a flags combination) gives its ToString text,
         /// and null gives an empty string.
         /// </summary>
         public static string GetDescription(this Enum value)
@@ -21,7 +21,7 @@ namespace SMSPanel.Common.Extensions
             if (value == null)
                 return string.Empty;
             var attribute = GetMemberAttribute<DescriptionAttribute>(value);
-            return attribute != null ? attribute.Description : value.ToString();
+            return attribute != null ? attribute.Description : GetMemberName(value);
         }
 
         /// <summary>
@@ -35,7 +35,7 @@ namespace SMSPanel.Common.Extensions
             var attribute = GetMemberAttribute<DisplayAttribute>(value);
             if (attribute != null && attribute.Name != null)
                 return attribute.Name;
-            return Enum.GetName(value.GetType(), value) ?? value.ToString();
+            return GetMemberName(value);
         }
 
         /// <summary>
@@ -46,6 +46,18 @@ namespace SMSPanel.Common.Extensions
             if (value == null)
                 return 0;
             return Convert.ToInt32(value);
+        }
+
+        /// <summary>
+        /// Name of the first declared member with the value, so a value spelled more than one way
+        /// always gives the same name; ToString text when no member has it.
+        /// </summary>
+        private static string GetMemberName(Enum value)
+        {
+            var number = Convert.ToInt64(value);
+            var field = value.GetType().GetFields(BindingFlags.Public | BindingFlags.Static)
+                .FirstOrDefault(f => Convert.ToInt64(f.GetValue(null)) == number);
+            return field != null ? field.Name : value.ToString();
         }
 
         /// <summary>

@@ -19,20 +19,5 @@ namespace SMSPanel.Common.Extensions
                 ? value.ToString("#,0.##", CultureInfo.InvariantCulture)
                 : Math.Round(value, MidpointRounding.AwayFromZero).ToString("#,0", CultureInfo.InvariantCulture);
         }
-
-        public static string ToThousandSeparated(this decimal? value, bool showDecimals = true)
-        {
-            return value.HasValue ? value.Value.ToThousandSeparated(showDecimals) : string.Empty;
-        }
-
-        public static string ToThousandSeparated(this int value)
-        {
-            return value.ToString("#,0", CultureInfo.InvariantCulture);
-        }
-
-        public static string ToThousandSeparated(this long value)
-        {
-            return value.ToString("#,0", CultureInfo.InvariantCulture);
-        }
     }
 }
