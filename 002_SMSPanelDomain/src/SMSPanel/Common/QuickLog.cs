@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using System.Diagnostics;
 using System.Net;
 using SMSPanel.Common.Extensions;
-using SMSPanel.Common.Helpers;
 
 namespace SMSPanel.Common
 {
@@ -56,7 +55,7 @@ namespace SMSPanel.Common
             description = description ?? string.Empty;
             try
             {
-                using (var connection = new SqlConnection(GetConnectionString.SmsPanelLogConnection))
+                using (var connection = new SqlConnection(GetConnectionString()))
                 using (var command = new SqlCommand
                 {
                     Connection = connection,
@@ -89,6 +88,17 @@ namespace SMSPanel.Common
         public static string GetExceptionErrorMessage(Exception exception)
         {
             return exception.GetExceptionErrorMessage();
+        }
+
+        /// <summary>
+        /// The SmsPanelContext connection string the repositories use, or the connection string
+        /// SmsPanelConnection when the configuration has no SmsPanelContext entry.
+        /// </summary>
+        private static string GetConnectionString()
+        {
+            var entry = ConfigurationManager.ConnectionStrings["SmsPanelContext"]
+                        ?? ConfigurationManager.ConnectionStrings["SmsPanelConnection"];
+            return entry != null ? entry.ConnectionString : null;
         }
 
         private static void SendToTelegram(string text)
