@@ -7,6 +7,7 @@ using System.ServiceModel.Channels;
 using System.Web;
 using SMSPanel.Common;
 using SMSPanel.Common.Extensions;
+using SMSPanel.Common.Helpers;
 using SMSPanel.Domain.WebService;
 
 namespace SMSPanel.Service.Helpers
