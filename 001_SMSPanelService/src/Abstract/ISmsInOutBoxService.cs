@@ -1,7 +1,6 @@
 using Hira.Gsm.Api.Models;
 using SLS.SmartSms.Samples.Logic;
 using SMSPanel.Common;
-using SMSPanel.Common.Security;
 using SMSPanel.Domain.Enums;
 using SMSPanel.Domain.Models;
 using SMSPanel.Domain.Entities;

@@ -6,7 +6,6 @@ using Dapper;
 using SLS.SmartSms.Samples.Logic;
 using SMSPanel.ArianTellWebService;
 using SMSPanel.Common;
-using SMSPanel.Common.Caching;
 using SMSPanel.Common.Enums;
 using SMSPanel.Common.Extensions;
 using SMSPanel.Domain.Abstract;

@@ -1,6 +1,5 @@
 using SMSPanel.Common;
 using SMSPanel.Common.Extensions;
-using SMSPanel.Common.Utils;
 using SMSPanel.Domain.Abstract;
 using SMSPanel.Domain.Concrete;
 using SMSPanel.Domain.Entities;

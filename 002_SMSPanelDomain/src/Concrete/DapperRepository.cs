@@ -1,7 +1,7 @@
 using Dapper;
 using SMSPanel.Common;
 using SMSPanel.Domain.Models;
-using static SMSPanel.Common.Enums;
+using SMSPanel.Common.Enums;
 using SMSPanel.Domain.Enums;
 using System.Data.SqlClient;
 using System.Transactions;
