@@ -7,8 +7,6 @@ using SMSPanel.Domain.Abstract;
 using SMSPanel.Domain.Enums;
 using SMSPanel.Domain.Helpers;
 using SMSPanel.Domain.Models;
-using SMSPanel.Domain.Models.Security;
-using SMSPanel.Domain.ViewModels;
 using SMSPanel.Service.Abstract;
 using System;
 using System.Collections.Generic;

@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using SMSPanel.Domain.Models;
-using SMSPanel.Domain.Pagination;
 using SMSPanel.Service.Abstract;
 using SMSPanel.Domain.Abstract;
 using Hira.Gsm;
 using SLS.SmartSms.Samples.Logic;
 using Newtonsoft.Json;
-using SMSPanel.Domain.Models.ManagerDashboard;
 using SMSPanel.Domain.Helpers;
 using Dapper;
 using SMSPanel.Common.Extensions;
@@ -19,7 +17,6 @@ using ParallelTask = System.Threading.Tasks;
 using SMSPanel.Domain.Enums;
 using SMSPanel.Common.Extensions.Validations;
 using SMSPanel.ArianTellWebService.Models;
-using SMSPanel.Domain.Pagination.Dapper;
 using System.Data;
 
 namespace SMSPanel.Service.Concrete

@@ -7,17 +7,14 @@ using SMSPanel.Common.Enums;
 using SMSPanel.Common.Extensions;
 using SMSPanel.Domain.Abstract;
 using SMSPanel.Domain.Concrete;
-using SMSPanel.Domain.Entity;
 using SMSPanel.Domain.Enums;
 using SMSPanel.Domain.Helpers;
 using SMSPanel.Domain.Models;
-using SMSPanel.Domain.Timers;
 using SMSPanel.Service.Abstract;
 
 using System.Transactions;
 using System.Web.WebSockets;
 using Dapper;
-using SMSPanel.Domain.QueueModels;
 using SMSPanel.PMeliWebService;
 using SMSPanel.RPGWebService;
 using SMSPanel.SignalWebService;

@@ -2,7 +2,6 @@ using SMSPanel.Domain.Abstract;
 using SMSPanel.Domain.Entities;
 using SMSPanel.Domain.Helpers;
 using SMSPanel.Domain.Models;
-using SMSPanel.Domain.Predicate;
 using SMSPanel.Service.Abstract;
 using SMSPanel.Service.Models;
 using System;

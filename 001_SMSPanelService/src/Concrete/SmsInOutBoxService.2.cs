@@ -11,7 +11,6 @@ using SMSPanel.Common.Caching;
 using SMSPanel.Common.Enums;
 using SMSPanel.Common.Extensions;
 using SMSPanel.Domain.Abstract;
-using SMSPanel.Domain.CustomDbProvider;
 using SMSPanel.Domain.Entities;
 using SMSPanel.Domain.Enums;
 using SMSPanel.Domain.Helpers;

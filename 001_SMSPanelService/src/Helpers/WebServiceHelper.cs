@@ -8,7 +8,6 @@ using System.Web;
 using SMSPanel.Common;
 using SMSPanel.Common.Extensions;
 using SMSPanel.Common.Helpers;
-using SMSPanel.Domain.WebService;
 
 namespace SMSPanel.Service.Helpers
 {

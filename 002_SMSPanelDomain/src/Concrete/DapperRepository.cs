@@ -1,6 +1,5 @@
 using Dapper;
 using SMSPanel.Common;
-using SMSPanel.Domain.Helper;
 using SMSPanel.Domain.Models;
 using static SMSPanel.Common.Enums;
 using SMSPanel.Domain.Enums;

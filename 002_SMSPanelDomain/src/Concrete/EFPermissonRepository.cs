@@ -5,7 +5,6 @@ using SMSPanel.Domain.Abstract;
 using SMSPanel.Domain.Enums;
 using SMSPanel.Domain.Helpers;
 using SMSPanel.Domain.Models;
-using SMSPanel.Domain.Products;
 using System.Data.SqlClient;
 
 namespace SMSPanel.Domain.Concrete

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using SMSPanel.Domain.Abstract;
-using ElmetroCommon.Enums;
+using SMSPanel.Domain.Enums;
 namespace SMSPanel.Domain.Models
 {
     /// <summary>

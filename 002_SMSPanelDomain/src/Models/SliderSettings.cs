@@ -1,7 +1,6 @@
 using ElmetroCommon.Web;
 using SMSPanel.Common;
 using SMSPanel.Domain.Abstract;
-using SMSPanel.Domain.DeleteStrategy.CommonDeleteStrategy.UserDeleteStrategy;
 using System;
 using System.ComponentModel.DataAnnotations;
 

@@ -191,10 +191,10 @@ namespace SMSPanel.Domain.Models {
         public DbSet<MarketingUserPaymentInfo> MarketingUserPaymentsInfo { get; set; }
 
         /// <summary>
-        /// CustomerContract lives in the Mapping namespace, not beside the other entities, hence
-        /// the qualified name. Its map is registered as CustomerContractMap.
+        /// CustomerContract lives beside the other entities in the Models namespace. Its map is
+        /// registered as CustomerContractMap.
         /// </summary>
-        public DbSet<Mapping.CustomerContract> CustomerContracts { get; set; }
+        public DbSet<CustomerContract> CustomerContracts { get; set; }
 
         public DbSet<UserThresholdWarningReports> UserThresholdWarningReports { get; set; }
 

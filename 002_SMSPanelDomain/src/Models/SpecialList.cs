@@ -1,7 +1,6 @@
 using SMSPanel.Common.Enums;
 using SMSPanel.Domain.Abstract;
 using SMSPanel.Domain.Enums;
-using SMSPanel.Domain.SpecialValidation;
 
 using System;
 using System.ComponentModel.DataAnnotations;

@@ -2,7 +2,6 @@ using SMSPanel.Domain.Abstract;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
-using SMSPanel.Domain.SpecialValidation;
 
 namespace SMSPanel.Domain.Models
 {

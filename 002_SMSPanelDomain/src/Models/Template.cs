@@ -1,6 +1,5 @@
 using ElmetroCommon.Web;
 using SMSPanel.Domain.Abstract;
-using SMSPanel.Domain.DeleteStrategy.CommonDeleteStrategy;
 using SMSPanel.Domain.Enums;
 using System;
 using System.ComponentModel.DataAnnotations;

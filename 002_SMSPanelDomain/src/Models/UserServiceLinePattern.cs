@@ -1,4 +1,3 @@
-using Microsoft.Ajax.Utilities;
 using SMSPanel.Domain.Abstract;
 using SMSPanel.Domain.Enums;
 using System.ComponentModel.DataAnnotations;
