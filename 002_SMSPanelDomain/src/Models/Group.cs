@@ -32,7 +32,7 @@ namespace SMSPanel.Domain.Models
 		public string Name { get; set; }
 		[Display(Name = "اولویت نمایش")]
 		[Required(ErrorMessage = "لطفا {0} را وارد کنید")]
-		public int Order { get; set; }
+		public int? Order { get; set; }
 		/// <summary>
 		/// A stored value. Nothing in this class keeps it equal to the size of
 		/// GroupAddToPhoneBooks.

@@ -1,0 +1,58 @@
+using System.Data.Entity.ModelConfiguration;
+
+namespace SMSPanel.Domain.Models.Mapping
+{
+    /// <summary>
+    /// Maps auto-reply campaigns between a sender line and an optional receiver line.
+    /// </summary>
+    public class IntelligentSecretaryMap : EntityTypeConfiguration<IntelligentSecretary>
+    {
+        public IntelligentSecretaryMap()
+        {
+            // Primary Key
+            this.HasKey(t => t.ID);
+
+            // Properties
+            this.Property(t => t.CreatorIP)
+                .IsRequired()
+                .HasMaxLength(15);
+
+            this.Property(t => t.LastChangerIP)
+                .IsRequired()
+                .HasMaxLength(15);
+
+            // Table & Column Mappings
+            this.ToTable("IntelligentSecretaries");
+            this.Property(t => t.ID).HasColumnName("ID");
+            this.Property(t => t.Title).HasColumnName("Title");
+            this.Property(t => t.SMSLines_ID_Sender).HasColumnName("SMSLines_ID_Sender");
+            this.Property(t => t.SMSLines_ID_Receiver).HasColumnName("SMSLines_ID_Receiver");
+            this.Property(t => t.Content).HasColumnName("Content");
+            this.Property(t => t.StartDateTime).HasColumnName("StartDateTime");
+            this.Property(t => t.EndDateTime).HasColumnName("EndDateTime");
+            this.Property(t => t.IsActive).HasColumnName("IsActive");
+            this.Property(t => t.TotalNumbersCount).HasColumnName("TotalNumbersCount");
+            this.Property(t => t.FileExtension).HasColumnName("FileExtension");
+            this.Property(t => t.Users_ID_Creator).HasColumnName("Users_ID_Creator");
+            this.Property(t => t.Users_ID_LastChanger).HasColumnName("Users_ID_LastChanger");
+            this.Property(t => t.CreateDateTime).HasColumnName("CreateDateTime");
+            this.Property(t => t.LastChangeDateTime).HasColumnName("LastChangeDateTime");
+            this.Property(t => t.CreatorIP).HasColumnName("CreatorIP");
+            this.Property(t => t.LastChangerIP).HasColumnName("LastChangerIP");
+
+            // Relationships
+            this.HasRequired(t => t.SenderLine)
+                .WithMany(t => t.SenderIntelligentSecretaries)
+                .HasForeignKey(d => d.SMSLines_ID_Sender);
+            this.HasOptional(t => t.ReceiverLine)
+                .WithMany(t => t.ReceiverIntelligentSecretaries)
+                .HasForeignKey(d => d.SMSLines_ID_Receiver);
+            this.HasRequired(t => t.Creator)
+                .WithMany(t => t.CreatorIntelligentSecretaries)
+                .HasForeignKey(d => d.Users_ID_Creator);
+            this.HasRequired(t => t.LastChanger)
+                .WithMany(t => t.LastChangerIntelligentSecretaries)
+                .HasForeignKey(d => d.Users_ID_LastChanger);
+        }
+    }
+}
