@@ -331,6 +331,7 @@ namespace SMSPanel.Domain.Models {
             modelBuilder.Configurations.Add(new SMSCampaignMap());
             modelBuilder.Configurations.Add(new UserThresholdWarningReportsMap());
             modelBuilder.Configurations.Add(new WebServiceAPIKeyMap());
+            modelBuilder.Configurations.Add(new LogMap());
             // Response to this issue
             // https://stackoverflow.com/questions/23154443/correct-way-to-ignore-pocoobject-properties-in-ef-6-0-code-first
 

@@ -22,6 +22,11 @@ namespace SMSPanel.Domain.Models.Mapping
                 .IsRequired()
                 .HasMaxLength(15);
 
+            // The receiver line is optional in the table. The form's [Required] would otherwise
+            // make EF treat the nullable key as required.
+            this.Property(t => t.SMSLines_ID_Receiver)
+                .IsOptional();
+
             // Table & Column Mappings
             this.ToTable("AddToPhoneBooks");
             this.Property(t => t.ID).HasColumnName("ID");
