@@ -90,5 +90,11 @@ namespace SMSPanel.Domain.Enums
         /// </summary>
         [Description("شارژ نماینده ناشی از سود پیامک کاربر")]
         ResellerChargeOnSendingSMSByUser = 13,
+
+        /// <summary>
+        /// بازگشت اعتبار باقیمانده ارسال
+        /// </summary>
+        [Description("بازگشت اعتبار باقیمانده ارسال")]
+        RefundEntityCreditRemain = 14,
     }
 }
