@@ -95,6 +95,10 @@ namespace SMSPanel.Domain.Models
         public virtual User Creator { get; set; }
         public virtual User LastChanger { get; set; }
         public virtual User Owner { get; set; }
+        /// <summary>
+        /// Android app versions published for this domain (AndroidVersionMap).
+        /// </summary>
+        public virtual System.Collections.Generic.ICollection<AndroidVersion> AndroidVersion { get; set; }
 
         [AllowHtml]
         [Display(Name = "متن فوتر")]

@@ -113,5 +113,16 @@ namespace SMSPanel.Domain.Models
         DbSet<CustomerContract> CustomerContracts { get; set; }
         DbSet<UserThresholdWarningReports> UserThresholdWarningReports { get; set; }
         DbSet<WebServiceAPIKey> WebServiceAPIKeys { get; set; }
+        DbSet<AndroidVersion> AndroidVersions { get; set; }
+        DbSet<ContactSetting> ContactSettings { get; set; }
+        DbSet<KioskUserSetting> KioskUserSettings { get; set; }
+        DbSet<LBSRequest> LBSRequests { get; set; }
+        DbSet<PhoneBooksInGroup> PhoneBooksInGroups { get; set; }
+        DbSet<SMSInOutBox_IntellegentScore> SMSInOutBox_IntellegentScores { get; set; }
+        DbSet<Score> Scores { get; set; }
+        DbSet<SliderSettings> SliderSettings { get; set; }
+        DbSet<UserProduct> UserProducts { get; set; }
+        DbSet<WebServiceSmsLineChange> WebServiceSmsLineChanges { get; set; }
+        DbSet<WebServiceSmsLineNumbers> WebServiceSmsLineNumbers { get; set; }
     }
 }

@@ -780,6 +780,10 @@ namespace SMSPanel.Domain.Models
         public virtual User Creator { get; set; }
         public virtual User LastChanger { get; set; }
         public virtual ICollection<PhoneBookEvent> PhoneBookEvetns { get; set; }
+        /// <summary>
+        /// The group memberships of this contact (PhoneBooksInGroupMap).
+        /// </summary>
+        public virtual ICollection<PhoneBooksInGroup> PhoneBooksInGroups { get; set; }
 
     }
     /// <summary>

@@ -70,6 +70,11 @@ namespace SMSPanel.Domain.Models
         public virtual ICollection<Secretary> Secretaries { get; set; }
         public virtual ICollection<SMSQRUser> SMSQRUsers { get; set; }
         public virtual ICollection<PhonePadUser> PhonePadUsers { get; set; }
+        /// <summary>
+        /// Like SMSQRUsers and PhonePadUsers, these two are not initialised in the constructor.
+        /// </summary>
+        public virtual ICollection<PhoneBooksInGroup> PhoneBooksInGroups { get; set; }
+        public virtual ICollection<KioskUserSetting> KioskUserSettings { get; set; }
         #endregion Navigation Properties
     }
 

@@ -199,6 +199,22 @@ namespace SMSPanel.Domain.Models {
         public DbSet<UserThresholdWarningReports> UserThresholdWarningReports { get; set; }
 
         public DbSet<WebServiceAPIKey> WebServiceAPIKeys { get; set; }
+
+        /// <summary>
+        /// Sets that the Android app, kiosk, site slider, LBS, scoring and web-service line
+        /// repositories read by these names. Their maps are registered with the others below.
+        /// </summary>
+        public DbSet<AndroidVersion> AndroidVersions { get; set; }
+        public DbSet<ContactSetting> ContactSettings { get; set; }
+        public DbSet<KioskUserSetting> KioskUserSettings { get; set; }
+        public DbSet<LBSRequest> LBSRequests { get; set; }
+        public DbSet<PhoneBooksInGroup> PhoneBooksInGroups { get; set; }
+        public DbSet<SMSInOutBox_IntellegentScore> SMSInOutBox_IntellegentScores { get; set; }
+        public DbSet<Score> Scores { get; set; }
+        public DbSet<SliderSettings> SliderSettings { get; set; }
+        public DbSet<UserProduct> UserProducts { get; set; }
+        public DbSet<WebServiceSmsLineChange> WebServiceSmsLineChanges { get; set; }
+        public DbSet<WebServiceSmsLineNumbers> WebServiceSmsLineNumbers { get; set; }
         #endregion
 
 
@@ -226,6 +242,11 @@ namespace SMSPanel.Domain.Models {
 
 
             modelBuilder.Entity<User>().Ignore(x => x.TariffCategorys_ID);
+
+            // Neither Cartables nor Transactions has a column that points at an LBS request, so
+            // these two collections are not mapped.
+            modelBuilder.Entity<LBSRequest>().Ignore(x => x.LBSRequestFromCartables);
+            modelBuilder.Entity<LBSRequest>().Ignore(x => x.Transactions);
 
         }
 
@@ -332,6 +353,21 @@ namespace SMSPanel.Domain.Models {
             modelBuilder.Configurations.Add(new UserThresholdWarningReportsMap());
             modelBuilder.Configurations.Add(new WebServiceAPIKeyMap());
             modelBuilder.Configurations.Add(new LogMap());
+            modelBuilder.Configurations.Add(new AndroidVersionMap());
+            modelBuilder.Configurations.Add(new ContactSettingMap());
+            modelBuilder.Configurations.Add(new KioskUserSettingMap());
+            modelBuilder.Configurations.Add(new KioskSendSmsMap());
+            modelBuilder.Configurations.Add(new LBSRequestMap());
+            modelBuilder.Configurations.Add(new PhoneBooksInGroupMap());
+            modelBuilder.Configurations.Add(new SMSInOutBox_IntellegentScoreMap());
+            modelBuilder.Configurations.Add(new ScoreMap());
+            modelBuilder.Configurations.Add(new SliderSettingsMap());
+            modelBuilder.Configurations.Add(new UserProductMap());
+            modelBuilder.Configurations.Add(new CES_SurveyMap());
+            modelBuilder.Configurations.Add(new WebServiceSmsLineNumbersMap());
+            modelBuilder.Configurations.Add(new WebServiceSmsLineChangeMap());
+            modelBuilder.Configurations.Add(new LineBlackListMap());
+            modelBuilder.Configurations.Add(new TemplateMap());
             // Response to this issue
             // https://stackoverflow.com/questions/23154443/correct-way-to-ignore-pocoobject-properties-in-ef-6-0-code-first
 

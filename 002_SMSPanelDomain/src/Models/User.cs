@@ -911,6 +911,23 @@ namespace SMSPanel.Domain.Models
         public virtual ICollection<RenewPanelRequest> CreatorRenewPanelRequests { get; set; }
         public virtual ICollection<RenewPanelRequest> LastChangerRenewPanelRequests { get; set; }
 
+        /// <summary>
+        /// Creator, LastChanger and Owner sides of the Android version, contact setting, kiosk,
+        /// LBS request and user product records (their maps name these collections).
+        /// </summary>
+        public virtual ICollection<AndroidVersion> CreatorAndroidVersion { get; set; }
+        public virtual ICollection<AndroidVersion> LastChangerAndroidVersion { get; set; }
+        public virtual ICollection<ContactSetting> CreatorContactSetting { get; set; }
+        public virtual ICollection<ContactSetting> LastChangerContactSetting { get; set; }
+        public virtual ICollection<KioskUserSetting> OwnerKioskUserSetting { get; set; }
+        public virtual ICollection<KioskUserSetting> CreatorKioskUserSetting { get; set; }
+        public virtual ICollection<KioskUserSetting> LastChangerKioskUserSetting { get; set; }
+        public virtual ICollection<LBSRequest> CreatorLBSRequests { get; set; }
+        public virtual ICollection<LBSRequest> LastChangerLBSRequests { get; set; }
+        public virtual ICollection<UserProduct> OwnerUserProduct { get; set; }
+        public virtual ICollection<UserProduct> CreatorUserProduct { get; set; }
+        public virtual ICollection<UserProduct> LastChangerUserProduct { get; set; }
+
 
         /// <summary>
         /// Every collection navigation starts as an empty list. This lets a new User take child
@@ -1023,6 +1040,18 @@ namespace SMSPanel.Domain.Models
             // null.
             this.CreatorRenewPanelRequests = new List<RenewPanelRequest>();
             this.LastChangerRenewPanelRequests = new List<RenewPanelRequest>();
+            this.CreatorAndroidVersion = new List<AndroidVersion>();
+            this.LastChangerAndroidVersion = new List<AndroidVersion>();
+            this.CreatorContactSetting = new List<ContactSetting>();
+            this.LastChangerContactSetting = new List<ContactSetting>();
+            this.OwnerKioskUserSetting = new List<KioskUserSetting>();
+            this.CreatorKioskUserSetting = new List<KioskUserSetting>();
+            this.LastChangerKioskUserSetting = new List<KioskUserSetting>();
+            this.CreatorLBSRequests = new List<LBSRequest>();
+            this.LastChangerLBSRequests = new List<LBSRequest>();
+            this.OwnerUserProduct = new List<UserProduct>();
+            this.CreatorUserProduct = new List<UserProduct>();
+            this.LastChangerUserProduct = new List<UserProduct>();
         }
     }
 }

@@ -30,6 +30,13 @@ namespace SMSPanel.Domain.Models.Mapping
             Property(t => t.LastChangeDateTime).HasColumnName("LastChangeDateTime");
             Property(t => t.CreatorIp).HasColumnName("CreatorIp");
             Property(t => t.LastChangerIp).HasColumnName("LastChangerIp");
+
+            // Relationships
+            // Domain is reached through Domain_Id; without this EF would look for a Domain_ID
+            // column of its own.
+            HasRequired(t => t.Domain)
+                .WithMany()
+                .HasForeignKey(d => d.Domain_Id);
         }
     }
 }
