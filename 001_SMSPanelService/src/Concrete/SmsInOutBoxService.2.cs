@@ -9,7 +9,6 @@ using SMSPanel.Common;
 using SMSPanel.Common.Enums;
 using SMSPanel.Common.Extensions;
 using SMSPanel.Domain.Abstract;
-using SMSPanel.Domain.CustomDbProvider;
 using SMSPanel.Domain.Entities;
 using SMSPanel.Domain.Enums;
 using SMSPanel.Domain.Helpers;

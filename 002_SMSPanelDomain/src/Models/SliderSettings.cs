@@ -1,6 +1,5 @@
 using SMSPanel.Common;
 using SMSPanel.Domain.Abstract;
-using SMSPanel.Domain.DeleteStrategy.CommonDeleteStrategy.UserDeleteStrategy;
 using System;
 using System.ComponentModel.DataAnnotations;
 

@@ -1,5 +1,4 @@
 using SMSPanel.Domain.Abstract;
-using SMSPanel.Domain.DeleteStrategy.CommonDeleteStrategy;
 using SMSPanel.Domain.Enums;
 using System;
 using System.ComponentModel.DataAnnotations;
