@@ -20,7 +20,7 @@ namespace SMSPanel.Domain.Concrete
         /// </summary>
         public IEnumerable<CartableReplyAndRemindList> List(int userId, int cartableId)
         {
-            var data= context.Database.SqlQuery<CartableReplyAndRemindList>("dbo.uspCartableReplyAndRemind_List {0}, {1}", userId, cartableId);
+            IEnumerable<CartableReplyAndRemindList> data= context.Database.SqlQuery<CartableReplyAndRemindList>("dbo.uspCartableReplyAndRemind_List {0}, {1}", userId, cartableId);
 			return data ?? new List<CartableReplyAndRemindList>();
         }
 

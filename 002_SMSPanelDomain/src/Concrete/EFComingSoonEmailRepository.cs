@@ -1,6 +1,9 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using SMSPanel.Common;
 using SMSPanel.Domain.Abstract;
+using SMSPanel.Domain.Enums;
 using SMSPanel.Domain.Models;
 
 namespace SMSPanel.Domain.Concrete
@@ -10,6 +13,21 @@ namespace SMSPanel.Domain.Concrete
         public EFComingSoonEmailRepository(ISmsPanelContext smsPanelContext)
             : base(smsPanelContext)
         {
+        }
+
+        /// <summary>
+        /// Emails that contain the query, of the item named by group when it names one, newest
+        /// first.
+        /// </summary>
+        public IEnumerable<ComingSoonEmail> ListComingSoonEmails(int userId, string query, string group)
+        {
+            var emails = context.ComingSoonEmails.AsQueryable();
+            if (!string.IsNullOrEmpty(query))
+                emails = emails.Where(x => x.Email.Contains(query));
+            ComingSoonEmailItemType item;
+            if (Enum.TryParse(group, out item))
+                emails = emails.Where(x => x.Item == item);
+            return emails.OrderByDescending(x => x.Date).ToList();
         }
 
         public ComingSoonEmail GetByEmail(string email)

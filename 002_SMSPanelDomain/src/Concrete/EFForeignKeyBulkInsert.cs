@@ -124,7 +124,7 @@ namespace SMSPanel.Domain.Concrete
                     /*Content*/ sMSInOutBoxes[i].Content as string,
                     /*ActionDateTime*/ sMSInOutBoxes[i].ActionDateTime as DateTime?,
                     /*From*/ sMSInOutBoxes[i].From as string,
-                    /*NeedAlert*/ sMSInOutBoxes[i].NeedAlert as bool?,
+                    /*NeedAlert*/ sMSInOutBoxes[i].NeedAlert != 0,
                     /*Deleted*/ sMSInOutBoxes[i].Deleted as bool?,
                     /*Flash*/ sMSInOutBoxes[i].Flash as bool?,
                     /*Pages*/ sMSInOutBoxes[i].Pages as int?,

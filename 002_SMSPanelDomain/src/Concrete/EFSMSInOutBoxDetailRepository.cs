@@ -61,7 +61,7 @@ namespace SMSPanel.Domain.Concrete
                 {
                     var p = new DynamicParameters();
                     p.Add("numbers", numbers);
-                    return cnn.Query<IList<string>>("dbo.uspWebServiceOutbox_GetWaitForSendList_New @numbers", p).ToList();
+                    return cnn.Query<string>("dbo.uspWebServiceOutbox_GetWaitForSendList_New @numbers", p).ToList();
                 }
             }
             catch (Exception exp)
@@ -1403,7 +1403,7 @@ namespace SMSPanel.Domain.Concrete
             return (int)parentIdPram.Value;
         }
 
-        public (string sender, int delivery) GetSenderAndDeliveryBySmsOutboxDetailId(long smsOutboxDetailId)
+        public (string senderNumber, int deliveryReport) GetSenderAndDeliveryBySmsOutboxDetailId(long smsOutboxDetailId)
         {
             var smsOutboxDetailIdPram = new SqlParameter
             {               

@@ -4,6 +4,7 @@ using SMSPanel.Domain.Abstract;
 using SMSPanel.Domain.Helpers;
 using SMSPanel.Domain.Models;
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.Entity;
 using System.Data.SqlClient;
@@ -45,6 +46,11 @@ namespace SMSPanel.Domain.Concrete
             return context.SMSLinesSubjects
                           .Where(s => s.Subject == subject)
                           .Select(s => s.ID).FirstOrDefault();
+        }
+
+        public IEnumerable<SMSLinesSubjects> smsLinesSubject(int id)
+        {
+            return context.SMSLinesSubjects.Where(s => s.ID == id).ToList();
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using SMSPanel.Domain.Abstract;
+using SMSPanel.Domain.Models;
 
 namespace SMSPanel.Domain.Concrete
 {

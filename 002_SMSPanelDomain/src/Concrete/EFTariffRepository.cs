@@ -46,6 +46,15 @@ namespace SMSPanel.Domain.Concrete
             return tariff.Any() ? tariff.Min(x => x.ID) : 0;
         }
 
+        /// <summary>
+        /// The tariffs of the user's tariff category.
+        /// </summary>
+        public IEnumerable<Tariff> GetUserTariffList(int userId)
+        {
+            var catId = context.Users.Where(x => x.ID == userId).Select(x => x.TariffCategorys_ID).FirstOrDefault();
+            return GetListByCatId(catId);
+        }
+
         public IEnumerable<UserChargeTariffList> GetListByUserId(int userId)
         {
             var userIdParameter = new SqlParameter

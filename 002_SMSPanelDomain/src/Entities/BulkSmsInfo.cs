@@ -30,7 +30,7 @@ namespace SMSPanel.Domain.Entities
         public int GradualTimeSpan { get; set; }
         [Display(Name = "حداکثر ارسال  بازه زمان تدریجی")]
         public int GradualMaxCount { get; set; }
-        public DateTime ArchivedNumbersFromDate { get; set; }
+        public DateTime? ArchivedNumbersFromDate { get; set; }
         public GradualSendUnit GradualSendUnit { get; set; }
         public bool IsVoiceSms { get; set; }
         [Display(Name = "فایل های صوتی قابل ارسال")]

@@ -21,7 +21,7 @@ namespace SMSPanel.Domain.Helpers
         /// control characters and SQL comment marks ("--", "/*", "*/"), and trims. For example
         /// "ali'; --" becomes "ali".
         /// </summary>
-        public static string RemoveInvalidChar(string text)
+        public static string RemoveInvalidChar(this string text)
         {
             if (string.IsNullOrEmpty(text))
             {
@@ -98,7 +98,7 @@ namespace SMSPanel.Domain.Helpers
         /// 98 country prefixes become 0. "+98912-123-4567, ۹۱۲۱۲۳۴۵۶۸" gives "09121234567" and
         /// "09121234568". A space separates numbers, so it may not stand inside one. Order and repeats are kept; empty items are left out.
         /// </summary>
-        public static IEnumerable<string> FormatDirectNumber(string mobileNumbers)
+        public static IEnumerable<string> FormatDirectNumber(this string mobileNumbers)
         {
             var result = new List<string>();
             if (string.IsNullOrWhiteSpace(mobileNumbers))

@@ -1,3 +1,6 @@
+using System;
+using SMSPanel.Domain.Helpers;
+
 namespace SMSPanel.Domain.Models
 {
     /// <summary>
@@ -6,5 +9,10 @@ namespace SMSPanel.Domain.Models
     public static class LogHelper
     {
         public static bool VerboseLogIsActive { get; set; }
+
+        public static void Save(Exception exception)
+        {
+            Helper.LogException(exception);
+        }
     }
 }
