@@ -36,6 +36,21 @@ namespace SLS.SmartSms.Samples.Logic
         }
 
         /// <summary>
+        /// Sends messages[i] to mobiles[i] from the line originator (one text for all when messages
+        /// holds one), and answers one entry per message the reply holds.
+        /// </summary>
+        public static List<SimpleSendSmsModel> SendSms(int userId, string password, string originator, IList<string> mobiles, IList<string> messages)
+        {
+            var body = new XElement("body",
+                new XElement("originator", originator),
+                new XElement("messages", mobiles.Select((mobile, i) => new XElement("r",
+                    new XAttribute("mobile", mobile),
+                    new XElement("message", messages.Count == 1 ? messages[0] : messages[i])))));
+            var reply = Send<SimpleSendSmsList>(userId, password, "send", body);
+            return reply.Items ?? new List<SimpleSendSmsModel>();
+        }
+
+        /// <summary>
         /// The carrier's status of each message id, as many entries as the reply holds.
         /// </summary>
         public static List<MessageStatus> GetMessagesStatus(int userId, string password, IEnumerable<long> messagesId)
@@ -89,6 +104,13 @@ namespace SLS.SmartSms.Samples.Logic
                 client.Abort();
                 throw;
             }
+        }
+
+        [XmlRoot(ElementName = "body")]
+        public class SimpleSendSmsList
+        {
+            [XmlElement("r")]
+            public List<SimpleSendSmsModel> Items { get; set; }
         }
 
         [XmlRoot(ElementName = "body")]

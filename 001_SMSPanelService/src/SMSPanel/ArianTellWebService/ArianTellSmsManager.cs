@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Linq;
 using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
@@ -49,6 +50,31 @@ namespace SMSPanel.ArianTellWebService
                 response.EnsureSuccessStatusCode();
                 var json = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
                 return JsonConvert.DeserializeObject<ArianTellDeliveryResponseModel>(json);
+            }
+        }
+
+        /// <summary>
+        /// Sends messages[i] to mobiles[i] from the line sender, as one JSON POST to
+        /// {ArianTellApiUrl}/send. The answer holds one message id per recipient the API took; a
+        /// recipient it refused comes back with its error code in place of the id. A non-success
+        /// HTTP status throws HttpRequestException.
+        /// </summary>
+        public async Task<List<ArianTellSendResponseModel>> SendSms(string sender, IList<string> mobiles, IList<string> messages)
+        {
+            var request = new
+            {
+                username = _username,
+                password = _password,
+                sender = sender,
+                messages = mobiles.Select((mobile, i) => new { mobile = mobile, text = messages[i] }).ToList()
+            };
+
+            using (var content = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json"))
+            using (var response = await Client.PostAsync(GetApiUrl("send"), content).ConfigureAwait(false))
+            {
+                response.EnsureSuccessStatusCode();
+                var json = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
+                return JsonConvert.DeserializeObject<List<ArianTellSendResponseModel>>(json) ?? new List<ArianTellSendResponseModel>();
             }
         }
 

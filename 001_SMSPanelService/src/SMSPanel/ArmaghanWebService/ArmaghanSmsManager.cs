@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Configuration;
+using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text;
@@ -37,6 +38,33 @@ namespace SMSPanel.ArmaghanWebService
                     response.EnsureSuccessStatusCode();
                     var json = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
                     return JsonConvert.DeserializeObject<List<ArmaghanDeliveryModel>>(json) ?? new List<ArmaghanDeliveryModel>();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sends messages[i] to mobiles[i] from the line sender with one JSON POST to
+        /// {ArmaghanApiUrl}/send. The answer holds one message id per recipient the API took; a
+        /// recipient it refused comes back with its error code in place of the id. A non-success
+        /// HTTP status throws HttpRequestException.
+        /// </summary>
+        public async Task<List<ArmaghanSendResponseModel>> SendSms(string sender, IList<string> mobiles, IList<string> messages)
+        {
+            using (var request = new HttpRequestMessage(HttpMethod.Post, GetSetting(ApiUrlSettingKey).TrimEnd('/') + "/send"))
+            {
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", GetSetting(ApiKeySettingKey));
+                var body = new
+                {
+                    sender = sender,
+                    messages = mobiles.Select((mobile, i) => new { mobile = mobile, text = messages[i] }).ToList()
+                };
+                request.Content = new StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json");
+
+                using (var response = await Client.SendAsync(request).ConfigureAwait(false))
+                {
+                    response.EnsureSuccessStatusCode();
+                    var json = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
+                    return JsonConvert.DeserializeObject<List<ArmaghanSendResponseModel>>(json) ?? new List<ArmaghanSendResponseModel>();
                 }
             }
         }

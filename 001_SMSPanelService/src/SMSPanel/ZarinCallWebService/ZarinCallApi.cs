@@ -2,13 +2,14 @@ using System;
 using System.Configuration;
 using System.Net.Http;
 using System.Net.Http.Headers;
+using System.Text;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
 
 namespace SMSPanel.ZarinCallWebService
 {
     /// <summary>
-    /// Sends GET requests to the ZarinCall REST API. The base address is the "ZarinCallApiUrl" app
+    /// Sends GET and POST requests to the ZarinCall REST API. The base address is the "ZarinCallApiUrl" app
     /// setting and the account's access token the "ZarinCallApiToken" app setting, sent as a
     /// bearer token.
     /// </summary>
@@ -29,6 +30,27 @@ namespace SMSPanel.ZarinCallWebService
             using (var request = new HttpRequestMessage(HttpMethod.Get, url))
             {
                 request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", GetSetting(ApiTokenSettingKey));
+
+                using (var response = await Client.SendAsync(request).ConfigureAwait(false))
+                {
+                    response.EnsureSuccessStatusCode();
+                    var json = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
+                    return JsonConvert.DeserializeObject<ZarinCallResponseModel<T>>(json) ?? new ZarinCallResponseModel<T>();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Posts body as JSON to {ZarinCallApiUrl}/{resource}. A non-success HTTP status throws
+        /// HttpRequestException.
+        /// </summary>
+        public static async Task<ZarinCallResponseModel<T>> Post<T>(string resource, object body) where T : class
+        {
+            var url = GetSetting(ApiUrlSettingKey).TrimEnd('/') + "/" + resource;
+            using (var request = new HttpRequestMessage(HttpMethod.Post, url))
+            {
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", GetSetting(ApiTokenSettingKey));
+                request.Content = new StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json");
 
                 using (var response = await Client.SendAsync(request).ConfigureAwait(false))
                 {

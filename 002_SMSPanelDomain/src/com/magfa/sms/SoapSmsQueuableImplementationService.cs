@@ -37,5 +37,26 @@ namespace SMSPanel.Domain.com.magfa.sms {
                         messagesId});
             return ((int[])(results[0]));
         }
+
+        /// <summary>
+        /// Queues one message per recipient: messageBodies[i] from senderNumbers[i] to
+        /// recipientNumbers[i]. Answers one value per message in the same order: a message id
+        /// (1000 or more) when queued, otherwise Magfa's error code for that message.
+        /// </summary>
+        [System.Web.Services.Protocols.SoapRpcMethodAttribute("", RequestNamespace="urn:SOAPSmsQueue", ResponseNamespace="urn:SOAPSmsQueue")]
+        [return: System.Xml.Serialization.SoapElementAttribute("enqueueReturn")]
+        public long[] enqueue(string domain, string[] messageBodies, string[] recipientNumbers, string[] senderNumbers, int[] encodings, string[] udhs, int[] messageClasses, int[] priorities, long[] checkingMessageIds) {
+            object[] results = this.Invoke("enqueue", new object[] {
+                        domain,
+                        messageBodies,
+                        recipientNumbers,
+                        senderNumbers,
+                        encodings,
+                        udhs,
+                        messageClasses,
+                        priorities,
+                        checkingMessageIds});
+            return ((long[])(results[0]));
+        }
     }
 }

@@ -1,0 +1,13 @@
+namespace SMSPanel.CandooWebService
+{
+    /// <summary>
+    /// One recipient of a Candoo send: its mobile and the message id the API gave it, or the API's
+    /// error code when it refused that recipient.
+    /// </summary>
+    public class CandooSendResponseModel
+    {
+        public string Mobile { get; set; }
+
+        public string Id { get; set; }
+    }
+}
