@@ -42,7 +42,7 @@ namespace SMSPanel.Service.Concrete
         {
             UseRahyabAccount(ref smsInfo, rahyabSetting);
 
-            var result = new RahyabSendResultModel { SendResult = new List<RahyabBatchSendResult>() };
+            var batches = new List<RahyabBatchSendResult>();
             var client = new SendWebServiceSoapClient();
             try
             {
@@ -58,7 +58,7 @@ namespace SMSPanel.Service.Concrete
                         smsInfo.Message, recipients, smsInfo.vNumber, smsInfo.vUser, smsInfo.vPass, smsInfo.vCompany,
                         ref batchIds, ref resultMessage);
 
-                    result.SendResult.Add(new RahyabBatchSendResult
+                    batches.Add(new RahyabBatchSendResult
                     {
                         Status = RahyabStatus(sent),
                         BatchId = sent ? batchIds?.FirstOrDefault() : RahyabResultText(resultMessage),
@@ -74,11 +74,11 @@ namespace SMSPanel.Service.Concrete
                 throw;
             }
 
-            var firstTaken = result.SendResult.FirstOrDefault(x => x.Status == RahyabSentStatus);
+            var firstTaken = batches.FirstOrDefault(x => x.Status == RahyabSentStatus);
             if (firstTaken != null)
                 smsInfo.vBatchId = firstTaken.BatchId;
 
-            return result;
+            return new RahyabSendResultModel { SendResult = batches };
         }
 
         /// <summary>
