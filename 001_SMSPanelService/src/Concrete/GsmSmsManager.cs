@@ -50,7 +50,7 @@ namespace SMSPanel.Service.Concrete
                 result.ManyToManyResult = response.SendResult.Select(x => new SimCardMultipleSendResponse { ID = x.RefId }).ToArray();
             }
             else
-                QuickLog.Log(procedure: nameof(GsmManyToManySend), errMessage: "سرویس Gsm جواب نمی دهد");
+                QuickLog.Log(subject: nameof(GsmManyToManySend), description: "سرویس Gsm جواب نمی دهد");
             return result;
         }
 
@@ -107,13 +107,13 @@ namespace SMSPanel.Service.Concrete
                     result.Result = response.SendResult.Select(x => new SimCardSendResponse { ID = x.RefId, Mobile = x.Mobile }).ToArray();
                 }
                 else
-                    QuickLog.Log(procedure: nameof(GsmGroupSend), errMessage: "سرویس Gsm جواب نمی دهد");
+                    QuickLog.Log(subject: nameof(GsmGroupSend), description: "سرویس Gsm جواب نمی دهد");
                 return result;
             }
             catch (Exception ex)
             {
                 // Only the stack trace is logged before the exception is rethrown to the caller.
-                QuickLog.Log(procedure: "GsmGroupSend_Ex", errMessage: ex.StackTrace);
+                QuickLog.Log(subject: "GsmGroupSend_Ex", description: ex.StackTrace);
                 throw;
             }
         }

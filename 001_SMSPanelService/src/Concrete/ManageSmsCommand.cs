@@ -79,7 +79,7 @@ namespace SMSPanel.Service.Concrete
         /// </summary>
         public void Manage()
         {
-            int? userId = UserLineRepository.GetLineOwnerByNumber(mobileNumber: Mobile, lineNumber: Number);
+            int? userId = UserLineRepository.GetLineOwnerByNumber(mobile: Mobile, number: Number);
             if (userId == null) return;
 
             // The text is split on '@': values[0] is whatever comes before the first '@',
@@ -101,7 +101,7 @@ namespace SMSPanel.Service.Concrete
             else if (cmd.Equals(RemoteCommandType.ConfirmAll.GetName().ToLower())) ConfirmAll(query: values.Length > 2 ? values[2] : null, user: user);
             // The incoming text is always saved to the inbox, whether or not a command was
             // recognised or run.
-            SmsInOutBoxRepository.SmsInBoxInsert(lineOwnerUserId: userId.Value, refId2: null, messageBody: ReceiveText, from: Mobile, to: Number, udh: null);
+            SmsInOutBoxRepository.SmsInBoxInsert(userId: userId.Value, folderId: null, receiveText: ReceiveText, fromNumber: Mobile, toNumber: Number, description: null);
         }
 
         /// <summary>
@@ -137,7 +137,7 @@ namespace SMSPanel.Service.Concrete
                 SmsParts = Helper.ParseSms(msg, Number),
                 Ip = string.Empty
             };
-            SmsInOutBoxService.DoSimpleSendSms(smsInfo: info, smsSendMethod: SMSSendMethod.RemoteCommand, logId: out _);
+            SmsInOutBoxService.DoSimpleSendSms(quickSmsInfo: info, sendMethod: SMSSendMethod.RemoteCommand, errorMessage: out _);
         }
         private void GetCredit(User user)
         {
@@ -156,14 +156,14 @@ namespace SMSPanel.Service.Concrete
                 SmsParts = Helper.ParseSms(msg, Number),
                 Ip = string.Empty
             };
-            SmsInOutBoxService.DoSimpleSendSms(smsInfo: info, smsSendMethod: SMSSendMethod.RemoteCommand, logId: out _);
+            SmsInOutBoxService.DoSimpleSendSms(quickSmsInfo: info, sendMethod: SMSSendMethod.RemoteCommand, errorMessage: out _);
         }
         private void GetInboxSummary(User user)
         {
             // The out parameter names do not match their meaning: foundRows holds the read count
             // and postIds holds the unread count.
             SmsInOutBoxRepository.GetSmsCommandInboxInfo(userId: user.ID,
-                foundRows: out int readInboxCount, postIds: out int unreadInboxCount);
+                readedCount: out int readInboxCount, unreadedCount: out int unreadInboxCount);
             StringBuilder result = new();
             string unreadMessage = $"پيامك هاي خوانده نشده :{unreadInboxCount}";
             string readMessage = $"پيامك هاي خوانده شده :{readInboxCount}";
@@ -181,11 +181,11 @@ namespace SMSPanel.Service.Concrete
                 SmsParts = Helper.ParseSms(msg, Number),
                 Ip = string.Empty
             };
-            SmsInOutBoxService.DoSimpleSendSms(smsInfo: info, smsSendMethod: SMSSendMethod.RemoteCommand, logId: out _);
+            SmsInOutBoxService.DoSimpleSendSms(quickSmsInfo: info, sendMethod: SMSSendMethod.RemoteCommand, errorMessage: out _);
         }
         private void GetOutboxSummary(User user)
         {
-            SmsInOutBoxRepository.GetSmsCommandOutboxInfo(userId: user.ID, foundRows: out int foundRows);
+            SmsInOutBoxRepository.GetSmsCommandOutboxInfo(userId: user.ID, todayTotalSentCount: out int foundRows);
             string tooday = $"تعدا پيامك هاي ارسال امروز :{foundRows}";
             StringBuilder result = new();
             result.AppendLine(tooday);
@@ -202,7 +202,7 @@ namespace SMSPanel.Service.Concrete
                 SmsParts = Helper.ParseSms(msg, Number),
                 Ip = string.Empty
             };
-            SmsInOutBoxService.DoSimpleSendSms(smsInfo: info, smsSendMethod: SMSSendMethod.RemoteCommand, logId: out _);
+            SmsInOutBoxService.DoSimpleSendSms(quickSmsInfo: info, sendMethod: SMSSendMethod.RemoteCommand, errorMessage: out _);
         }
         private static void InquiryNumber(string[] values, User user)
         {
@@ -234,7 +234,7 @@ namespace SMSPanel.Service.Concrete
                 SmsParts = Helper.ParseSms(errMsg, Number),
                 Ip = string.Empty
             };
-            SmsInOutBoxService.DoSimpleSendSms(smsInfo: info, smsSendMethod: SMSSendMethod.RemoteCommand, logId: out _);
+            SmsInOutBoxService.DoSimpleSendSms(quickSmsInfo: info, sendMethod: SMSSendMethod.RemoteCommand, errorMessage: out _);
         }
         private void ConfirmAll(string query, User user)
         {
@@ -255,7 +255,7 @@ namespace SMSPanel.Service.Concrete
                 SmsParts = Helper.ParseSms(message, Number),
                 Ip = string.Empty
             };
-            SmsInOutBoxService.DoSimpleSendSms(smsInfo: info, smsSendMethod: SMSSendMethod.RemoteCommand, logId: out _);
+            SmsInOutBoxService.DoSimpleSendSms(quickSmsInfo: info, sendMethod: SMSSendMethod.RemoteCommand, errorMessage: out _);
         }
 
         protected virtual void Dispose(bool disposing)

@@ -186,7 +186,7 @@ namespace SMSPanel.Service.Concrete
         {
           string empty = string.Empty;
           // SenderLine has to be loaded because the route is decided from the sender line number.
-          CorrespondingSend byId = this._correspondingSendRepository.GetByID(correspondingSendId, includeProperties: (x => x.SenderLine));
+          CorrespondingSend byId = this._correspondingSendRepository.GetByID(correspondingSendId, (x => x.SenderLine));
           if (byId == null)
           {
             empty = "توجه! این کد پیگیری وجود ندارد";
@@ -301,7 +301,7 @@ namespace SMSPanel.Service.Concrete
         lock (namedLockerObject)
         {
           string empty = string.Empty;
-          IntelligentSend byId = this._intelligentSendRepository.GetByID(intelligentSendId, includeProperties: (x => x.SenderLine));
+          IntelligentSend byId = this._intelligentSendRepository.GetByID(intelligentSendId, (x => x.SenderLine));
           if (byId == null)
           {
             empty = "توجه! این کد پیگیری وجود ندارد";

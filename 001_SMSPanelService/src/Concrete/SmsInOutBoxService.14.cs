@@ -162,7 +162,7 @@ namespace SMSPanel.Service.Concrete
                     {
                         bool existSenderNumberPrefix;
                         // بررسی کارت های مورد نظر برای اینکه تحویل سریعتر صورت بگیرد
-                        _smsLineRepository.GetSenderNumberInfo(sMSInOutBoxID: smsInOutBox.ID,
+                        _smsLineRepository.GetSenderNumberInfo(smsInOutBoxId: smsInOutBox.ID,
                                     out existSenderNumberPrefix);
                         isVip = existSenderNumberPrefix;
                     }
@@ -337,7 +337,7 @@ namespace SMSPanel.Service.Concrete
                 {
                     bool existSenderNumberPrefix;
                     // بررسی کارت های مورد نظر برای اینکه تحویل سریعتر صورت بگیرد
-                    _smsLineRepository.GetSenderNumberInfo(sMSInOutBoxID: smsInOutBox.ID,
+                    _smsLineRepository.GetSenderNumberInfo(smsInOutBoxId: smsInOutBox.ID,
                                     out existSenderNumberPrefix);
                     isVip = existSenderNumberPrefix;
                 }

@@ -17,7 +17,6 @@ using SMSPanel.Service.Concrete.RpgAgeAndSex;
 using SMSPanel.Service.Enums;
 using SLS.SmartSms.Samples.Logic;
 using GsmResult = Hira.Gsm.Api.GsmResult;
-using SMSPanel.Service.Concrete.Sims;
 
 namespace SMSPanel.Service.Concrete
 {

@@ -469,7 +469,7 @@ namespace SMSPanel.Service.Concrete
                             var smsRoute = CommonHelper.GetSmsRoute(smsInOutBox.From).GetValue();
 
                             res = _transactionRepository.DoDecSendSmsCostFromGiftCredit(user, smsInOutBoxId, smsRoute, cost, description,
-                                ip, ref costForCharge);
+                                ip, out costForCharge);
 
                             if (!res)
                             {

@@ -648,7 +648,7 @@ namespace SMSPanel.Service.Concrete
                     }
                 }
                 // The request is marked done even when no reference ids or statuses were found.
-                _smsInOutBoxRepository.SetDeliveryReportRequest(smsInOutBox.ID);
+                _smsInOutBoxRepository.SetDeliveryReportRequest(smsInOutBox.ID, false);
             }
             catch (Exception ex)
             {
@@ -666,7 +666,7 @@ namespace SMSPanel.Service.Concrete
 
                     }
 
-                    _smsInOutBoxRepository.SetDeliveryReportRequest(smsInOutBox.ID);
+                    _smsInOutBoxRepository.SetDeliveryReportRequest(smsInOutBox.ID, false);
                 }
                 else if (ex.GetExceptionErrorMessage().Contains("Transaction (Process ID"))
                 {

@@ -488,10 +488,9 @@ namespace SMSPanel.Service.Concrete
                 ref smsInfo,
                 operatorSetting,
                 quickSmsInfo.Ip,
-                retryCount: 1,
+                maxRetryCount: 1,
                 simCardSmsProvider: quickSmsInfo.SimCardSmsProvider,
-                decreaseCostIsDone: smsInOutBox.DecreaseCostIsDone,
-                retry: 1);
+                smsDecreaseCostIsDone: smsInOutBox.DecreaseCostIsDone);
 
             if (groupSendResult.Success && !SmsOperatorSend.GroupSendHasError(groupSendResult))
             {

@@ -1,6 +1,11 @@
 using System.Collections.Generic;
 using System.Configuration;
 using System.Data.SqlClient;
+using System.Linq;
+using SMSPanel.Common.Enums;
+using SMSPanel.Domain.Concrete;
+using SMSPanel.Domain.Helpers;
+using SMSPanel.Domain.Models;
 using SMSPanel.Service.Models;
 
 namespace SMSPanel.Service.Concrete
@@ -48,5 +53,28 @@ namespace SMSPanel.Service.Concrete
             }
         }
 
+        /// <summary>
+        /// Asks Rahyab for the delivery status of one send by its reference id, with the Rahyab
+        /// account of the SMSPanelAdmin top parent, the way RahyabPrepareDeliveryReport asks per
+        /// reference id. Returns one status per recipient Rahyab reports; a failed call throws.
+        /// </summary>
+        public static IList<ClsStatus.STC_SMSStatus> GetRahyabDeliveryByRefId(string refId)
+        {
+            var settingsUserId = (int)Enums.SuperParentId.SMSPanelAdmin;
+            var user = EFSettingRepository.GetValueSPNoCache(settingsUserId, "Rahyab", "User", string.Empty);
+            var password = EFSettingRepository.GetValueSPNoCache(settingsUserId, "Rahyab", "Password", string.Empty);
+            var ipAddress = EFSettingRepository.GetValueSPNoCache(settingsUserId, "Rahyab", "IpAddress", string.Empty);
+            var company = EFSettingRepository.GetValueSPNoCache(settingsUserId, "Rahyab", "Company", string.Empty);
+
+            var refIdSmsInfo = new SmsInfo
+            {
+                vBatchId = "+" + refId,
+                SMSRoute = SMSRoutes.RahyabGlobal
+            };
+
+            return Helper.GetRahyabSmsStatus(refIdSmsInfo, user, password, ipAddress, company)
+                .Cast<ClsStatus.STC_SMSStatus>()
+                .ToList();
+        }
     }
 }

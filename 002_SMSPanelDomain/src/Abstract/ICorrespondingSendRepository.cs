@@ -56,7 +56,7 @@ namespace SMSPanel.Domain.Abstract
         /// <summary>
         /// Records whether the refund ran, so it is not repeated.
         /// </summary>
-        bool SetRefundProcess(int id, bool isDone);
+        bool SetRefundProcess(int id, bool isDone = true);
 
         bool DeliveryReportIsDone(int id);
 

@@ -59,7 +59,7 @@ namespace SMSPanel.Domain.Abstract
         /// Refund, delivery-report and decrease-cost flags guard the refund flow; check them before
         /// refunding so credit is not returned twice.
         /// </summary>
-        bool SetRefundProcess(int id, bool isDone);
+        bool SetRefundProcess(int id, bool isDone = true);
 
         bool DeliveryReportIsDone(int id);
 

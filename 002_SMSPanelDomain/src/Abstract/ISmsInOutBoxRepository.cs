@@ -153,7 +153,7 @@ namespace SMSPanel.Domain.Abstract
         /// SetRefundProcess and SetRefundProcessNew have the same signature, so call sites must
         /// pick the one matching the refund flow in use.
         /// </summary>
-        bool SetRefundProcess(int id, bool isDone);
+        bool SetRefundProcess(int id, bool isDone = true);
         bool SetRefundProcessNew(int id, bool isDone);
 
         /// <summary>
