@@ -648,7 +648,7 @@ namespace SMSPanel.Service.Concrete
 
                 // The refund goes to the creator of the inbox entry and uses the returned failure
                 // count as its reported size.
-                this._transactionRepository.DoRefundSmsCost(creator, smsInOutBox.ID, TransactionType.RefundUnDelivered, cost, transactionMessage);
+                this._transactionRepository.DoRefundSmsCost(creator, smsInOutBox.ID, TransactionType.RefundUnDelivered, cost, transactionMessage, string.Empty);
                 return faildCount;
             }
 
@@ -720,7 +720,7 @@ namespace SMSPanel.Service.Concrete
 
                 // The refund is credited to creatorId, with the message built from the entity type
                 // description and id.
-                this._transactionRepository.DoRefundManyToManySmsCost(creatorId, entityType, entityId, TransactionType.RefundUnDelivered, cost, transactionMessage);
+                this._transactionRepository.DoRefundManyToManySmsCost(creatorId, entityType, entityId, TransactionType.RefundUnDelivered, cost, transactionMessage, string.Empty);
             }
 
             return faildCount;
