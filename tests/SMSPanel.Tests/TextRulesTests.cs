@@ -55,5 +55,21 @@ namespace SMSPanel.Tests
         {
             Assert.Equal(expected, number.FixMobileNumberWithZeroPrefix());
         }
+
+        [Theory]
+        [InlineData(" 1, 2 ,x,-3,4;drop", "1,2,-3")]
+        [InlineData("'5','6'", "")]
+        [InlineData(null, "")]
+        public void IdListsKeepOnlyWholeNumbers(string ids, string expected)
+        {
+            Assert.Equal(expected, ids.FixInWhereClauseValues());
+        }
+
+        [Fact]
+        public void SearchTextTakesTheStoredArabicYehAndKaf()
+        {
+            Assert.Equal("\u064A\u0643", "\u06CC\u06A9".ToArabic());
+            Assert.Equal("\u06CC\u06A9", "\u064A\u0643".ReplacePersianYehKeh());
+        }
     }
 }
