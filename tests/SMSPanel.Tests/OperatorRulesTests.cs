@@ -1,3 +1,4 @@
+using System.Linq;
 using SMSPanel.Common;
 using SMSPanel.Common.Enums;
 using SMSPanel.Domain.Models;
@@ -6,8 +7,8 @@ using Xunit;
 namespace SMSPanel.Tests
 {
     /// <summary>
-    /// Operator of a mobile number by prefix, as SendSmsCostInfo prices each recipient and the
-    /// send paths count recipients per operator.
+    /// Operator of a mobile number by prefix, as the Domain and Service SendSmsCostInfo price each
+    /// recipient, the send paths count recipients per operator, and NumberComparer drops repeats.
     /// </summary>
     public class OperatorRulesTests
     {
@@ -22,6 +23,17 @@ namespace SMSPanel.Tests
         public void CostIsPickedByOperatorWithIrancellAsFallback(string mobile, int expected)
         {
             var cost = new SendSmsCostInfo { HamrahAvalCost = 100, IrancellCost = 200, RightelCost = 300 };
+
+            Assert.Equal(expected, cost.GetOpertorCost(mobile));
+        }
+
+        [Theory]
+        [InlineData("+989121234567", 100)]
+        [InlineData("9211234567", 300)]
+        [InlineData("0800", 200)]
+        public void ServiceCostNormalisesTheNumberFirst(string mobile, int expected)
+        {
+            var cost = new SMSPanel.Service.Concrete.SendSmsCostInfo { HamrahAvalCost = 100, IrancellCost = 200, RightelCost = 300 };
 
             Assert.Equal(expected, cost.GetOpertorCost(mobile));
         }
@@ -47,6 +59,19 @@ namespace SMSPanel.Tests
             CommonHelper.CalcOperatorNumbersCount(numbers, out int mci, out int mtn, out int rightel);
 
             Assert.Equal(new[] { 2, 1, 1 }, new[] { mci, mtn, rightel });
+        }
+
+        [Fact]
+        public void NumbersAreDistinctByNumberWhateverTheOperator()
+        {
+            var numbers = new[]
+            {
+                new NumberWithMobileOperator { Number = "09121234567", MobileOperator = OperatorType.Mci },
+                new NumberWithMobileOperator { Number = "09121234567", MobileOperator = OperatorType.Unknown },
+                new NumberWithMobileOperator { Number = "09351234567", MobileOperator = OperatorType.Mtn },
+            };
+
+            Assert.Equal(new[] { "09121234567", "09351234567" }, numbers.Distinct(new SMSPanel.Service.Concrete.NumberComparer()).Select(x => x.Number).ToArray());
         }
     }
 }
