@@ -114,8 +114,8 @@ namespace SMSPanel.Service.Concrete
                 // on the first page only, because the refetch below leaves out those three
                 // conditions.
                 var smsInOutBoxDetails = _smsInOutBoxDetailRepository.GetListForManyToMany(entityType, entityId, batchCount, 1000)
-                    .Where(x => x.Delivery != (int)SMSStatus.Delivered
-                                && x.Delivery != (int)SMSStatus.DeliveryUnconformed
+                    .Where(x => x.Delivery != (int)ArianTellSmsDelivery.Delivered
+                                && x.Delivery != (int)ArianTellSmsDelivery.UnDelivered
                                 && x.RefId != "-8"
                                 && x.RefId != "-24"
                                 && x.RefId != "-12"
@@ -168,8 +168,8 @@ namespace SMSPanel.Service.Concrete
                     }
                     batchCount++;
                     smsInOutBoxDetails = _smsInOutBoxDetailRepository.GetListForManyToMany(entityType, entityId, batchCount, 1000)
-                                            .Where(x => x.Delivery != (int)SMSStatus.Delivered
-                                                && x.Delivery != (int)SMSStatus.DeliveryUnconformed
+                                            .Where(x => x.Delivery != (int)ArianTellSmsDelivery.Delivered
+                                                && x.Delivery != (int)ArianTellSmsDelivery.UnDelivered
                                                 && x.SendStatus == SMSSendStatus.Sent
                                             ).ToList();
                 }

@@ -17,6 +17,12 @@ namespace SMSPanel.Domain.Enums
         Male = 1,
 
         [Description("هردو")]
-        Both = 2
+        Both = 2,
+
+        [Description("خالی")]
+        Empty = 3,
+
+        [Description("تعیین نشده")]
+        NotSet = 4
     }
 }

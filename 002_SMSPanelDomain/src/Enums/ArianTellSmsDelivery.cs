@@ -62,6 +62,15 @@ namespace SMSPanel.Domain.Enums
         InvalidMobile = 27,
 
         [Description("آرشیو شده")]
-        Archived = 100
+        Archived = 100,
+
+        [Description("فیلتر شده")]
+        Filtered = 15,
+
+        [Description("پاسخی از اپراتور دریافت نشد")]
+        Timeout = 101,
+
+        [Description("پیام تضمینی - دریافت بیش از 4 ساعت")]
+        PagerMessageStatusMoreThan4HourReceived = 102
     }
 }

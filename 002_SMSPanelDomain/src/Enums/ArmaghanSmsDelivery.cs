@@ -42,5 +42,17 @@ namespace SMSPanel.Domain.Enums
 
         [Description("در لیست سیاه قرار دارد")]
         BlackList = 10,
+
+        [Description("نامعین")]
+        Undetermined = 11,
+
+        [Description("در انتظار")]
+        Wating = 12,
+
+        [Description("ثبت الگو")]
+        RecordPattern = 13,
+
+        [Description("پذیرفته شده توسط فرستنده مجازی")]
+        VirtualSenderAccepted = 14,
     }
 }

@@ -65,6 +65,9 @@ namespace SMSPanel.Domain.Enums
         DeliveredPartOfMessage = 12,
 
         [Description("هيچ گزارش تحويل به گوشی از مخابرات دريافت نشد")]
-        TelecomsNoDeliveryReport = 13
+        TelecomsNoDeliveryReport = 13,
+
+        [Description("به دلیل خطای OAS قابل بروزرسانی نیست")]
+        NotUpdatableBacauseOASException = 14
     }
 }

@@ -15,5 +15,7 @@ namespace SMSPanel.Domain.Enums
         Confirmed = 2,
         [Description("رد شده")]
         NotConfirmed = 3,
+        [Description("معتبر")]
+        Valid = 4,
     }
 }

@@ -115,5 +115,11 @@ namespace SMSPanel.Domain.Enums
         /// </summary>
         [Description("کارت ویزیت هوشمند")]
         MagicQR = 46,
+        [Description("ارسال متناظر")]
+        RegionalSend = CorrespondingSend,
+        [Description("ارسال متناظر")]
+        SmsTextCorrespondingSend = CorrespondingSend,
+        [Description("ارسال هوشمند")]
+        SmsTextIntelligentSend = IntelligentSend,
     }
 }

@@ -54,6 +54,12 @@ namespace SMSPanel.Domain.Enums
         [Description("نرسیده به مخابرات")]
         NotReceivedITC = 16,
         [Description("بدون وضعیت دلیوربیس")]
-        UnDeliverable = 17        
+        UnDeliverable = 17,
+        [Description("پاسخی از اپراتور دریافت نشد")]
+        Timeout = 18,
+        [Description("پیام تضمینی - دریافت بیش از 4 ساعت")]
+        PagerMessageStatusMoreThan4HourReceived = 19,
+        [Description("فیلتر شده")]
+        Filtered = 20
     }
 }

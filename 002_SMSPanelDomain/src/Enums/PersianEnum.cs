@@ -74,6 +74,9 @@ namespace SMSPanel.Domain.Enums
         [Description("رسیده به گوشی"), Display(Name = "MT_Delivered")] Delivered = 2,
         [Description("نرسیده به مخابرات"), Display(Name = "GW-Failed")] Rejected = 3,
         [Description("عدم دریافت توسط گوشی"), Display(Name = "Failed")] Failed = 4,
+        [Description("نرسیده به مخابرات")] FallenFromTower = Rejected,
+        [Description("عدم دریافت توسط گوشی")] SendFailed = Failed,
+        [Description("وضعیت نامعتبر")] Invalid = 5,
     }
     /// <summary>
     /// The numbers belong to each carrier list separately. 2 is MT_Delivered here, SendSuccessfully
@@ -100,6 +103,10 @@ namespace SMSPanel.Domain.Enums
         [Description("شارژ کاربر")] Charge = 6,
         [Description("تائید پیام های در صف انتظار")] ConfirmAll = 7,
         [Description("اضافه کردن آی پی موقت")] AddIp = 8,
+        [Description("پیامک های دریافتی")] InboxCount = Inbox,
+        [Description("پیامک های ارسالی")] OutboxCount = Outbox,
+        [Description("اضافه کردن آی پی موقت")] LoginIp = AddIp,
+        [Description("استعلام")] Inquiry = 9,
     }
     public enum RequestLineCustomType
     {
@@ -150,7 +157,8 @@ namespace SMSPanel.Domain.Enums
         [Description("ارسالی")] Out = 2,
         [Description("زماندار")] Schedule = 3,
         [Description("سررسید")] Usance = 4,
-        [Description("پیامک صوتی")] VoiceOut = 5
+        [Description("پیامک صوتی")] VoiceOut = 5,
+        [Description("ارسالی")] Outbox = Out
     }
     /// <summary>
     /// There is no None and no zero member, so default(SMSQRDirectionType) is 0, which is none of
@@ -174,7 +182,17 @@ namespace SMSPanel.Domain.Enums
         [Description("ارسال شده")] Sent = 1,
         [Description("خطای مخابراتی")] Error = 2,
         [Description("خط مقصد دریافت از خطوط پیامک را مسدود کرده است")] BlockList = 3,
-        [Description("در حال ارسال")] Sending = 4
+        [Description("در حال ارسال")] Sending = 4,
+        [Description("ارسال شده")] Success = Sent,
+        [Description("ارسال شده")] Posted = Sent,
+        [Description("خطای مخابراتی")] Failed = Error,
+        [Description("خطای مخابراتی")] NotSend = Error,
+        [Description("خطای مخابراتی")] NotSent = Error,
+        [Description("")] Unknown = None,
+        [Description("در انتظار نتیجه")] WaitingToResult = 5,
+        [Description("در انتظار نتیجه")] PostProbability = WaitingToResult,
+        [Description("شماره نامعتبر")] InvalidNumber = 6,
+        [Description("رسیده به گوشی")] Deliver = 7
     }
     /// <summary>
     /// Sent is 5 here but 1 in SMSSendStatus. Moving a value between these two types needs an
@@ -193,7 +211,19 @@ namespace SMSPanel.Domain.Enums
         [Description("مبلغ شارژ جهت ارسال کافی نیست")] NoCredit = 8,
         [Description("ارسال نشده")] NotSent = 9,
         [Description("منتظر ارسال")] WaitForSend = 10,
-        [Description("در حال پردازش")] Proccessing = 11
+        [Description("در حال پردازش")] Proccessing = 11,
+        [Description("مبلغ شارژ جهت ارسال کافی نیست")] NoBalance = NoCredit,
+        [Description("توقف ارسال")] Failed = Error,
+        [Description("منتظر ارسال")] Waiting = WaitForSend,
+        [Description("در صف ارسال")] Queue = 12,
+        [Description("نامشخص")] UnKnow = 13,
+        [Description("ایجاد شده - در انتظار بررسی")] CreatedModerating = 14,
+        [Description("انتقال به گوشی")] TransferredToCellphone = 15,
+        [Description("در جریان")] InProgress = 16,
+        [Description("متن پیامک نامعتبر")] InvalidMessageText = 17,
+        [Description("مسیر ارسال نامعتبر")] InvalidRoute = 18,
+        [Description("در انتظار انصراف")] PendingCancel = 19,
+        [Description("خطا در ارسال به اپراتور")] PostError = 20
     }
     public enum SMSType
     {
@@ -273,7 +303,9 @@ namespace SMSPanel.Domain.Enums
         [Description("نرسیده به گوشی")] Failed = 3,
         [Description("در صف ارسال")] PendingInQueue = 4,
         [Description("نرسیده به مخابرات")] Rejected = 5,
-        [Description("ارسال نشده")] ErrorInSend = 6
+        [Description("ارسال نشده")] ErrorInSend = 6,
+        [Description("تعداد جدید")] TedadJadid = 8,
+        [Description("تحویل از دسته ارسال")] DeliveryFromBatch = 9
     }
     /// <summary>
     /// Members are declared out of numeric order: 7, 9 and 10 come before 4, 5 and 6, and 8 has no
@@ -292,6 +324,12 @@ namespace SMSPanel.Domain.Enums
         [Description("PMeli")] PMeli = 4,
         [Description("HodHod")] HodHod = 5,
         [Description("News")] News = 6,
+        [Description("HiraGsmDevice")] HiraGsmDevice = 11,
+        [Description("CsharpDevice")] CsharpDevice = 12,
+        [Description("SmsGatewayDevice")] SmsGatewayDevice = 13,
+        [Description("Spectrum")] Spectrum = 14,
+        [Description("Zallazo")] Zallazo = 15,
+        [Description("Unknown")] Unknown = 16,
     }
     /// <summary>
     /// Values are not contiguous. They run 39 to 58, then 86, -1 and 6900. Casting any other int to
@@ -322,7 +360,24 @@ namespace SMSPanel.Domain.Enums
         [Description("در حال آماده سازی")] IsPreparing = 58,
         [Description("تحویل گوشی نشده")] NotDeliveredToPhone = 86,
         [Description("درحال گزارش گیری")] InReportingProcess = -1,
-        [Description("عدم ارسال")] StartRangeError = 6900
+        [Description("عدم ارسال")] StartRangeError = 6900,
+        [Description("کنسل شده")] Cancel = Canceled,
+        [Description("مسدود شده توسط مقصد")] BlackListed = BlackList,
+        [Description("موفق")] Success = 87,
+        [Description("خطای سرویس دهنده گیرنده")] ToReceiverProviderErr = 88,
+        [Description("خطا در تحویل به گیرنده")] ToReceiverError = 89,
+        [Description("نقض قوانین اپراتور در ارسال دسته ای")] BatchDeliveryOperatorRulesViolatedError = 90,
+        [Description("نقض قوانین اپراتور")] OperatorRulesViolatedError = BatchDeliveryOperatorRulesViolatedError,
+        [Description("پیامک ارسال شده است")] SMS_IS_SENT = 91,
+        [Description("امروز در مسیر ارسال است")] IS_ON_THE_WAY_TODAY = 92,
+        [Description("خطا در خواندن")] READING_ERROR = 93,
+        [Description("پیام برای ارسال دریافت شد")] MESSAGE_RECEIVED_TO_BE_SENT = 94,
+        [Description("زمان بندی شده و تایید نشده")] ScheduledAndNotApproved = 95,
+        [Description("زمان بندی شده ولی رد شده")] ScheduledButDisapproved = 96,
+        [Description("زمان بندی شده برای ارسال بعدی")] ScheduledForLaterSending = 97,
+        [Description("یافت نشد")] NotFound = 98,
+        [Description("با خطا مواجه شده")] Error = 99,
+        [Description("نامعتبر")] Invalid = 100
     }
     /// <summary>
     /// SentITC is 0, so default(SmsDelivery) reads as sent to the telecom rather than None.
@@ -359,7 +414,8 @@ namespace SMSPanel.Domain.Enums
     {
         [Description("")] None = -10,
         [Description("دریافتی")] Receive = 1,
-        [Description("ارسالی")] Send = 2
+        [Description("ارسالی")] Send = 2,
+        [Description("عادی")] Normal = 3
     }
     public enum SpecialListType
     {

@@ -96,5 +96,29 @@ namespace SMSPanel.Domain.Enums
         /// </summary>
         [Description("بازگشت اعتبار باقیمانده ارسال")]
         RefundEntityCreditRemain = 14,
+
+        /// <summary>
+        /// شارژ پیامک
+        /// </summary>
+        [Description("شارژ پیامک")]
+        SmsCharge = 15,
+
+        /// <summary>
+        /// شارژ نماینده ناشی از سود پیامک کاربر
+        /// </summary>
+        [Description("شارژ نماینده ناشی از سود پیامک کاربر")]
+        Increased = ResellerChargeOnSendingSMSByUser,
+
+        /// <summary>
+        /// شارژ نماینده ناشی از سود ارسال پیامک کاربر از وب سرویس
+        /// </summary>
+        [Description("شارژ نماینده ناشی از سود پیامک کاربر")]
+        WebServiceSend = ResellerChargeOnSendingSMSByUser,
+
+        /// <summary>
+        /// مرجوعی ارسال ناموفق پیامک
+        /// </summary>
+        [Description("مرجوعی ارسال ناموفق پیامک")]
+        RefundUnDelivered = RefundFailedSms,
     }
 }

@@ -37,7 +37,17 @@ namespace SMSPanel.Domain.Enums
         /// بازاریاب
         /// </summary>
         [Description("بازاریاب")]
-        Marketer = 5
+        Marketer = 5,
+        /// <summary>
+        /// نماینده
+        /// </summary>
+        [Description("نماینده")]
+        Admin = Reseller,
+        /// <summary>
+        /// نماینده
+        /// </summary>
+        [Description("نماینده")]
+        ResellerMember = Reseller
     }
     /// <summary>
     /// وضعیت کاربر

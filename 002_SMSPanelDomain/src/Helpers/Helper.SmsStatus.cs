@@ -292,8 +292,9 @@ namespace SMSPanel.Domain.Helpers
         }
 
         /// <summary>
-        /// SLS message status codes (39 to 58, 86, -1 while reporting, 6900 up for send errors) to
-        /// SlsSmsDelivery; other codes are Unknown.
+        /// SLS message status codes (39 to 58, 86 to 94, -1 while reporting, 6900 up for send errors)
+        /// to SlsSmsDelivery; other codes are Unknown. 95 to 100 are not carrier codes: they are what
+        /// the RPG age-and-sex service's status texts are read as.
         /// </summary>
         public static SlsSmsDelivery SlsDelivery(int slsStatus)
         {
@@ -341,6 +342,22 @@ namespace SMSPanel.Domain.Helpers
                     return SlsSmsDelivery.IsPreparing;
                 case 86:
                     return SlsSmsDelivery.NotDeliveredToPhone;
+                case 87:
+                    return SlsSmsDelivery.Success;
+                case 88:
+                    return SlsSmsDelivery.ToReceiverProviderErr;
+                case 89:
+                    return SlsSmsDelivery.ToReceiverError;
+                case 90:
+                    return SlsSmsDelivery.BatchDeliveryOperatorRulesViolatedError;
+                case 91:
+                    return SlsSmsDelivery.SMS_IS_SENT;
+                case 92:
+                    return SlsSmsDelivery.IS_ON_THE_WAY_TODAY;
+                case 93:
+                    return SlsSmsDelivery.READING_ERROR;
+                case 94:
+                    return SlsSmsDelivery.MESSAGE_RECEIVED_TO_BE_SENT;
                 default:
                     return slsStatus >= 6900 ? SlsSmsDelivery.StartRangeError : SlsSmsDelivery.Unknown;
             }
@@ -691,9 +708,10 @@ namespace SMSPanel.Domain.Helpers
         }
 
         /// <summary>
-        /// ArianTell delivery codes to ArianTellSmsDelivery. Codes the list has no member for go to
-        /// the member of the same outcome: 5 and 11 (rejected, expired) are Undeliverable, 6 and 13
-        /// (not received by the server, cancelled) are NotSent; anything else is Unknown.
+        /// ArianTell delivery codes to ArianTellSmsDelivery; 15 (filtered) is Filtered. Codes the list
+        /// has no member for go to the member of the same outcome: 5 and 11 (rejected, expired) are
+        /// Undeliverable, 6 and 13 (not received by the server, cancelled) are NotSent; anything else
+        /// is Unknown.
         /// </summary>
         public static ArianTellSmsDelivery ArianTellDelivery(int arianTellStatus)
         {
@@ -725,6 +743,8 @@ namespace SMSPanel.Domain.Helpers
                     return ArianTellSmsDelivery.IsSending;
                 case 14:
                     return ArianTellSmsDelivery.BlackList;
+                case 15:
+                    return ArianTellSmsDelivery.Filtered;
                 case 27:
                     return ArianTellSmsDelivery.InvalidMobile;
                 case 30:

@@ -12,6 +12,10 @@ namespace SMSPanel.Common.Enums
         [Description("فیش بانکی")]
         BankReceipt = 2,
         [Description(" هر دو")]
-        Both = 3
+        Both = 3,
+        [Description("پرداخت مالی")]
+        FinancialPayment = 4,
+        [Description("پرداخت شارژ پیامک")]
+        SMSChargePayment = 5
     }
 }
