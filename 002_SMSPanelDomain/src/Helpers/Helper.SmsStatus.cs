@@ -292,9 +292,9 @@ namespace SMSPanel.Domain.Helpers
         }
 
         /// <summary>
-        /// SLS message status codes (39 to 58, 86 to 94, -1 while reporting, 6900 up for send errors)
-        /// to SlsSmsDelivery; other codes are Unknown. 95 to 100 are not carrier codes: they are what
-        /// the RPG age-and-sex service's status texts are read as.
+        /// SLS message status codes (39 to 58, 86 to 100, -1 while reporting, 6900 up for send errors)
+        /// to SlsSmsDelivery; other codes are Unknown. 95 to 100 are the statuses the RPG age-and-sex
+        /// service's texts are read as, which come back through the same MessageStatus.
         /// </summary>
         public static SlsSmsDelivery SlsDelivery(int slsStatus)
         {
@@ -358,6 +358,18 @@ namespace SMSPanel.Domain.Helpers
                     return SlsSmsDelivery.READING_ERROR;
                 case 94:
                     return SlsSmsDelivery.MESSAGE_RECEIVED_TO_BE_SENT;
+                case 95:
+                    return SlsSmsDelivery.ScheduledAndNotApproved;
+                case 96:
+                    return SlsSmsDelivery.ScheduledButDisapproved;
+                case 97:
+                    return SlsSmsDelivery.ScheduledForLaterSending;
+                case 98:
+                    return SlsSmsDelivery.NotFound;
+                case 99:
+                    return SlsSmsDelivery.Error;
+                case 100:
+                    return SlsSmsDelivery.Invalid;
                 default:
                     return slsStatus >= 6900 ? SlsSmsDelivery.StartRangeError : SlsSmsDelivery.Unknown;
             }
