@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Globalization;
 using System.Linq;
+using SMSPanel.Common.Helpers;
 using SMSPanel.Domain.Helpers;
 using SMSPanel.Domain.Models;
 using SMSPanel.Domain.RahyabSendWebService;
@@ -54,7 +54,7 @@ namespace SMSPanel.Service.Concrete
                     var batchIds = new ArrayOfString();
                     var resultMessage = string.Empty;
 
-                    var sent = client.SendSMS_Batch_Normal(RahyabAppSetting("RahyabServiceId"), RahyabAppSetting("RahyabServiceToken"),
+                    var sent = client.SendSMS_Batch_Normal(JsonApiClient.RequiredSetting("RahyabServiceId"), JsonApiClient.RequiredSetting("RahyabServiceToken"),
                         smsInfo.Message, recipients, smsInfo.vNumber, smsInfo.vUser, smsInfo.vPass, smsInfo.vCompany,
                         ref batchIds, ref resultMessage);
 
@@ -106,7 +106,7 @@ namespace SMSPanel.Service.Concrete
             var client = new SendWebServiceSoapClient();
             try
             {
-                sent = client.SendSMS_LikeToLike(RahyabAppSetting("RahyabServiceId"), RahyabAppSetting("RahyabServiceToken"),
+                sent = client.SendSMS_LikeToLike(JsonApiClient.RequiredSetting("RahyabServiceId"), JsonApiClient.RequiredSetting("RahyabServiceToken"),
                     messages, recipients, smsInfo.vNumber, smsInfo.vUser, smsInfo.vPass, smsInfo.vCompany, smsInfo.vIpAddress,
                     ref resultMessage);
                 client.Close();
@@ -175,15 +175,6 @@ namespace SMSPanel.Service.Concrete
             smsInfo.vIpAddress = rahyabSetting.IpAddress;
             smsInfo.vPort = rahyabSetting.Port.ToString(CultureInfo.InvariantCulture);
             smsInfo.vNumber = SenderNumber(smsInfo.vNumber, rahyabSetting.DefaultNumber);
-        }
-
-        private static string RahyabAppSetting(string key)
-        {
-            var value = ConfigurationManager.AppSettings[key];
-            if (string.IsNullOrWhiteSpace(value))
-                throw new ConfigurationErrorsException("The app setting " + key + " is not set.");
-
-            return value;
         }
     }
 }

@@ -1,5 +1,5 @@
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using SMSPanel.Common.Helpers;
 using SMSPanel.Domain.Models;
 using SMSPanel.Domain.RahyabSendWebService;
 using System;
@@ -656,7 +656,7 @@ namespace SMSPanel.Domain.Helpers
                 refIds
             };
 
-            var response = PostJson(apiUrl.TrimEnd('/') + "/delivery", request);
+            var response = JsonApiClient.Post<JToken>(apiUrl, "delivery", request).GetAwaiter().GetResult();
             foreach (var item in JsonItems(response))
             {
                 int status;
@@ -696,7 +696,7 @@ namespace SMSPanel.Domain.Helpers
                 return result;
             }
 
-            var response = PostJson(ArianTellApiUrl.TrimEnd('/') + "/delivery", new { username = userName, password, ids = refIds });
+            var response = JsonApiClient.Post<JToken>(ArianTellApiUrl, "delivery", new { username = userName, password, ids = refIds }).GetAwaiter().GetResult();
             foreach (var item in JsonItems(response))
             {
                 int status;
@@ -826,26 +826,11 @@ namespace SMSPanel.Domain.Helpers
             return national.StartsWith("0") ? "+98" + national.Substring(1) : national;
         }
 
-        private static string PostJson(string url, object body)
-        {
-            using (var client = new WebClient { Encoding = Encoding.UTF8 })
-            {
-                client.Headers[HttpRequestHeader.ContentType] = "application/json";
-                return client.UploadString(url, "POST", JsonConvert.SerializeObject(body));
-            }
-        }
-
         /// <summary>
         /// The objects of a JSON array answer, or of the "data" array of a JSON object answer.
         /// </summary>
-        private static IEnumerable<JObject> JsonItems(string json)
+        private static IEnumerable<JObject> JsonItems(JToken token)
         {
-            if (string.IsNullOrWhiteSpace(json))
-            {
-                return Enumerable.Empty<JObject>();
-            }
-
-            var token = JToken.Parse(json);
             var array = token as JArray ?? (token as JObject)?["data"] as JArray;
             return array == null ? Enumerable.Empty<JObject>() : array.OfType<JObject>();
         }

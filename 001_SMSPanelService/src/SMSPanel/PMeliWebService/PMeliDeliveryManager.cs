@@ -1,9 +1,6 @@
 using System.Collections.Generic;
-using System.Configuration;
-using System.Net.Http;
-using System.Text;
 using System.Threading.Tasks;
-using Newtonsoft.Json;
+using SMSPanel.Common.Helpers;
 
 namespace SMSPanel.PMeliWebService
 {
@@ -13,10 +10,6 @@ namespace SMSPanel.PMeliWebService
     /// </summary>
     public class PMeliDeliveryManager
     {
-        private const string ApiUrlSettingKey = "PMeliApiUrl";
-
-        private static readonly HttpClient Client = new HttpClient();
-
         private readonly string _username;
         private readonly string _password;
 
@@ -34,31 +27,9 @@ namespace SMSPanel.PMeliWebService
         /// </summary>
         public async Task<List<PMeliDeliveryResponseModel>> GetDelivery(IList<string> messageIds)
         {
-            var request = new
-            {
-                username = _username,
-                password = _password,
-                messageIds = messageIds
-            };
-
-            using (var content = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json"))
-            using (var response = await Client.PostAsync(GetApiUrl("delivery"), content).ConfigureAwait(false))
-            {
-                response.EnsureSuccessStatusCode();
-                var json = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                return JsonConvert.DeserializeObject<List<PMeliDeliveryResponseModel>>(json) ?? new List<PMeliDeliveryResponseModel>();
-            }
-        }
-
-        private static string GetApiUrl(string path)
-        {
-            var baseUrl = ConfigurationManager.AppSettings[ApiUrlSettingKey];
-            if (string.IsNullOrWhiteSpace(baseUrl))
-            {
-                throw new ConfigurationErrorsException("The app setting " + ApiUrlSettingKey + " is not set.");
-            }
-
-            return baseUrl.TrimEnd('/') + "/" + path;
+            var request = new { username = _username, password = _password, messageIds = messageIds };
+            return await JsonApiClient.Post<List<PMeliDeliveryResponseModel>>(JsonApiClient.RequiredSetting("PMeliApiUrl"), "delivery", request).ConfigureAwait(false)
+                ?? new List<PMeliDeliveryResponseModel>();
         }
     }
 }

@@ -1,10 +1,6 @@
 using System;
-using System.Configuration;
-using System.Net.Http;
-using System.Net.Http.Headers;
-using System.Text;
 using System.Threading.Tasks;
-using Newtonsoft.Json;
+using SMSPanel.Common.Helpers;
 
 namespace SMSPanel.ZarinCallWebService
 {
@@ -18,26 +14,16 @@ namespace SMSPanel.ZarinCallWebService
         private const string ApiUrlSettingKey = "ZarinCallApiUrl";
         private const string ApiTokenSettingKey = "ZarinCallApiToken";
 
-        private static readonly HttpClient Client = new HttpClient();
-
         /// <summary>
         /// Reads {ZarinCallApiUrl}/{resource}/{id}. A non-success HTTP status throws
         /// HttpRequestException.
         /// </summary>
         public static async Task<ZarinCallResponseModel<T>> Get<T>(string resource, string id) where T : class
         {
-            var url = GetSetting(ApiUrlSettingKey).TrimEnd('/') + "/" + resource + "/" + Uri.EscapeDataString(id ?? string.Empty);
-            using (var request = new HttpRequestMessage(HttpMethod.Get, url))
-            {
-                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", GetSetting(ApiTokenSettingKey));
-
-                using (var response = await Client.SendAsync(request).ConfigureAwait(false))
-                {
-                    response.EnsureSuccessStatusCode();
-                    var json = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    return JsonConvert.DeserializeObject<ZarinCallResponseModel<T>>(json) ?? new ZarinCallResponseModel<T>();
-                }
-            }
+            var baseUrl = JsonApiClient.RequiredSetting(ApiUrlSettingKey);
+            var path = resource + "/" + Uri.EscapeDataString(id ?? string.Empty);
+            return await JsonApiClient.Get<ZarinCallResponseModel<T>>(baseUrl, path, JsonApiClient.RequiredSetting(ApiTokenSettingKey)).ConfigureAwait(false)
+                ?? new ZarinCallResponseModel<T>();
         }
 
         /// <summary>
@@ -46,30 +32,9 @@ namespace SMSPanel.ZarinCallWebService
         /// </summary>
         public static async Task<ZarinCallResponseModel<T>> Post<T>(string resource, object body) where T : class
         {
-            var url = GetSetting(ApiUrlSettingKey).TrimEnd('/') + "/" + resource;
-            using (var request = new HttpRequestMessage(HttpMethod.Post, url))
-            {
-                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", GetSetting(ApiTokenSettingKey));
-                request.Content = new StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json");
-
-                using (var response = await Client.SendAsync(request).ConfigureAwait(false))
-                {
-                    response.EnsureSuccessStatusCode();
-                    var json = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    return JsonConvert.DeserializeObject<ZarinCallResponseModel<T>>(json) ?? new ZarinCallResponseModel<T>();
-                }
-            }
-        }
-
-        private static string GetSetting(string key)
-        {
-            var value = ConfigurationManager.AppSettings[key];
-            if (string.IsNullOrWhiteSpace(value))
-            {
-                throw new ConfigurationErrorsException("The app setting " + key + " is not set.");
-            }
-
-            return value;
+            var baseUrl = JsonApiClient.RequiredSetting(ApiUrlSettingKey);
+            return await JsonApiClient.Post<ZarinCallResponseModel<T>>(baseUrl, resource, body, JsonApiClient.RequiredSetting(ApiTokenSettingKey)).ConfigureAwait(false)
+                ?? new ZarinCallResponseModel<T>();
         }
     }
 }

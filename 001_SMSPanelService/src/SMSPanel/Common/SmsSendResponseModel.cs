@@ -1,10 +1,10 @@
-namespace SMSPanel.ArianTellWebService.Models
+namespace SMSPanel.Common
 {
     /// <summary>
-    /// One recipient of an ArianTell send: its mobile and the message id the API gave it, or the
+    /// One recipient of a carrier REST send: its mobile and the message id the API gave it, or the
     /// API's error code when it refused that recipient.
     /// </summary>
-    public class ArianTellSendResponseModel
+    public class SmsSendResponseModel
     {
         public string Mobile { get; set; }
 
