@@ -44,8 +44,7 @@ namespace SMSPanel.Service.Concrete
 
         private static List<ArianTellsendResultModel> ArianTellSend(string user, string password, string sender, string[] mobileNumbers, string[] messages)
         {
-            var answers = new ArianTellSmsManager(user, password).SendSms(sender, mobileNumbers, messages).GetAwaiter().GetResult();
-            return ToResults(mobileNumbers, answers, x => x.Mobile, x => x.Id,
+            return RestSend(new ArianTellSmsManager(user, password), sender, mobileNumbers, messages,
                 (mobile, id) => new ArianTellsendResultModel { Mobile = mobile, ID = id });
         }
     }

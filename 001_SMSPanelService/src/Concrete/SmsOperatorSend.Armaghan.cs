@@ -41,8 +41,7 @@ namespace SMSPanel.Service.Concrete
 
         private static List<ArmaghansendResultModel> ArmaghanSend(string sender, string[] mobileNumbers, string[] messages)
         {
-            var answers = new ArmaghanSmsManager().SendSms(sender, mobileNumbers, messages).GetAwaiter().GetResult();
-            return ToResults(mobileNumbers, answers, x => x.Mobile, x => x.Id,
+            return RestSend(new ArmaghanSmsManager(), sender, mobileNumbers, messages,
                 (mobile, id) => new ArmaghansendResultModel { Mobile = mobile, ID = id });
         }
     }

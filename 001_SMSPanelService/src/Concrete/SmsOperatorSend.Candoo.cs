@@ -43,8 +43,7 @@ namespace SMSPanel.Service.Concrete
 
         private static List<CandooSendResultModel> CandooSend(string user, string password, string sender, string[] mobileNumbers, string[] messages)
         {
-            var answers = new CandooSmsManager(user, password).SendSms(sender, mobileNumbers, messages).GetAwaiter().GetResult();
-            return ToResults(mobileNumbers, answers, x => x.Mobile, x => x.Id,
+            return RestSend(new CandooSmsManager(user, password), sender, mobileNumbers, messages,
                 (mobile, id) => new CandooSendResultModel { Mobile = mobile, ID = id });
         }
     }

@@ -41,8 +41,7 @@ namespace SMSPanel.Service.Concrete
 
         private static List<FanapSendResultModel> FanapSend(string sender, string[] mobileNumbers, string[] messages)
         {
-            var answers = new FanapSmsManager().SendSms(sender, mobileNumbers, messages).GetAwaiter().GetResult();
-            return ToResults(mobileNumbers, answers, x => x.Mobile, x => x.Id,
+            return RestSend(new FanapSmsManager(), sender, mobileNumbers, messages,
                 (mobile, id) => new FanapSendResultModel { Mobile = mobile, ID = id });
         }
     }

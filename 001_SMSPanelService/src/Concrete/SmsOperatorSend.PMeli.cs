@@ -44,8 +44,7 @@ namespace SMSPanel.Service.Concrete
 
         private static List<PMeliSendResultModel> PMeliSend(string user, string password, string sender, string[] mobileNumbers, string[] messages)
         {
-            var answers = new PMeliSmsManager(user, password).SendSms(sender, mobileNumbers, messages).GetAwaiter().GetResult();
-            return ToResults(mobileNumbers, answers, x => x.Mobile, x => x.Id,
+            return RestSend(new PMeliSmsManager(user, password), sender, mobileNumbers, messages,
                 (mobile, id) => new PMeliSendResultModel { Mobile = mobile, ID = id });
         }
     }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using SMSPanel.ArianTellWebService;
 using SMSPanel.CandooWebService;
+using SMSPanel.Common;
 using SMSPanel.Domain.Enums;
 using SMSPanel.Domain.Helpers;
 using SMSPanel.Domain.Models;
@@ -116,33 +117,29 @@ namespace SMSPanel.Service.Concrete
         private static List<KeyValuePair<string, string>> SimCardProviderSend(SimCardSmsProvider provider, SimCardSetting simCardSetting,
             string sender, string[] mobileNumbers, string[] messages)
         {
-            System.Func<string, string, KeyValuePair<string, string>> pair = (mobile, id) => new KeyValuePair<string, string>(mobile, id);
+            return RestSend(SimCardSmsManager(provider, simCardSetting), sender, mobileNumbers, messages,
+                (mobile, id) => new KeyValuePair<string, string>(mobile, id));
+        }
+
+        /// <summary>
+        /// The REST client of provider, with the account the SIM card setting holds for it.
+        /// </summary>
+        private static RestSmsManager SimCardSmsManager(SimCardSmsProvider provider, SimCardSetting simCardSetting)
+        {
             switch (provider)
             {
                 case SimCardSmsProvider.Signal:
-                    return ToResults(mobileNumbers,
-                        new SignalSmsManager(simCardSetting.SignalUser, simCardSetting.SignalPassword).SendSms(sender, mobileNumbers, messages).GetAwaiter().GetResult(),
-                        x => x.Mobile, x => x.Id, pair);
+                    return new SignalSmsManager(simCardSetting.SignalUser, simCardSetting.SignalPassword);
                 case SimCardSmsProvider.HodHod:
-                    return ToResults(mobileNumbers,
-                        new HodHodSmsManager(simCardSetting.HodHodUser, simCardSetting.HodHodPassword).SendSms(sender, mobileNumbers, messages).GetAwaiter().GetResult(),
-                        x => x.Mobile, x => x.Id, pair);
+                    return new HodHodSmsManager(simCardSetting.HodHodUser, simCardSetting.HodHodPassword);
                 case SimCardSmsProvider.Candoo:
-                    return ToResults(mobileNumbers,
-                        new CandooSmsManager(simCardSetting.CandooUser, simCardSetting.CandooPassword).SendSms(sender, mobileNumbers, messages).GetAwaiter().GetResult(),
-                        x => x.Mobile, x => x.Id, pair);
+                    return new CandooSmsManager(simCardSetting.CandooUser, simCardSetting.CandooPassword);
                 case SimCardSmsProvider.PMeli:
-                    return ToResults(mobileNumbers,
-                        new PMeliSmsManager(simCardSetting.PMeliUser, simCardSetting.PMeliPassword).SendSms(sender, mobileNumbers, messages).GetAwaiter().GetResult(),
-                        x => x.Mobile, x => x.Id, pair);
+                    return new PMeliSmsManager(simCardSetting.PMeliUser, simCardSetting.PMeliPassword);
                 case SimCardSmsProvider.ArianTell:
-                    return ToResults(mobileNumbers,
-                        new ArianTellSmsManager(simCardSetting.ArianTellUser, simCardSetting.ArianTellPassword).SendSms(sender, mobileNumbers, messages).GetAwaiter().GetResult(),
-                        x => x.Mobile, x => x.Id, pair);
+                    return new ArianTellSmsManager(simCardSetting.ArianTellUser, simCardSetting.ArianTellPassword);
                 default:
-                    return ToResults(mobileNumbers,
-                        new FanapSmsManager().SendSms(sender, mobileNumbers, messages).GetAwaiter().GetResult(),
-                        x => x.Mobile, x => x.Id, pair);
+                    return new FanapSmsManager();
             }
         }
     }

@@ -170,15 +170,17 @@ namespace SMSPanel.Service.Concrete
         }
 
         /// <summary>
-        /// Pairs a REST carrier's answer with the numbers sent, as (Mobile, ID) in answer order.
+        /// Sends messages[i] to sent[i] through a REST carrier's client and pairs its answer with the
+        /// numbers sent, as (Mobile, ID) in answer order.
         /// </summary>
-        private static List<TResult> ToResults<TAnswer, TResult>(IList<string> sent, IList<TAnswer> answers,
-            Func<TAnswer, string> mobile, Func<TAnswer, string> id, Func<string, string, TResult> create)
+        private static List<TResult> RestSend<TResult>(RestSmsManager manager, string sender, string[] sent, string[] messages,
+            Func<string, string, TResult> create)
         {
+            var answers = manager.SendSms(sender, sent, messages).GetAwaiter().GetResult();
             var results = new List<TResult>();
             for (var i = 0; i < answers.Count; i++)
             {
-                results.Add(create(SentNumber(sent, mobile(answers[i]), i), id(answers[i])));
+                results.Add(create(SentNumber(sent, answers[i].Mobile, i), answers[i].Id));
             }
 
             return results;
