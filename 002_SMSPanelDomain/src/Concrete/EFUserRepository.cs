@@ -91,10 +91,9 @@ namespace SMSPanel.Domain.Concrete
         /// </summary>
         public IEnumerable<SMSLine> ParentSMSLines(int userId)
         {
-            return context.UserLines
-                          .Where(x => context.Users.Any(u => u.ID == userId && u.Users_ID == x.Users_ID_Owner))
-                          .Select(x => x.SMSLine)
-                          .Distinct()
+            return context.SMSLines
+                          .Where(l => context.UserLines.Any(x => x.SMSLines_ID == l.ID &&
+                                                                 context.Users.Any(u => u.ID == userId && u.Users_ID == x.Users_ID_Owner)))
                           .ToList();
         }
 
