@@ -1,5 +1,5 @@
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using SMSPanel.Common.Helpers;
 using SMSPanel.Domain.Models;
 using SMSPanel.Domain.RahyabSendWebService;
 using System;
@@ -292,8 +292,9 @@ namespace SMSPanel.Domain.Helpers
         }
 
         /// <summary>
-        /// SLS message status codes (39 to 58, 86, -1 while reporting, 6900 up for send errors) to
-        /// SlsSmsDelivery; other codes are Unknown.
+        /// SLS message status codes (39 to 58, 86 to 100, -1 while reporting, 6900 up for send errors)
+        /// to SlsSmsDelivery; other codes are Unknown. 95 to 100 are the statuses the RPG age-and-sex
+        /// service's texts are read as, which come back through the same MessageStatus.
         /// </summary>
         public static SlsSmsDelivery SlsDelivery(int slsStatus)
         {
@@ -341,6 +342,34 @@ namespace SMSPanel.Domain.Helpers
                     return SlsSmsDelivery.IsPreparing;
                 case 86:
                     return SlsSmsDelivery.NotDeliveredToPhone;
+                case 87:
+                    return SlsSmsDelivery.Success;
+                case 88:
+                    return SlsSmsDelivery.ToReceiverProviderErr;
+                case 89:
+                    return SlsSmsDelivery.ToReceiverError;
+                case 90:
+                    return SlsSmsDelivery.BatchDeliveryOperatorRulesViolatedError;
+                case 91:
+                    return SlsSmsDelivery.SMS_IS_SENT;
+                case 92:
+                    return SlsSmsDelivery.IS_ON_THE_WAY_TODAY;
+                case 93:
+                    return SlsSmsDelivery.READING_ERROR;
+                case 94:
+                    return SlsSmsDelivery.MESSAGE_RECEIVED_TO_BE_SENT;
+                case 95:
+                    return SlsSmsDelivery.ScheduledAndNotApproved;
+                case 96:
+                    return SlsSmsDelivery.ScheduledButDisapproved;
+                case 97:
+                    return SlsSmsDelivery.ScheduledForLaterSending;
+                case 98:
+                    return SlsSmsDelivery.NotFound;
+                case 99:
+                    return SlsSmsDelivery.Error;
+                case 100:
+                    return SlsSmsDelivery.Invalid;
                 default:
                     return slsStatus >= 6900 ? SlsSmsDelivery.StartRangeError : SlsSmsDelivery.Unknown;
             }
@@ -627,7 +656,7 @@ namespace SMSPanel.Domain.Helpers
                 refIds
             };
 
-            var response = PostJson(apiUrl.TrimEnd('/') + "/delivery", request);
+            var response = JsonApiClient.Post<JToken>(apiUrl, "delivery", request).GetAwaiter().GetResult();
             foreach (var item in JsonItems(response))
             {
                 int status;
@@ -667,7 +696,7 @@ namespace SMSPanel.Domain.Helpers
                 return result;
             }
 
-            var response = PostJson(ArianTellApiUrl.TrimEnd('/') + "/delivery", new { username = userName, password, ids = refIds });
+            var response = JsonApiClient.Post<JToken>(ArianTellApiUrl, "delivery", new { username = userName, password, ids = refIds }).GetAwaiter().GetResult();
             foreach (var item in JsonItems(response))
             {
                 int status;
@@ -691,9 +720,10 @@ namespace SMSPanel.Domain.Helpers
         }
 
         /// <summary>
-        /// ArianTell delivery codes to ArianTellSmsDelivery. Codes the list has no member for go to
-        /// the member of the same outcome: 5 and 11 (rejected, expired) are Undeliverable, 6 and 13
-        /// (not received by the server, cancelled) are NotSent; anything else is Unknown.
+        /// ArianTell delivery codes to ArianTellSmsDelivery; 15 (filtered) is Filtered. Codes the list
+        /// has no member for go to the member of the same outcome: 5 and 11 (rejected, expired) are
+        /// Undeliverable, 6 and 13 (not received by the server, cancelled) are NotSent; anything else
+        /// is Unknown.
         /// </summary>
         public static ArianTellSmsDelivery ArianTellDelivery(int arianTellStatus)
         {
@@ -725,6 +755,8 @@ namespace SMSPanel.Domain.Helpers
                     return ArianTellSmsDelivery.IsSending;
                 case 14:
                     return ArianTellSmsDelivery.BlackList;
+                case 15:
+                    return ArianTellSmsDelivery.Filtered;
                 case 27:
                     return ArianTellSmsDelivery.InvalidMobile;
                 case 30:
@@ -794,26 +826,11 @@ namespace SMSPanel.Domain.Helpers
             return national.StartsWith("0") ? "+98" + national.Substring(1) : national;
         }
 
-        private static string PostJson(string url, object body)
-        {
-            using (var client = new WebClient { Encoding = Encoding.UTF8 })
-            {
-                client.Headers[HttpRequestHeader.ContentType] = "application/json";
-                return client.UploadString(url, "POST", JsonConvert.SerializeObject(body));
-            }
-        }
-
         /// <summary>
         /// The objects of a JSON array answer, or of the "data" array of a JSON object answer.
         /// </summary>
-        private static IEnumerable<JObject> JsonItems(string json)
+        private static IEnumerable<JObject> JsonItems(JToken token)
         {
-            if (string.IsNullOrWhiteSpace(json))
-            {
-                return Enumerable.Empty<JObject>();
-            }
-
-            var token = JToken.Parse(json);
             var array = token as JArray ?? (token as JObject)?["data"] as JArray;
             return array == null ? Enumerable.Empty<JObject>() : array.OfType<JObject>();
         }
