@@ -8,7 +8,7 @@ namespace SMSPanel.Tests
 {
     /// <summary>
     /// Operator of a mobile number by prefix, as the Domain and Service SendSmsCostInfo price each
-    /// recipient, the send paths count recipients per operator, and NumberComparer drops repeats.
+    /// recipient and NumberComparer drops repeats (per-operator counts: SendCostTests).
     /// </summary>
     public class OperatorRulesTests
     {
@@ -49,16 +49,6 @@ namespace SMSPanel.Tests
         public void OperatorTypeNormalisesTheNumberFirst(string mobile, OperatorType expected)
         {
             Assert.Equal(expected, CommonHelper.GetOperatorType(mobile));
-        }
-
-        [Fact]
-        public void OperatorCountsSkipUnknownAndCountRepeats()
-        {
-            var numbers = new[] { "09121234567", "09121234567", "+989351234567", "09211234567", "0800", null, "" };
-
-            CommonHelper.CalcOperatorNumbersCount(numbers, out int mci, out int mtn, out int rightel);
-
-            Assert.Equal(new[] { 2, 1, 1 }, new[] { mci, mtn, rightel });
         }
 
         [Fact]

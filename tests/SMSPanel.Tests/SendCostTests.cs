@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using SMSPanel.Common.Enums;
+using SMSPanel.Domain.Abstract;
+using SMSPanel.Domain.Models;
+using SMSPanel.Service.Concrete;
+using Xunit;
+
+namespace SMSPanel.Tests
+{
+    /// <summary>
+    /// Pricing of a send in SmsInOutBoxService (SmsInOutBoxService.7.cs): route from the sender
+    /// line, language and pages from the text, operator counts from the numbers; the tariff comes
+    /// from the repositories, stood in for here.
+    /// </summary>
+    public class SendCostTests
+    {
+        private SMSRoutes _route;
+        private SMSLang _lang;
+
+        private SmsInOutBoxService Service()
+        {
+            // Base price 10 with Irancell ratio 1.2 and Rightel ratio 1.5; tariff unit price 8, so
+            // the profit per page is 40 / 8 = 5.
+            var prices = Fake<ITariffPriceRepository>.With(new Dictionary<string, Func<object[], object>>
+            {
+                ["GetSmsPrice"] = a => { _route = (SMSRoutes)a[1]; _lang = (SMSLang)a[2]; a[4] = 1.2m; a[5] = 1.5m; return 10m; }
+            });
+            var users = Fake<IUserRepository>.With(new Dictionary<string, Func<object[], object>>
+            {
+                ["GetUserTariffUnitPrice"] = a => 8m
+            });
+            return new SmsInOutBoxService(null, null, null, users, null, null, prices, null, null, null, null, null, null, null);
+        }
+
+        [Fact]
+        public void CostPerOperatorIsBasePlusProfitTimesPages()
+        {
+            var cost = Service().GetSendSmsCost(new User { ID = 1 }, "100012345", new string('س', 71));
+
+            Assert.Equal(SMSRoutes.Rahyab, _route);
+            Assert.Equal(SMSLang.FA, _lang);
+            // The comment's example: base 10, profit 5, 2 pages give 30; Irancell (12 + 5) * 2 = 34.
+            Assert.Equal(30m, cost.HamrahAvalCost);
+            Assert.Equal(34m, cost.IrancellCost);
+            Assert.Equal(40m, cost.RightelCost);
+        }
+    }
+}
