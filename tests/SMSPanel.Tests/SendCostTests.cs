@@ -45,5 +45,18 @@ namespace SMSPanel.Tests
             Assert.Equal(34m, cost.IrancellCost);
             Assert.Equal(40m, cost.RightelCost);
         }
+
+        [Fact]
+        public void GroupCostMultipliesEachOperatorCountByItsPrice()
+        {
+            // A repeated number counts each time; a number of no operator is not priced.
+            var numbers = new[] { "09351234567", "09011234567", "09351234567", "09121234567", "+989191234567", "0800" };
+
+            var total = Service().GetGroupSendSmsCost(new User { ID = 1 }, "100012345", numbers, new string('س', 71));
+
+            // SmsInOutBoxService.7.cs: "3 Irancell numbers at 34, 2 Hamrah Aval at 30 and 0 Rightel
+            // give 3*34 + 2*30 = 162".
+            Assert.Equal(162m, total);
+        }
     }
 }
