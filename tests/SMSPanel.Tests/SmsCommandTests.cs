@@ -55,5 +55,23 @@ namespace SMSPanel.Tests
             Assert.Equal(" @Credit", _inboxText);
             Assert.False(ManageSmsCommand.IsCommand("hello @credit"));
         }
+
+        [Theory]
+        [InlineData("@InboxCount", "خوانده نشده :3")]
+        [InlineData("@OutboxCount", "امروز :4")]
+        public void SummaryCommandsAnswerToTheNamesTheHandlerGivesThem(string text, string replyPart)
+        {
+            // ManageSmsCommand matches "@" + RemoteCommandType.InboxCount.GetName() and so on.
+            Command(text).Manage();
+
+            Assert.NotNull(_reply);
+            Assert.Contains(replyPart, _reply.Content);
+        }
+
+        [Fact]
+        public void LoginIpIsACommand()
+        {
+            Assert.True(ManageSmsCommand.IsCommand("@LoginIp@host"));
+        }
     }
 }
