@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using SMSPanel.Common.Enums;
 using SMSPanel.Domain.Abstract;
+using SMSPanel.Domain.Entities;
 using SMSPanel.Domain.Models;
 using SMSPanel.Service.Concrete;
 using Xunit;
@@ -20,17 +21,22 @@ namespace SMSPanel.Tests
 
         private SmsInOutBoxService Service()
         {
-            // Base price 10 with Irancell ratio 1.2 and Rightel ratio 1.5; tariff unit price 8, so
-            // the profit per page is 40 / 8 = 5.
+            // Base price 10 (6 for Latin text) with Irancell ratio 1.2 and Rightel ratio 1.5; tariff
+            // unit price 8, so the profit per page is 40 / 8 = 5.
             var prices = Fake<ITariffPriceRepository>.With(new Dictionary<string, Func<object[], object>>
             {
-                ["GetSmsPrice"] = a => { _route = (SMSRoutes)a[1]; _lang = (SMSLang)a[2]; a[4] = 1.2m; a[5] = 1.5m; return 10m; }
+                ["GetSmsPrice"] = a => { _route = (SMSRoutes)a[1]; _lang = (SMSLang)a[2]; a[4] = 1.2m; a[5] = 1.5m; return _lang == SMSLang.FA ? 10m : 6m; }
             });
+            var blackList = Fake<ISpecialListRepository>.With(new Dictionary<string, Func<object[], object>>
+            {
+                ["GetUserNumbers"] = a => "9351111111"
+            });
+            var lines = Fake<ISMSLineRepository>.With(new Dictionary<string, Func<object[], object>> { ["IsServiceLine"] = a => false });
             var users = Fake<IUserRepository>.With(new Dictionary<string, Func<object[], object>>
             {
                 ["GetUserTariffUnitPrice"] = a => 8m
             });
-            return new SmsInOutBoxService(null, null, null, users, null, null, prices, null, null, null, null, null, null, null);
+            return new SmsInOutBoxService(null, null, null, users, null, null, prices, null, blackList, lines, null, null, null, null);
         }
 
         [Fact]
@@ -44,6 +50,23 @@ namespace SMSPanel.Tests
             Assert.Equal(30m, cost.HamrahAvalCost);
             Assert.Equal(34m, cost.IrancellCost);
             Assert.Equal(40m, cost.RightelCost);
+        }
+
+        [Fact]
+        public void RecipientCheckCountsScreensAndPricesTheFinalNumbers()
+        {
+            var info = new BulkSmsInfo { From = "100012345", SMSContent = "Hi" };
+            var numbers = new[] { "+989121234567", "09121234567", "09351111111", "0800", "", "09011234567" };
+
+            Service().CheckNumbers(new User { ID = 1 }, numbers, info, false);
+
+            var n = info.numbersInfo;
+            Assert.Equal(new[] { 5, 1, 1, 3, 1, 2, 1, 0 }, new[] { n.Total, n.Repetitive, n.False, n.True, n.InBlackList, n.Final, n.MciCount, n.RightelCount });
+            // Rahyab is in NeedToOffWordRoutes (App.config), so the opt-out footer makes the text
+            // Persian: one Hamrah Aval number at 15 and one Irancell number at 17.
+            Assert.Equal(SMSLang.FA, _lang);
+            Assert.Equal(32m, n.TotalCost);
+            Assert.Equal(8m, n.TariffUnitPrice);
         }
 
         [Fact]
