@@ -1,6 +1,7 @@
 using SMSPanel.Domain.Enums;
 using SMSPanel.Domain.Helpers;
 using SMSPanel.Common.Extensions;
+using SMSPanel.Service.Concrete.RpgAgeAndSex;
 using Xunit;
 
 namespace SMSPanel.Tests
@@ -113,6 +114,19 @@ namespace SMSPanel.Tests
         public void AsanakCodes(int code, AsanakSmsDelivery expected)
         {
             Assert.Equal(expected, Helper.AsanakDelivery(code));
+        }
+
+        [Theory]
+        [InlineData("Not approve.", SlsSmsDelivery.ScheduledAndNotApproved)]
+        [InlineData("Not sent yet.", SlsSmsDelivery.ScheduledForLaterSending)]
+        [InlineData("Sent at 1403/01/01 10:00", SlsSmsDelivery.Delivered)]
+        [InlineData("Sending", SlsSmsDelivery.Sending)]
+        [InlineData("Not found!", SlsSmsDelivery.NotFound)]
+        [InlineData("Error!", SlsSmsDelivery.Error)]
+        [InlineData("?", SlsSmsDelivery.Invalid)]
+        public void RpgAgeAndSexDeliveryTextMapsToSlsStatus(string text, SlsSmsDelivery expected)
+        {
+            Assert.Equal(expected, RpgAgeAndSexManager.ConvertStatusAsSlsSmsDelivery(text));
         }
     }
 }
