@@ -88,7 +88,7 @@ namespace SMSPanel.Service.Concrete
             {
                 try
                 {
-                    defaultWords = _smsInvalidWordRepository.ExtractInvalidWords(userId, content);
+                    defaultWords = _smsInvalidWordRepository.ExtractInvalidWords(userId, content).ToList();
                 }
                 catch
                 {
