@@ -134,8 +134,8 @@ namespace SMSPanel.Service.Concrete
 
             SendSmsCostInfo costInfo = GetSendSmsCost(user, sender, content, isSpecialBankContact);
 
-            decimal mciCost = costInfo.IrancellCost;
-            decimal mtnCost = costInfo.HamrahAvalCost;
+            decimal mciCost = costInfo.HamrahAvalCost;
+            decimal mtnCost = costInfo.IrancellCost;
             decimal rightelCost = costInfo.RightelCost;
             // The total is rounded to 4 decimal places. For example, 3 Irancell numbers at 34, 2
             // Hamrah Aval at 30 and 0 Rightel give 3*34 + 2*30 = 162.
@@ -161,8 +161,8 @@ namespace SMSPanel.Service.Concrete
                 return 0M;
             }
 
-            decimal mciCost = costInfo.IrancellCost;
-            decimal mtnCost = costInfo.HamrahAvalCost;
+            decimal mciCost = costInfo.HamrahAvalCost;
+            decimal mtnCost = costInfo.IrancellCost;
             decimal rightelCost = costInfo.RightelCost;
             return Math.Round((mciCost * mci) + (mtnCost * mtn) + (rightelCost * rightel), 4);
         }
