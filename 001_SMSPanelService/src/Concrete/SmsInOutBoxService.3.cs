@@ -407,10 +407,51 @@ namespace SMSPanel.Service.Concrete
 
         private void DoRefundNotSentSmsCost(User user, int smsInOutBoxId, string ip, string destMobile, SMSSendMethod sendMethod)
         {
+            // Gives back the cost of the details that were not sent, once the box was charged.
+            if (!_smsInOutBoxRepository.DecreaseCostIsDone(smsInOutBoxId))
+                return;
+
+            var cost = Math.Round(_smsInOutBoxRepository.GetNotSentDetailsCost(smsInOutBoxId), 4);
+            if (cost <= 0)
+                return;
+
+            var count = _smsInOutBoxRepository.GetNotSentDetailsCount(smsInOutBoxId);
+            var description = string.Format("برگشت هزینه ارسال پیامک {0} به {1} شماره ارسال نشده از پیام ارسالی با کد پیگیری {2}",
+                sendMethod.GetDescription(), count, smsInOutBoxId);
+            _transactionRepository.DoRefundSmsCost(user, smsInOutBoxId, TransactionType.RefundFailedSms, cost, description, ip);
         }
 
         private void DoRefundNotSentManyToManySmsCost(int userId, EntityType entityType, int entityId, string ip, string destMobile)
         {
+            // Same as DoRefundNotSentSmsCost for a corresponding or intelligent send.
+            decimal cost;
+            int count;
+            if (entityType == EntityType.CorrespondingSend)
+            {
+                if (!_correspondingSendRepository.DecreaseCostIsDone(entityId))
+                    return;
+                cost = _correspondingSendRepository.GetNotSentDetailsCost(entityId);
+                count = _correspondingSendRepository.GetNotSentDetailsCount(entityId);
+            }
+            else if (entityType == EntityType.IntelligentSend)
+            {
+                if (!_intelligentSendRepository.DecreaseCostIsDone(entityId))
+                    return;
+                cost = _intelligentSendRepository.GetNotSentDetailsCost(entityId);
+                count = _intelligentSendRepository.GetNotSentDetailsCount(entityId);
+            }
+            else
+            {
+                return;
+            }
+
+            cost = Math.Round(cost, 4);
+            if (cost <= 0)
+                return;
+
+            var description = string.Format("برگشت هزینه {0} به {1} شماره ارسال نشده از پیام ارسالی با کد پیگیری {2}",
+                entityType.GetDescription(), count, entityId);
+            _transactionRepository.DoRefundManyToManySmsCost(userId, entityType, entityId, TransactionType.RefundFailedSms, cost, description, ip);
         }
 
         /// <summary>
