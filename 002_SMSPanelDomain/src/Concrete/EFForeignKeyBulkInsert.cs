@@ -224,7 +224,7 @@ namespace SMSPanel.Domain.Concrete
                             item.SMSInOutBox_ID = id;
                         }
 
-                        smsInOutBoxesSortedList[index++].SMSInOutBox_ID = id;
+                        smsInOutBoxesSortedList[index++].ID = id;
                     }
                 }
             }

@@ -7,7 +7,10 @@ namespace SMSPanel.Common.Enums
     /// SMS delivery routes; a value is the id of the route's row in the SMSRoutes table. None (0)
     /// is the default and stands for no route. Members spelled more than one way (Sls and SLS, Rpg,
     /// RPG, RPG5000 and Rpg5000, Ariantel, Ariantell and ArianTell, ZarrinCall and ZarinCall) share
-    /// one value, as do None, NotSet, NotSelected and NotSpecified.
+    /// one value, as do None, NotSet, NotSelected and NotSpecified. The line names that the single
+    /// send (DoSimpleSendSms) and DoGroupSendSms use for a carrier GroupSendSms names otherwise share
+    /// its value too: MCISimCard is SimCard, NewsLine and RptSpecialRahyab are News, Rpg5000Line is
+    /// Rpg5000, SpecialKhatt5000 is SLS, ArmaghanDad is Armaghan and FanapNotification is Fanap.
     /// SmsRoutePrefix lists the line-number prefixes CommonHelper.GetSmsRoute maps to the route
     /// (1000 Rahyab, 3000 Magfa, 50002 and 50005 SLS, 50001 and 50009 Rpg5000, 9998 ArianTell,
     /// 5000 Armaghan, 021 Iran). Display(Name) is what GetName returns: the literal line name for
@@ -65,7 +68,7 @@ namespace SMSPanel.Common.Enums
         ArianTellSimcard = 27,
         ArianTellTabligati = 28,
         Armaghan1 = 29,
-        ArmaghanDad = 30,
+        ArmaghanDad = Armaghan,
         Asanak1 = 31,
         AsistanSMSRPGLine = 32,
         AsnakBelrevan = 33,
@@ -110,7 +113,7 @@ namespace SMSPanel.Common.Enums
         Fanap135Line = 72,
         FanapG1 = 73,
         FanapIpgLine = 74,
-        FanapNotification = 75,
+        FanapNotification = Fanap,
         First = 76,
         HamrahSoufLine = 77,
         IpAsistanCandooLine = 78,
@@ -122,7 +125,7 @@ namespace SMSPanel.Common.Enums
         LtsA2 = 84,
         LtsB1 = 85,
         LtsB2 = 86,
-        MCISimCard = 87,
+        MCISimCard = SimCard,
         Maan = 88,
         Magfa1 = 89,
         MagfaSimCard_P2P = 90,
@@ -131,7 +134,7 @@ namespace SMSPanel.Common.Enums
         My3h3 = 93,
         My3h3Packages = 94,
         NetSmsOtherOutlet = 95,
-        NewsLine = 96,
+        NewsLine = News,
         OwnOperatorAutomaticDelivery = 97,
         PMeli1 = 98,
         PMeli2 = 99,
@@ -150,8 +153,8 @@ namespace SMSPanel.Common.Enums
         Raygan = 112,
         RightelSimCard = 113,
         RodAdabCandooLine = 114,
-        Rpg5000Line = 115,
-        RptSpecialRahyab = 116,
+        Rpg5000Line = Rpg5000,
+        RptSpecialRahyab = News,
         SLS1 = 117,
         SLS2 = 118,
         Sls2 = SLS2,
@@ -172,7 +175,7 @@ namespace SMSPanel.Common.Enums
         SmartSms = 133,
         SmartSmsPostLine = 134,
         Solrodor = 135,
-        SpecialKhatt5000 = 136,
+        SpecialKhatt5000 = SLS,
         SpecialKhatt5000_sepidar = 137,
         TavanaSabaLine = 138,
         ThirtyThousand = 139,
