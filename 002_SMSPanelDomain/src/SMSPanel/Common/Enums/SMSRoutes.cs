@@ -10,7 +10,9 @@ namespace SMSPanel.Common.Enums
     /// one value, as do None, NotSet, NotSelected and NotSpecified. The line names that the single
     /// send (DoSimpleSendSms) and DoGroupSendSms use for a carrier GroupSendSms names otherwise share
     /// its value too: MCISimCard is SimCard, NewsLine and RptSpecialRahyab are News, Rpg5000Line is
-    /// Rpg5000, SpecialKhatt5000 is SLS, ArmaghanDad is Armaghan and FanapNotification is Fanap.
+    /// Rpg5000, SpecialKhatt5000 is SLS, ArmaghanDad is Armaghan and FanapNotification is Fanap;
+    /// so are the names the send-result step (DoApplyGroupSendSmsFeedbackResults) gives the
+    /// Armaghan and Fanap handlers: KavenegarCall is Armaghan and FanapG1 is Fanap.
     /// SmsRoutePrefix lists the line-number prefixes CommonHelper.GetSmsRoute maps to the route
     /// (1000 Rahyab, 3000 Magfa, 50002 and 50005 SLS, 50001 and 50009 Rpg5000, 9998 ArianTell,
     /// 5000 Armaghan, 021 Iran). Display(Name) is what GetName returns: the literal line name for
@@ -111,14 +113,14 @@ namespace SMSPanel.Common.Enums
         EspadBelrevanHttp = 70,
         Fanap1 = 71,
         Fanap135Line = 72,
-        FanapG1 = 73,
+        FanapG1 = Fanap,
         FanapIpgLine = 74,
         FanapNotification = Fanap,
         First = 76,
         HamrahSoufLine = 77,
         IpAsistanCandooLine = 78,
         IrancellBts = 79,
-        KavenegarCall = 80,
+        KavenegarCall = Armaghan,
         LineApi = 81,
         LineNumber = 82,
         LtsA1 = 83,
