@@ -267,7 +267,7 @@ namespace SMSPanel.Service.Concrete
                 {
                     size = 90;
                 }
-                else if (smsInOutBox.SimCardSmsProvider != SimCardSmsProvider.PMeli)
+                else if (smsInOutBox.SimCardSmsProvider != SimCardSmsProvider.PMeli && smsInOutBox.SimCardSmsProvider != SimCardSmsProvider.Signal)
                 {
                     size = 100;
                 }

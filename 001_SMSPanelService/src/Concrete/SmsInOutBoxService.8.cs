@@ -217,9 +217,11 @@ namespace SMSPanel.Service.Concrete
                 // Routes not listed here leave result false with an empty errorMessage.
                 switch (CommonHelper.GetSmsRoute(smsInOutBox.From))
                 {
+                    case SMSRoutes.Rahyab:
                     case SMSRoutes.RahyabGlobal:
                         result = RahyabPrepareDeliveryReport(smsInOutBox, out errorMessage, is48HourDeliveryReport);
                         break;
+                    case SMSRoutes.Candoo:
                     case SMSRoutes.CandooSimsatin:
                     case SMSRoutes.CandooSimsatinSimsatin:
                     case SMSRoutes.CandooSimsatin500:
@@ -228,16 +230,20 @@ namespace SMSPanel.Service.Concrete
                     case SMSRoutes.CandooSimcardSimcard:
                         result = CandooPrepareDeliveryReport(smsInOutBox, out errorMessage);
                         break;
+                    case SMSRoutes.Magfa:
                     case SMSRoutes.RadioRayanegan:
                         result = MagfaPrepareDeliveryReport(smsInOutBox, out errorMessage);
                         break;
+                    case SMSRoutes.SLS:
                     case SMSRoutes.SmartSms:
                     case SMSRoutes.SmartSmsPostLine:
                         result = SlsPrepareDeliveryReport(smsInOutBox, out errorMessage, is48HourDeliveryReport, reDeliveryReport);
                         break;
+                    case SMSRoutes.Asanak:
                     case SMSRoutes.LineApi:
                         result = AsanakPrepareDeliveryReport(smsInOutBox, emailAlarm, out errorMessage);
                         break;
+                    case SMSRoutes.SimCard:
                     case SMSRoutes.Simcards:
                         result = SimCardPrepareDeliveryReport(smsInOutBox, out errorMessage);
                         break;

@@ -1089,6 +1089,7 @@ namespace SMSPanel.Domain.Concrete
             switch (smsRoutes)
             {
                 case SMSRoutes.MagfaWebservice:
+                case SMSRoutes.Magfa:
                     // One-column table matching dbo.RefIdList, rebuilt from the ref ids.
                     var tvpRefIds = new DataTable();
                     tvpRefIds.Columns.Add("RefId", typeof(string));
@@ -1112,6 +1113,7 @@ namespace SMSPanel.Domain.Concrete
                     result = (bool)resultPram.Value;
                     break;
                 case SMSRoutes.DidehbanWebservice:
+                case SMSRoutes.OwnOperatorAutomaticDelivery:
                     var tvpRefIds2 = new DataTable();
                     tvpRefIds2.Columns.Add("RefId", typeof(string));
                     foreach (var refId in refIds)

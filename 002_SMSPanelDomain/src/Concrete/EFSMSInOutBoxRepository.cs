@@ -972,6 +972,8 @@ namespace SMSPanel.Domain.Concrete
 
                 // All of these routes share the Candoo procedure.
                 case SMSRoutes.SimCard:
+                case SMSRoutes.SimCardAutomaticDelivery:
+                case SMSRoutes.MagfaSimCard_P2P:
                 case SMSRoutes.PMeli:
                 case SMSRoutes.HodHod:
                 case SMSRoutes.Maan:

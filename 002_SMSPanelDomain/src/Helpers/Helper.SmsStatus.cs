@@ -696,7 +696,7 @@ namespace SMSPanel.Domain.Helpers
                 return result;
             }
 
-            var response = JsonApiClient.Post<JToken>(ArianTellApiUrl, "delivery", new { username = userName, password, ids = refIds }).GetAwaiter().GetResult();
+            var response = JsonApiClient.Post<JToken>(ArianTellApiUrl, "delivery", new { username = userName, password, messageIds = refIds }).GetAwaiter().GetResult();
             foreach (var item in JsonItems(response))
             {
                 int status;
