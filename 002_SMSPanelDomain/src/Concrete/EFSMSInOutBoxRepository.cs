@@ -974,6 +974,8 @@ namespace SMSPanel.Domain.Concrete
                 case SMSRoutes.SimCard:
                 case SMSRoutes.SimCardAutomaticDelivery:
                 case SMSRoutes.MagfaSimCard_P2P:
+                case SMSRoutes.ArianTell:
+                case SMSRoutes.Candoo:
                 case SMSRoutes.PMeli:
                 case SMSRoutes.HodHod:
                 case SMSRoutes.Maan:
