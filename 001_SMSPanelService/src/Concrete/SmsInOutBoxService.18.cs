@@ -138,7 +138,6 @@ namespace SMSPanel.Service.Concrete
                 case SMSRoutes.DirectCandoo:
                     result = CandooManyToManyPrepareDeliveryReport(entityType, entityId, out errorMessage);
                     break;
-                case SMSRoutes.ArianTell:
                 case SMSRoutes.AirTell:
                 case SMSRoutes.AirTell2Way:
                     result = ArianTellManyToManyPrepareDeliveryReport(entityType, entityId, out errorMessage);
