@@ -972,6 +972,10 @@ namespace SMSPanel.Domain.Concrete
 
                 // All of these routes share the Candoo procedure.
                 case SMSRoutes.SimCard:
+                case SMSRoutes.SimCardAutomaticDelivery:
+                case SMSRoutes.MagfaSimCard_P2P:
+                case SMSRoutes.ArianTell:
+                case SMSRoutes.Candoo:
                 case SMSRoutes.PMeli:
                 case SMSRoutes.HodHod:
                 case SMSRoutes.Maan:
