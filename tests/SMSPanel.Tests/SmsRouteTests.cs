@@ -32,6 +32,21 @@ namespace SMSPanel.Tests
             Assert.Equal(expected, CommonHelper.GetSmsRoute(line));
         }
 
+        [Theory]
+        [InlineData("100012345", SMSRoutes.Rahyab1Voice)]
+        [InlineData("300012345", SMSRoutes.Magfa1)]
+        [InlineData("500021234", SMSRoutes.SLS1)]
+        [InlineData("SimCard", SMSRoutes.Simcard1)]
+        [InlineData("500011234", SMSRoutes.RPG5000)]
+        [InlineData("99981234", SMSRoutes.ArianTell1)]
+        [InlineData("500041234", SMSRoutes.Armaghan1)]
+        public void ResultHandlerCaseMatchesTheRouteOfTheLine(string line, SMSRoutes caseLabel)
+        {
+            // A many-to-many send carries its line's carrier route; SmsInOutBoxService.4 picks the
+            // result handler by these case labels.
+            Assert.Equal(caseLabel, CommonHelper.GetSmsRoute(line));
+        }
+
         [Fact]
         public void RouteNameInDeliveryLogIsTheFirstDeclaredSpelling()
         {
