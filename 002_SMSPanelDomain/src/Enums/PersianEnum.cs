@@ -103,9 +103,9 @@ namespace SMSPanel.Domain.Enums
         [Description("شارژ کاربر")] Charge = 6,
         [Description("تائید پیام های در صف انتظار")] ConfirmAll = 7,
         [Description("اضافه کردن آی پی موقت")] AddIp = 8,
-        [Description("پیامک های دریافتی")] InboxCount = Inbox,
-        [Description("پیامک های ارسالی")] OutboxCount = Outbox,
-        [Description("اضافه کردن آی پی موقت")] LoginIp = AddIp,
+        [Description("پیامک های دریافتی")] InboxCount = 10,
+        [Description("پیامک های ارسالی")] OutboxCount = 11,
+        [Description("اضافه کردن آی پی موقت")] LoginIp = 12,
         [Description("استعلام")] Inquiry = 9,
     }
     public enum RequestLineCustomType
