@@ -57,7 +57,7 @@ namespace SMSPanel.Domain.Concrete
                 resultParameter);
 
             // An empty or null output from the procedure falls back to defaultValue.
-            var result = (string)resultParameter.Value;
+            var result = resultParameter.Value as string;
             if (!string.IsNullOrEmpty(result))
             {
                 return result;
