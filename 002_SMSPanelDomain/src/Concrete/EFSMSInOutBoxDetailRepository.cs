@@ -1484,7 +1484,7 @@ namespace SMSPanel.Domain.Concrete
         public int BulkUpdateSimcardResult(DataTable data)
         {
             var dataPram = new SqlParameter { ParameterName = "data", SqlDbType = SqlDbType.Structured, Value = data, TypeName = "dbo.MobileMessageRefIdTableType" };
-            var result = new SqlParameter { ParameterName = "result", Value = true, Direction = ParameterDirection.Output };
+            var result = new SqlParameter { ParameterName = "result", Value = 0, Direction = ParameterDirection.Output };
 
             context.Database.ExecuteSqlCommand("dbo.uspSMSInOutBoxDetails_BulkUpdateSimcradResult @data, @result out ", dataPram, result);
 

@@ -30,7 +30,7 @@ namespace SMSPanel.Domain.Concrete
                 parameters.Add("@userId", model.Users_ID_Creator, DbType.Int32);
                 parameters.Add("@smsline_id", model.SMSLine_Id, DbType.Int32);
                 parameters.Add("@smsline_id_2", model.SMSLine_Id_2, DbType.Int32);
-                parameters.Add("@ip", model.Users_ID_Creator, DbType.String);
+                parameters.Add("@ip", model.CreatorIP, DbType.String);
                 connection.Execute("dbo.uspCreateSmsTopic", parameters, null, null, CommandType.StoredProcedure);
             }
         }
