@@ -839,16 +839,19 @@ namespace SMSPanel.Domain.Concrete
             var delivery = 0;
             switch (smsRoute)
             {
+                case SMSRoutes.Rahyab:
                 case SMSRoutes.RahyabWebservice:
                     delivery = RahyabSMSDelivery.Check_OK.GetValue();
                     break;
 
+                case SMSRoutes.Magfa:
                 case SMSRoutes.MagfaWebservice:
                     delivery = MagfaSMSDelivery.RecievedITC.GetValue();
                     break;
                 case SMSRoutes.SLS:
                     delivery = SlsSmsDelivery.Sent.GetValue();
                     break;
+                case SMSRoutes.Asanak:
                 case SMSRoutes.DidehbanWebservice:
                     delivery = AsanakSmsDelivery.TelecomsWasDelivered.GetValue();
                     break;
