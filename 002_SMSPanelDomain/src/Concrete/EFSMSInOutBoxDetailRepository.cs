@@ -839,16 +839,19 @@ namespace SMSPanel.Domain.Concrete
             var delivery = 0;
             switch (smsRoute)
             {
+                case SMSRoutes.Rahyab:
                 case SMSRoutes.RahyabWebservice:
                     delivery = RahyabSMSDelivery.Check_OK.GetValue();
                     break;
 
+                case SMSRoutes.Magfa:
                 case SMSRoutes.MagfaWebservice:
                     delivery = MagfaSMSDelivery.RecievedITC.GetValue();
                     break;
                 case SMSRoutes.SLS:
                     delivery = SlsSmsDelivery.Sent.GetValue();
                     break;
+                case SMSRoutes.Asanak:
                 case SMSRoutes.DidehbanWebservice:
                     delivery = AsanakSmsDelivery.TelecomsWasDelivered.GetValue();
                     break;
@@ -1484,7 +1487,7 @@ namespace SMSPanel.Domain.Concrete
         public int BulkUpdateSimcardResult(DataTable data)
         {
             var dataPram = new SqlParameter { ParameterName = "data", SqlDbType = SqlDbType.Structured, Value = data, TypeName = "dbo.MobileMessageRefIdTableType" };
-            var result = new SqlParameter { ParameterName = "result", Value = true, Direction = ParameterDirection.Output };
+            var result = new SqlParameter { ParameterName = "result", Value = 0, Direction = ParameterDirection.Output };
 
             context.Database.ExecuteSqlCommand("dbo.uspSMSInOutBoxDetails_BulkUpdateSimcradResult @data, @result out ", dataPram, result);
 
