@@ -1,4 +1,5 @@
 using SMSPanel.Common;
+using SMSPanel.Common.Enums;
 using SMSPanel.Domain.Entities;
 using System;
 using System.Collections.Generic;
@@ -97,6 +98,9 @@ namespace SMSPanel.Domain.Helpers
         /// zero: Persian or Arabic digits become Latin, dashes and brackets go, and the +98, 0098 and
         /// 98 country prefixes become 0. "+98912-123-4567, ۹۱۲۱۲۳۴۵۶۸" gives "09121234567" and
         /// "09121234568". A space separates numbers, so it may not stand inside one. Order and repeats are kept; empty items are left out.
+        /// EFSMSLineRepository passes sender LINE numbers here too, so only an item that comes out as a
+        /// mobile number of a known operator is rewritten; any other item (the line "9998123456", the
+        /// named line "SimCard") is kept as written, trimmed.
         /// </summary>
         public static IEnumerable<string> FormatDirectNumber(this string mobileNumbers)
         {
@@ -109,6 +113,7 @@ namespace SMSPanel.Domain.Helpers
             foreach (var item in mobileNumbers.Split(NumberSeparators, StringSplitOptions.RemoveEmptyEntries))
             {
                 var number = FormatMobileNumber(item);
+                if (CommonHelper.GetOperatorType(number, false) == OperatorType.Unknown) number = item.Trim();
                 if (number.Length > 0)
                 {
                     result.Add(number);
