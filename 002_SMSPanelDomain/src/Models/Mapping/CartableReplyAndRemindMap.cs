@@ -23,7 +23,7 @@ namespace SMSPanel.Domain.Models.Mapping
                 .HasMaxLength(15);
 
             // Table & Column Mappings
-            this.ToTable("CartableReplyAndReminds");
+            this.ToTable("CartableReplyAndRemind");
             this.Property(t => t.ID).HasColumnName("ID");
             this.Property(t => t.Cartable_ID).HasColumnName("Cartable_ID");
             this.Property(t => t.OrganizationPosts_ID_From).HasColumnName("OrganizationPosts_ID_From");
