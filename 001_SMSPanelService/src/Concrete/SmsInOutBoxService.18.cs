@@ -89,10 +89,10 @@ namespace SMSPanel.Service.Concrete
             // or before the end date, and the current time of day is within the start and end
             // times inclusive. The date checks compare formatted strings ordinally rather than
             // DateTime values.
-            if (deliveryReportSetting.LimitationIsActive && !userHasForceAccessToGetDelivery && string.CompareOrdinal(DateTime.Now.ToLatinDate("yyyy/MM/dd HH:mm:ss"), limitationStartDate.ToString("yyyy-MM-dd")) >= 0)
+            if (deliveryReportSetting.LimitationIsActive && !userHasForceAccessToGetDelivery && string.CompareOrdinal(DateTime.Now.ToLatinDate("yyyy-MM-dd"), limitationStartDate.ToString("yyyy-MM-dd")) >= 0)
             {
                 limitationEndDateTime = DateTime.Now;
-                if (string.CompareOrdinal(limitationEndDateTime.Date.ToLatinDate("yyyy/MM/dd HH:mm:ss"), limitationEndDate.ToString("yyyy-MM-dd")) <= 0)
+                if (string.CompareOrdinal(limitationEndDateTime.Date.ToLatinDate("yyyy-MM-dd"), limitationEndDate.ToString("yyyy-MM-dd")) <= 0)
                 {
                     limitationEndDateTime = DateTime.Now;
                     if (limitationEndDateTime.TimeOfDay >= limitationStartTimeSpan)
