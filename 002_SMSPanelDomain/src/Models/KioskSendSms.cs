@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using SMSPanel.Domain.Abstract;
-using SMSPanel.Domain.Enums;
+using ElmetroCommon.Enums;
 namespace SMSPanel.Domain.Models
 {
     /// <summary>
