@@ -42,6 +42,8 @@ namespace SMSPanel.Tests
 
             Assert.Equal(new[] { "09121234567", "09121234568", "09351234567", "09211234567", "09121234567" }, numbers);
             Assert.Empty("  ".FormatDirectNumber());
+            // EFSMSLineRepository passes line numbers: only mobile numbers are rewritten.
+            Assert.Equal(new[] { "9998123456", "SimCard", "09121234567" }, "9998123456, SimCard, +98912-123-4567".FormatDirectNumber());
         }
 
         [Theory]

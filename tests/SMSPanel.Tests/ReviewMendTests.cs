@@ -1,0 +1,105 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using SMSPanel.Common.Enums;
+using SMSPanel.Domain.Abstract;
+using SMSPanel.Domain.Entities;
+using SMSPanel.Domain.Enums;
+using SMSPanel.Domain.Models;
+using SMSPanel.Service.Concrete;
+using SMSPanel.Service.Enums;
+using Xunit;
+
+namespace SMSPanel.Tests
+{
+    /// <summary>
+    /// Review mends of SmsInOutBoxService: the refund after a failed send, the delivery-report
+    /// dispatchers and the SIM-card report page size, each through the service's public path.
+    /// </summary>
+    public class ReviewMendTests
+    {
+        private const string WeekOver = "به علت اینکه مهلت یک هفته ای گرفتن گزارش پایان یافته است، امکان گرفتن گزارش تحویل  وجود ندارد";
+
+        private static Dictionary<string, Func<object[], object>> On(params (string Name, Func<object[], object> Handler)[] handlers)
+        {
+            return handlers.ToDictionary(h => h.Name, h => h.Handler);
+        }
+
+        [Fact]
+        public void FailedDirectGroupSendRefundsTheChargedUnsentCost()
+        {
+            // A charged box (DecreaseCostIsDone) of 3 unsent numbers at 45.5; the Rahyab send fails
+            // at once, as the operator setting carries no Rahyab account.
+            var refunds = new List<object[]>();
+            var boxes = Fake<ISmsInOutBoxRepository>.With(On(
+                ("GetByID", a => new SMSInOutBox { ID = 7, Users_ID_Creator = 1 }),
+                ("UpdateStatus", a => true),
+                ("DecreaseCostIsDone", a => true),
+                ("GetNotSentDetailsCost", a => 45.5m),
+                ("GetNotSentDetailsCount", a => 3)));
+            var transactions = Fake<ITransactionRepository>.With(On(("DoRefundSmsCost", a => { refunds.Add(a); return true; })));
+            var service = new SmsInOutBoxService(boxes, null, transactions, null, null, null, null, null, null, null, null, null, null, null);
+            var smsInfo = new SmsInfo { SMSRoute = SMSRoutes.Rahyab, SendMethod = SMSSendMethod.Group, Message = "Hi", MobileNumbers = "09121234567", vNumber = "100012345" };
+
+            var result = service.DoGroupSendSms(SMSSendInvokedType.Direct, new User { ID = 1 }, 7, SMSStatus.Sending, 1, ref smsInfo,
+                new SmsOperatorSetting(), "ip", 3, SimCardSmsProvider.None, null);
+
+            Assert.False(result.Success);
+            var refund = Assert.Single(refunds);
+            Assert.Equal(new object[] { 7, TransactionType.RefundFailedSms, 45.5m }, new[] { refund[1], refund[2], refund[3] });
+        }
+
+        [Theory]
+        [InlineData("100012345")]   // Rahyab
+        [InlineData("300012345")]   // Magfa
+        [InlineData("500021234")]   // SLS
+        [InlineData("Asanak")]
+        [InlineData("SimCard")]
+        [InlineData("Candoo")]
+        public void ForcedReportOfAnOldSendGetsTheOneWeekMessage(string line)
+        {
+            var settings = Fake<ISettingRepository>.With(On(("GetDeliveryReportSetting", a => new DeliveryReportSetting())));
+            var lines = Fake<ISMSLineRepository>.With(On(("HasDeliveryReport", a => true)));
+            var service = new SmsInOutBoxService(null, null, null, null, null, null, null, settings, null, lines, null, null, null, null);
+            var box = new SMSInOutBox { ID = 7, From = line, Count = 1, ActionDateTime = DateTime.Now.AddDays(-10) };
+
+            string errorMessage;
+            Assert.False(service.PrepareDeliveryReport(box, true, false, out errorMessage));
+            Assert.Equal(WeekOver, errorMessage);
+        }
+
+        [Theory]
+        [InlineData(SimCardSmsProvider.Signal, 300)]
+        [InlineData(SimCardSmsProvider.Gsm, 100)]
+        public void SimCardReportAsksForPagesOfTheProvidersSize(SimCardSmsProvider provider, int size)
+        {
+            var pages = new List<object[]>();
+            var boxes = Fake<ISmsInOutBoxRepository>.With(On(("SetRefundProcess", a => false), ("SetDeliveryReportRequest", a => null)));
+            var details = Fake<ISMSInOutBoxDetailRepository>.With(On(("GetSimcardBatcthForDelivery", a => { pages.Add(a); return new SMSInOutBoxDetail[0]; })));
+            var users = Fake<IUserRepository>.With(On(("GetTopParent", a => (int)UsersName.Welrira)));
+            var settings = Fake<ISettingRepository>.With(On(("GetSimCardSetting", a => new SimCardSetting())));
+            var service = new SmsInOutBoxService(boxes, details, null, users, null, null, null, settings, null, null, null, null, null, null);
+            var box = new SMSInOutBox { ID = 7, From = "SimCard", Count = 1, SimCardSmsProvider = provider, ActionDateTime = DateTime.Now.AddHours(-1) };
+
+            string errorMessage;
+            Assert.True(service.SimCardPrepareDeliveryReport(box, out errorMessage));
+            Assert.Equal(new object[] { 7, 1, size }, Assert.Single(pages));
+        }
+
+        [Fact]
+        public void ManyToManyReportOfAnArianTellLineReachesItsAgeCheck()
+        {
+            // The ArianTell preparer accepts sends from yesterday's midnight on, with the one-week wording.
+            var send = new IntelligentSend { SenderLine = new SMSLine { Number = "99981234" }, Users_ID_Creator = 1, ActionDateTime = DateTime.Now.AddDays(-3) };
+            var sends = Fake<IIntelligentSendRepository>.With(On(("GetByID", a => send)));
+            var settings = Fake<ISettingRepository>.With(On(("GetDeliveryReportSetting", a => new DeliveryReportSetting())));
+            var users = Fake<IUserRepository>.With(On(("UserHasForceAccessToGetDelivery", a => false)));
+            var lines = Fake<ISMSLineRepository>.With(On(("HasDeliveryReport", a => true)));
+            var service = new SmsInOutBoxService(null, null, null, users, null, null, null, settings, null, lines, null, sends, null, null);
+
+            string errorMessage;
+            Assert.False(service.PrepareDeliveryReportForManyToMany(EntityType.IntelligentSend, 5, false, out errorMessage));
+            Assert.Equal(WeekOver, errorMessage);
+        }
+    }
+}
