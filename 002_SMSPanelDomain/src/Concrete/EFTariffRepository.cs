@@ -51,7 +51,7 @@ namespace SMSPanel.Domain.Concrete
         /// </summary>
         public IEnumerable<Tariff> GetUserTariffList(int userId)
         {
-            var catId = context.Users.Where(x => x.ID == userId).Select(x => x.TariffCategorys_ID).FirstOrDefault();
+            var catId = context.Users.Where(x => x.ID == userId).Select(x => x.ProductData.Tariff.TariffCategories_ID).FirstOrDefault();
             return GetListByCatId(catId);
         }
 
