@@ -1,0 +1,66 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using SMSPanel.Common.Enums;
+using SMSPanel.Domain.Abstract;
+using SMSPanel.Domain.Entities;
+using SMSPanel.Common.Extensions;
+using SMSPanel.Domain.Enums;
+using SMSPanel.Domain.Models;
+using SMSPanel.Service.Concrete;
+using SMSPanel.Service.Enums;
+using Xunit;
+
+namespace SMSPanel.Tests
+{
+    /// <summary>
+    /// The SIM-card gateway jobs of SmsInOutBoxService: a group send queued on the gateway, then its
+    /// delivery summary and send priority.
+    /// </summary>
+    public class GsmGatewayTests
+    {
+        private static Dictionary<string, Func<object[], object>> On(params (string Name, Func<object[], object> Handler)[] handlers)
+        {
+            return handlers.ToDictionary(h => h.Name, h => h.Handler);
+        }
+
+        [Fact]
+        public void GatewayGroupSendSavesItsReferencesThenAnswersSummaryAndPriority()
+        {
+            var saved = new List<DataTable>();
+            var sent = new List<object[]>();
+            var box = new SMSInOutBox { ID = 4101, Users_ID_Creator = 1, From = "SimCard" };
+            var boxes = Fake<ISmsInOutBoxRepository>.With(On(
+                ("GetByID", a => box),
+                ("UpdateOutBoxSent", a => { sent.Add(a); return null; })));
+            long detailId = 0;
+            var details = Fake<ISMSInOutBoxDetailRepository>.With(On(
+                ("GetSMSInOutBoxDetailIdByNumbers", a => ((string[])a[1]).Select(m => new SmsOutboxDetailIdAndMobileModel { SmsOutboxDetailId = ++detailId, Mobile = m }).ToList()),
+                ("BulkUpdate_RefId", a => { saved.Add((DataTable)a[0]); return null; }),
+                ("InsertSMSInOutBoxDetailsSuccessfullyPosted", a => null)));
+            var settings = Fake<ISettingRepository>.With(On(("GetDeliveryReportSetting", a => new DeliveryReportSetting())));
+            var users = Fake<IUserRepository>.With(On(("UserHasForceAccessToGetDelivery", a => false)));
+            var lines = Fake<ISMSLineRepository>.With(On(("HasDeliveryReport", a => true)));
+            var service = new SmsInOutBoxService(boxes, details, null, users, null, null, null, settings, null, lines, null, null, null, null);
+            var smsInfo = new SmsInfo { SMSRoute = SMSRoutes.MCISimCard, SendMethod = SMSSendMethod.Group, Message = "Hi", MobileNumbers = "09121234567 09351234567 09191234567", vNumber = "SimCard" };
+
+            var result = service.DoGroupSendSms(SMSSendInvokedType.Direct, new User { ID = 1 }, box.ID, SMSStatus.Sending, 3, ref smsInfo,
+                new SmsOperatorSetting(), "ip", 3, SimCardSmsProvider.SmsGatewayDevice, null);
+
+            Assert.True(result.Success);
+            var rows = Assert.Single(saved).Rows.Cast<DataRow>().ToList();
+            Assert.Equal(3, rows.Count);
+            Assert.All(rows, r => Assert.Equal(SMSSendStatus.Posted.GetValue(), r["Status"]));
+            Assert.Equal(3, rows.Select(r => r["RefID"]).Distinct().Count());
+            Assert.Equal(new object[] { box.ID, 3 }, Assert.Single(sent));
+
+            Assert.Equal("3", service.SmsGatewayDeliverySummary(box).Message);
+            Assert.True(service.SetSMSGatewaySMSPeriority(box.ID, 20).Success);
+            var priority = service.GetSMSGatewaySMSPeriority(box);
+            Assert.True(priority.Success);
+            Assert.Equal("20", priority.Message);
+            Assert.False(service.GetSMSGatewaySMSPeriority(new SMSInOutBox { ID = 4102 }).Success);
+        }
+    }
+}
