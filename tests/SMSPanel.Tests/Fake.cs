@@ -1,10 +1,22 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 
 namespace SMSPanel.Tests
 {
+    /// <summary>
+    /// The handlers of a Fake&lt;T&gt;, by method name: On(("GetByID", a => box), ...).
+    /// </summary>
+    internal static class Fake
+    {
+        public static Dictionary<string, Func<object[], object>> On(params (string Name, Func<object[], object> Handler)[] handlers)
+        {
+            return handlers.ToDictionary(h => h.Name, h => h.Handler);
+        }
+    }
+
     /// <summary>
     /// Test stand-in for a repository interface: each method named in the handlers answers through
     /// its handler, which gets the call's arguments and may set out arguments in place; any other

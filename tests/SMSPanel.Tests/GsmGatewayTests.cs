@@ -3,14 +3,15 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using SMSPanel.Common.Enums;
+using SMSPanel.Common.Extensions;
 using SMSPanel.Domain.Abstract;
 using SMSPanel.Domain.Entities;
-using SMSPanel.Common.Extensions;
 using SMSPanel.Domain.Enums;
 using SMSPanel.Domain.Models;
 using SMSPanel.Service.Concrete;
 using SMSPanel.Service.Enums;
 using Xunit;
+using static SMSPanel.Tests.Fake;
 
 namespace SMSPanel.Tests
 {
@@ -20,11 +21,6 @@ namespace SMSPanel.Tests
     /// </summary>
     public class GsmGatewayTests
     {
-        private static Dictionary<string, Func<object[], object>> On(params (string Name, Func<object[], object> Handler)[] handlers)
-        {
-            return handlers.ToDictionary(h => h.Name, h => h.Handler);
-        }
-
         [Fact]
         public void GatewayGroupSendSavesItsReferencesThenAnswersSummaryAndPriority()
         {

@@ -9,6 +9,7 @@ using SMSPanel.Domain.Models;
 using SMSPanel.Service.Concrete;
 using SMSPanel.Service.Enums;
 using Xunit;
+using static SMSPanel.Tests.Fake;
 
 namespace SMSPanel.Tests
 {
@@ -19,11 +20,6 @@ namespace SMSPanel.Tests
     public class ReviewMendTests
     {
         private const string WeekOver = "به علت اینکه مهلت یک هفته ای گرفتن گزارش پایان یافته است، امکان گرفتن گزارش تحویل  وجود ندارد";
-
-        private static Dictionary<string, Func<object[], object>> On(params (string Name, Func<object[], object> Handler)[] handlers)
-        {
-            return handlers.ToDictionary(h => h.Name, h => h.Handler);
-        }
 
         [Fact]
         public void FailedDirectGroupSendRefundsTheChargedUnsentCost()
