@@ -136,8 +136,9 @@ namespace SMSPanel.Service.Concrete
                 catch (Exception ex)
                 {
                     // Copies the gateway's own code and description out of the exception.
-                    errorCode = ((XmsResponseException)ex).Code;
-                    errorMessage = ((XmsResponseException)ex).Description;
+                    var xmsEx = ex as XmsResponseException;
+                    errorCode = xmsEx != null ? xmsEx.Code : 1;
+                    errorMessage = xmsEx != null ? xmsEx.Description : ex.Message;
                 }
             }
             return response;
