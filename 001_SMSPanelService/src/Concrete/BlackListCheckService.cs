@@ -59,12 +59,12 @@ namespace SMSPanel.Service.Concrete
             do
             {
                 var requestNumbers = validnumbers.Skip(pageCount * pageSize).Take(pageSize).ToList();
-                // This is the only exit from the loop, since hasNoError is never set. Empty input
-                // returns an empty array at once.
+                // This is the only successful exit from the loop, since hasNoError is never set.
+                // Empty input returns an empty array at once.
                 if (!requestNumbers.Any())
                     return new BlackListCheckResponseModel() { ResponseElement = lstBlackListCheckResponse.ToArray() };
-                // Incremented before the try, so a page that throws is logged, skipped, and left
-                // out of the result.
+                // Incremented before the try, so a page that throws is logged with its page number
+                // and the check then fails with an exception.
                 pageCount++;
                 try
                 {
@@ -107,6 +107,7 @@ namespace SMSPanel.Service.Concrete
                 catch (Exception ex)
                 {
                     QuickLog.Log("StepBlackListCheckResponseModel first retry in page " + pageCount, QuickLog.GetExceptionErrorMessage(ex), "");
+                    break;
                 }
 
             } while (!hasNoError);
