@@ -25,8 +25,8 @@ namespace SMSPanel.Service.Concrete
         {
             try
             {
-                // Every exception is swallowed, so a bad batch is lost silently and the caller
-                // gets no signal.
+                // Every exception is logged, as in the ArianTell service, so a lost batch
+                // leaves a trace.
                 using (var dbConnection = new SqlConnection(ConfigurationManager.ConnectionStrings["SmsPanelContext"].ConnectionString))
                 {
                     dbConnection.Open();
@@ -81,9 +81,9 @@ namespace SMSPanel.Service.Concrete
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception e)
             {
-
+                QuickLog.Log("SaveAutomaticSmsDelivery-error", e.ToLogString(Environment.StackTrace), "");
             }
         }
 
