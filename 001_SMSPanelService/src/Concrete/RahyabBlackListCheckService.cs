@@ -107,8 +107,8 @@ namespace SMSPanel.Service.Concrete
         }
 
         /// <summary>
-        /// Never returns null: when the call throws, the element comes back with IsInBlackList
-        /// false and no number.
+        /// Never returns null: when the call throws, the error is logged and thrown on to the
+        /// caller.
         /// </summary>
         private static BlackListCheckResponseElement CheckBlackListForRahyab(string mobile, SendWebServiceSoapClient rahyabClient)
         {
@@ -136,6 +136,7 @@ namespace SMSPanel.Service.Concrete
             catch (Exception ex)
             {
                 QuickLog.Log("rahyab StepBlackListCheckResponseModel error ", QuickLog.GetExceptionErrorMessage(ex));
+                throw;
             }
             return result;
         }
