@@ -92,16 +92,16 @@ namespace SMSPanel.Service.Concrete
             {
                 // Only detail rows that were sent successfully and still hold one of the pending
                 // states -10, 0, -1 or 8 are fetched, 90 per page.
-                var all = _smsInOutBoxDetailRepository.List(smsInOutBox.ID, pages, 90).Where(x => (x.Delivery == -10 || x.Delivery == 0 || x.Delivery == -1 || x.Delivery == 8) && x.SendStatus == SMSSendStatus.Success).ToList();
+                var pageRows = _smsInOutBoxDetailRepository.List(smsInOutBox.ID, pages, 90).ToList();
+                var all = pageRows.Where(x => (x.Delivery == -10 || x.Delivery == 0 || x.Delivery == -1 || x.Delivery == 8) && x.SendStatus == SMSSendStatus.Success).ToList();
 
                 var magfaSetting = _settingRepository.GetMagfaSetting(ownerId, true);
                 string magfaUserName = magfaSetting.User;
                 string magfaPassword = magfaSetting.Password;
 
-                // The loop ends when a page comes back empty after filtering. If the repository
-                // pages before the filter runs, a page whose rows were all already resolved also
-                // ends the loop early.
-                while (all.Any())
+                // The loop ends when the repository returns an empty page. A page whose rows were
+                // all already resolved is skipped and paging continues.
+                while (pageRows.Any())
                 {
                     var refItems = new RefItem[all.Count];
 
@@ -164,7 +164,8 @@ namespace SMSPanel.Service.Concrete
                     }
 
                     pages++;
-                    all = _smsInOutBoxDetailRepository.List(smsInOutBox.ID, pages, 90).Where(x => (x.Delivery == -10 || x.Delivery == 0 || x.Delivery == -1 || x.Delivery == 8) && x.SendStatus == SMSSendStatus.Success).ToList();
+                    pageRows = _smsInOutBoxDetailRepository.List(smsInOutBox.ID, pages, 90).ToList();
+                    all = pageRows.Where(x => (x.Delivery == -10 || x.Delivery == 0 || x.Delivery == -1 || x.Delivery == 8) && x.SendStatus == SMSSendStatus.Success).ToList();
                 }
 
                 // SetRefundProcess returning true is used as the claim on the refund, so
@@ -288,13 +289,14 @@ namespace SMSPanel.Service.Concrete
             {
                 // Uses the same pending-state filter and page size of 90 as the outbox variant,
                 // with rows selected by entity.
-                var all = _smsInOutBoxDetailRepository.GetListForManyToMany(entityType, entityId, pages, 90).Where(x => (x.Delivery == -10 || x.Delivery == 0 || x.Delivery == -1 || x.Delivery == 8) && x.SendStatus == SMSSendStatus.Success).ToList();
+                var pageRows = _smsInOutBoxDetailRepository.GetListForManyToMany(entityType, entityId, pages, 90).ToList();
+                var all = pageRows.Where(x => (x.Delivery == -10 || x.Delivery == 0 || x.Delivery == -1 || x.Delivery == 8) && x.SendStatus == SMSSendStatus.Success).ToList();
 
                 var magfaSetting = _settingRepository.GetMagfaSetting(ownerId, true);
                 string magfaUserName = magfaSetting.User;
                 string magfaPassword = magfaSetting.Password;
 
-                while (all.Any())
+                while (pageRows.Any())
                 {
                     var refItems = new RefItem[all.Count];
 
@@ -345,7 +347,8 @@ namespace SMSPanel.Service.Concrete
                     }
 
                     pages++;
-                    all = _smsInOutBoxDetailRepository.GetListForManyToMany(entityType, entityId, pages, 90).Where(x => (x.Delivery == -10 || x.Delivery == 0 || x.Delivery == -1 || x.Delivery == 8) && x.SendStatus == SMSSendStatus.Success).ToList();
+                    pageRows = _smsInOutBoxDetailRepository.GetListForManyToMany(entityType, entityId, pages, 90).ToList();
+                    all = pageRows.Where(x => (x.Delivery == -10 || x.Delivery == 0 || x.Delivery == -1 || x.Delivery == 8) && x.SendStatus == SMSSendStatus.Success).ToList();
                 }
 
                 // This variant never clears a delivery-report request flag; only the refund is
