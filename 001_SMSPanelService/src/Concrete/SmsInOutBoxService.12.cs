@@ -109,13 +109,14 @@ namespace SMSPanel.Service.Concrete
             {
                 // Only rows actually sent are queried, skipping rows marked as not updatable.
                 // Filtering happens after paging, so a page can shrink or become empty even though
-                // later pages still hold rows. An empty filtered page ends the loop early.
-                var details = _smsInOutBoxDetailRepository.GetListForManyToMany(entityType, entityId, pageNumber,100).Where(x=>x.Delivery!=(int)AsanakSmsDelivery.NotUpdatableBacauseOASException && x.SendStatus==SMSSendStatus.Sent).ToList();
+                // later pages still hold rows. Only an empty unfiltered page ends the loop.
+                var pageRows = _smsInOutBoxDetailRepository.GetListForManyToMany(entityType, entityId, pageNumber,100).ToList();
+                var details = pageRows.Where(x=>x.Delivery!=(int)AsanakSmsDelivery.NotUpdatableBacauseOASException && x.SendStatus==SMSSendStatus.Sent).ToList();
                 var asanakSetting = _settingRepository.GetAsanakSetting(setingUserId);
                 var user = asanakSetting.User;
                 var password = asanakSetting.Password;
 
-                while (details.Any())
+                while (pageRows.Any())
                 {
                     // Spaces out successive status requests by one second per page of 100.
                     Thread.Sleep(1000);
@@ -171,7 +172,8 @@ namespace SMSPanel.Service.Concrete
                     // Advancing by page number assumes updating statuses does not change which
                     // rows each page returns.
                     pageNumber++;
-                    details = _smsInOutBoxDetailRepository.GetListForManyToMany(entityType, entityId, pageNumber, 100).Where(x => x.Delivery != (int)AsanakSmsDelivery.NotUpdatableBacauseOASException && x.SendStatus == SMSSendStatus.Sent).ToList();
+                    pageRows = _smsInOutBoxDetailRepository.GetListForManyToMany(entityType, entityId, pageNumber, 100).ToList();
+                    details = pageRows.Where(x => x.Delivery != (int)AsanakSmsDelivery.NotUpdatableBacauseOASException && x.SendStatus == SMSSendStatus.Sent).ToList();
 
                 }
 
