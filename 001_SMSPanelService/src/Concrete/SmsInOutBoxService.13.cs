@@ -57,9 +57,8 @@ namespace SMSPanel.Service.Concrete
                 // gateway.
                 list = list.Except(bedehkaranList).Except(bedehkaranGuaranteedMessageList).ToList();
 
-                // When only guaranteed-message details remain, nothing is queried or stored and
-                // the method returns false.
-                if (list.Any() || bedehkaranList.Any())
+                // A batch made only of guaranteed-message details still gets stored here.
+                if (list.Any() || bedehkaranList.Any() || bedehkaranGuaranteedMessageList.Any())
                 {
                     List<BatchDeliveryModel> batchDeliveryModelList = new List<BatchDeliveryModel>();
                     // Task.Run with .Result blocks this thread until the gateway answers; any
@@ -145,7 +144,7 @@ namespace SMSPanel.Service.Concrete
                 list = list.Except(bedehkaranGuaranteedMessageList).ToList();
 
 
-                // A batch made only of guaranteed-message details still gets stored here, unlike
+                // A batch made only of guaranteed-message details still gets stored here, as in
                 // the ArianTell method.
                 if (list.Any() || bedehkaranGuaranteedMessageList.Any())
                 {
