@@ -564,16 +564,17 @@ namespace SMSPanel.Service.Concrete
                 // the sent details.
                 _smsInOutBoxDetailRepository.UpdateDeliveryRpg5000ManyToManyForBlockList(entityType, entityId);
 
-                // Pages are filtered after fetching, so a page can be empty after filtering while
-                // later pages still hold Sent rows. That ends the loop early.
-                var details = _smsInOutBoxDetailRepository.GetListForManyToMany(entityType, entityId, page, 90).Where(x => x.SendStatus == SMSSendStatus.Sent).ToList();
+                // Pages are filtered after fetching, so paging continues while the raw page has
+                // rows, even when a filtered page is empty.
+                var pageItems = _smsInOutBoxDetailRepository.GetListForManyToMany(entityType, entityId, page, 90).ToList();
+                var details = pageItems.Where(x => x.SendStatus == SMSSendStatus.Sent).ToList();
                 var rpg5000Setting = _settingRepository.GetRpg5000Setting(settingOwnerId, true);
                 var username = rpg5000Setting.Username;
                 var password = rpg5000Setting.Password;
 
 
 
-                while (details.Any())
+                while (pageItems.Any())
                 {
                     // RefItem is a value type here, since elements are assigned in place without
                     // construction.
@@ -621,7 +622,8 @@ namespace SMSPanel.Service.Concrete
                     }
 
                     page++;
-                    details = _smsInOutBoxDetailRepository.GetListForManyToMany(entityType, entityId, page, 90).Where(x => x.SendStatus == SMSSendStatus.Sent).ToList();
+                    pageItems = _smsInOutBoxDetailRepository.GetListForManyToMany(entityType, entityId, page, 90).ToList();
+                    details = pageItems.Where(x => x.SendStatus == SMSSendStatus.Sent).ToList();
                 }
 
                 var decreaseCostIsSet = default(bool);
