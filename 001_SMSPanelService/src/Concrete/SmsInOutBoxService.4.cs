@@ -243,11 +243,15 @@ namespace SMSPanel.Service.Concrete
         private void RahyabUpdateResultsOnError(int smsInOutBoxId, GroupSendResultModel sendResult, ref SmsInfo smsInfo)
         {
             var index = 0;
-            // Only CHECK_OK batches are taken here and advance index. The ids are still sliced
-            // from the start of the list in that order.
-            foreach (var rahyabSendResult in sendResult.RahyabSendResult.SendResult.Where(x => x.Status == "CHECK_OK"))
+            var offset = 0;
+            // Every batch advances the slice offset in reply order. Only CHECK_OK batches are
+            // marked Posted and counted in index.
+            foreach (var rahyabSendResult in sendResult.RahyabSendResult.SendResult)
             {
-                var ids = smsInfo.Ids.Take(rahyabSendResult.BatchLength + index).Skip(index);
+                var ids = smsInfo.Ids.Take(rahyabSendResult.BatchLength + offset).Skip(offset);
+                offset += rahyabSendResult.BatchLength;
+                if (rahyabSendResult.Status != "CHECK_OK")
+                    continue;
                 index += rahyabSendResult.BatchLength;
 
                 _smsInOutBoxDetailRepository.BulkUpdate(rahyabSendResult.BatchId, ids, SMSSendStatus.Posted);
@@ -533,10 +537,10 @@ namespace SMSPanel.Service.Concrete
 
                     System.Threading.Thread.Sleep(1000);
 
-                    // The retry re-enters with the same reply and partlySentCount. When it
-                    // returns, this frame still runs the count update below with its own
-                    // sentCount.
+                    // The retry re-enters with the same reply and partlySentCount and does its
+                    // own count update, so this frame returns without one.
                     SimCardUpdateResults(smsInOutBoxId, sendResult, ref smsInfo, partlySentCount);
+                    return;
                 }
                 else
                 {
