@@ -112,10 +112,10 @@ namespace SMSPanel.Service.Concrete
                     SlackNotification.SendMessageToSlack(string.Format("smsId : {0} and stTrace :{1}", smsInOutBoxId, ex.StackTrace), "smspanel");
                     QuickLog.Log("PmeliUpdateResults retry", ex.StackTrace, "");
                     Thread.Sleep(1000);
-                    // The retry starts with fresh counters, and this outer call then also falls
-                    // through and writes its own success count, so UpdateOutBoxSent runs once per
-                    // attempt; the last call to finish is the outer one.
+                    // The retry starts with fresh counters and writes its own success count, so
+                    // this outer call returns without writing one.
                     PmeliUpdateResults(smsInOutBoxId, sendResult, ref smsInfo, partlySentCount);
+                    return;
                 }
                 else
                 {
@@ -201,6 +201,7 @@ namespace SMSPanel.Service.Concrete
                     QuickLog.Log("CandooUpdateResults retry", "ErrMessag : " + ex.Message + " , innerEx: " + ex.InnerException?.Message + ", stkTrace:" + ex.StackTrace, "");
                     Thread.Sleep(1000);
                     CandooUpdateResults(smsInOutBoxId, sendResult, ref smsInfo, partlySentCount);
+                    return;
                 }
                 else
                 {
@@ -286,9 +287,8 @@ namespace SMSPanel.Service.Concrete
                     QuickLog.Log("ArianTellUpdateResults retry", "ErrMessag : " + ex.Message + " , innerEx: " + ex.InnerException?.Message + ", stkTrace:" + ex.StackTrace, "");
                     Thread.Sleep(1000);
                     ArianTellUpdateResults(smsInOutBoxId, sendResult, ref smsInfo, partlySentCount);
+                    return;
                 }
-                // This error line is written after a retry as well as after the last attempt, so
-                // each retried failure logs twice.
                 QuickLog.Log("ArianTellUpdateResults error", "ErrMessag : " + ex.Message + " , innerEx: " + ex.InnerException?.Message + ", stkTrace:" + ex.StackTrace, "");
             }
 
@@ -300,11 +300,12 @@ namespace SMSPanel.Service.Concrete
 
         /// <summary>
         /// Armaghan flow matching ArianTellUpdateResults, except "-111" is the short code taken as
-        /// success. It does not increment any retry counter of its own.
+        /// success. It shares the retry counter arianTellUpdateResultRetry.
         /// </summary>
         private void ArmaghanUpdateResults(int smsInOutBoxId, GroupSendResultModel sendResult, ref SmsInfo smsInfo, int partlySentCount = 0)
         {
             var successCount = 0;
+            arianTellUpdateResultRetry++;
             try
             {
                 if (sendResult.ArmaghanSendResults != null)
@@ -353,14 +354,14 @@ namespace SMSPanel.Service.Concrete
             }
             catch (Exception ex)
             {
-                // The retry check reads arianTellUpdateResultRetry and calls
-                // ArianTellUpdateResults, so the retry reads ArianTellSendResults rather than
-                // ArmaghanSendResults.
+                // The retry check reads arianTellUpdateResultRetry, the counter shared with
+                // ArianTellUpdateResults.
                 if (arianTellUpdateResultRetry < _maxRetry)
                 {
                     QuickLog.Log("ArmaghanUpdateResults retry", "ErrMessag : " + ex.Message + " , innerEx: " + ex.InnerException?.Message + ", stkTrace:" + ex.StackTrace, "");
                     Thread.Sleep(1000);
-                    ArianTellUpdateResults(smsInOutBoxId, sendResult, ref smsInfo, partlySentCount);
+                    ArmaghanUpdateResults(smsInOutBoxId, sendResult, ref smsInfo, partlySentCount);
+                    return;
                 }
                 QuickLog.Log("ArmaghanUpdateResults error", "ErrMessag : " + ex.Message + " , innerEx: " + ex.InnerException?.Message + ", stkTrace:" + ex.StackTrace, "");
             }
@@ -493,6 +494,7 @@ namespace SMSPanel.Service.Concrete
                     QuickLog.Log("fanapUpdateResults retry", "ErrMessag : " + ex.Message + " , innerEx: " + ex.InnerException?.Message + ", stkTrace:" + ex.StackTrace, "");
                     Thread.Sleep(1000);
                     FanapUpdateResults(smsInOutBoxId, sendResult, ref smsInfo, partlySentCount);
+                    return;
                 }
                 QuickLog.Log("FanapUpdateResults error", "ErrMessag : " + ex.Message + " , innerEx: " + ex.InnerException?.Message + ", stkTrace:" + ex.StackTrace, "");
             }
