@@ -212,13 +212,13 @@ namespace SMSPanel.Service.Concrete
                         // entry's ID is applied to every id with one status.
                         try
                         {
-                            // int.Parse throws if the first ID is not numeric or the list is
-                            // empty. The local catch then only logs, so this case never reaches
-                            // the outer retry.
-                            var status = int.Parse(sendResult.SimCardSendResult.ManyToManyResult.Select(s => s.ID).FirstOrDefault()) > 0
+                            // A first ID that is not numeric, or an empty list, gives NotSend.
+                            // The local catch only logs, so this case never reaches the outer
+                            // retry.
+                            var status = sendResult.SimCardSendResult.ManyToManyResult.Select(s => s.ID).FirstOrDefault().ToLong() > 0
                                 ? SMSSendStatus.Success
                                 : SMSSendStatus.NotSend;
-                            var refId = sendResult.SimCardSendResult.ManyToManyResult.FirstOrDefault().ID;
+                            var refId = sendResult.SimCardSendResult.ManyToManyResult.FirstOrDefault()?.ID;
                             var ids = smsInfo.Ids.ToList();
                             _smsInOutBoxDetailRepository.BulkUpdate(refId, ids, status);
                             _smsInOutBoxRepository.UpdateBatchStatus(smsInfo.SmsInOutBoxIds, SMSStatus.Sent);
