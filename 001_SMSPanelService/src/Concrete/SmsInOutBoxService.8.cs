@@ -476,18 +476,22 @@ namespace SMSPanel.Service.Concrete
                 {
                     failmessage = deliveryReportSetting.LimitationMessage;
                     res.Success = false;
+                    res.Message = failmessage;
+                    return res;
                     }
                     if (!_smsLineRepository.HasDeliveryReport(smsInOutBox.From))
                     {
                         failmessage = "خط " + smsInOutBox.From + " گزارش تحویل ندارد";
                         res.Success = false;
+                        res.Message = failmessage;
+                        return res;
                     }
                     if (QuickLog.VerboseLog)
                     {
                         QuickLog.Log("before switch", "from:" + smsInOutBox.From, "");
                     }
                     var _api = new GsmWebServiceClient(Helper.WebOneSimcardApiUrl);
-                    // The gateway response replaces res, including its Success and Message.
+                    // When the checks pass, the gateway response replaces res, including its Success and Message.
                     res = _api.DeliverySummary(smsInOutBox.ID);
                 }
 
@@ -680,6 +684,11 @@ namespace SMSPanel.Service.Concrete
                 }
 
                 var logMessage = $"خطا در گزارش تحویل {smsInOutBox.From.GetSmsRoute().GetDescription()} ارسال با کد پیگیری {smsInOutBox.ID} : {DateTime.Now.ToPersianString("dddd d MMMM yy 'ساعت' HH:mm")}";
+                QuickLog.Log("RahyabPrepareDeliveryReport error", logMessage + " " + ex.GetExceptionErrorMessage(), "");
+                if (String.IsNullOrEmpty(errorMessage))
+                {
+                    errorMessage = logMessage;
+                }
             }
             // Returns true on every path past the wait checks, including after exceptions and the
             // settings fallback. Callers should read errorMessage for problems.
