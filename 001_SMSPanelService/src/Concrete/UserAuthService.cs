@@ -24,6 +24,8 @@ namespace SMSPanel.Service.Concrete
             // Two round trips are needed to authenticate and then load status, since this call
             // returns only the password and salt.
             var (dbPassword, dbPasswordSalt) = GetUserSecurityInfo(username);
+            if (dbPassword == null || dbPasswordSalt == null)
+                return false;
             return (CommonHelper.EncodePassword(password, dbPasswordSalt).Equals(dbPassword));
         }
 
@@ -108,9 +110,9 @@ namespace SMSPanel.Service.Concrete
                     cmd.Parameters.Add(paramPassword);
                     cmd.Parameters.Add(paramPasswordSalt);
                     cmd.ExecuteNonQuery();
-                    // A DBNull output value makes this cast throw rather than yield null.
-                    var password = (string)paramPassword.Value;
-                    var passwordSalt = (string)paramPasswordSalt.Value;
+                    // A DBNull output value yields null here rather than throwing.
+                    var password = paramPassword.Value as string;
+                    var passwordSalt = paramPasswordSalt.Value as string;
                     return (password, passwordSalt);
                 }
             }
