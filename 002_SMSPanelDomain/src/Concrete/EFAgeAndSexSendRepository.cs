@@ -28,9 +28,8 @@ namespace SMSPanel.Domain.Concrete
             // so no filter text lists all of the user's sends on that route.
             query = !string.IsNullOrEmpty(query) ? Helper.RemoveInvalidChar(query) : "";
             query = query.ToLower();
-            // && binds tighter than ||, so the City term applies only together with a Content
-            // match. A row is kept when Content or State contains the query.
-            return context.AgeAndSexSends.Include(x => x.SenderLine).AsNoTracking().Where(x => x.Users_ID_Creator == userId && x.SenderLine.SMSRoutes_ID == (int)smsRoute && (x.Content.ToLower().Contains(query) || x.State.ToLower().Contains(query) || x.City.ToLower().Contains(query) && x.Content.ToLower().Contains(query))).OrderByDescending(x => x.ID).ToList();
+            // A row is kept when Content, State or City contains the query.
+            return context.AgeAndSexSends.Include(x => x.SenderLine).AsNoTracking().Where(x => x.Users_ID_Creator == userId && x.SenderLine.SMSRoutes_ID == (int)smsRoute && (x.Content.ToLower().Contains(query) || x.State.ToLower().Contains(query) || x.City.ToLower().Contains(query))).OrderByDescending(x => x.ID).ToList();
         }
 
         public string Delete(string ids)
