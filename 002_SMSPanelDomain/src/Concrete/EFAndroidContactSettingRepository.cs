@@ -26,8 +26,8 @@ namespace SMSPanel.Domain.Concrete
 
         public bool ExistDomain(int domainId)
         {
-            // True when any setting has an ID other than the given value, not when one matches it.
-            return context.ContactSettings.Any(x => x.ID != domainId);
+            // True when a setting exists for the given domain id.
+            return context.ContactSettings.Any(x => x.DomainId == domainId);
         }
     }
 }
