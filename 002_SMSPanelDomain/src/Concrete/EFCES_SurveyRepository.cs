@@ -49,7 +49,7 @@ namespace SMSPanel.Domain.Concrete
             var _toDate = new SqlParameter { ParameterName = "toDate", Value = toDate };
             var _pageNumber = new SqlParameter { ParameterName = "pageNumber", Value = pageNumber };
             var _pageSize = new SqlParameter { ParameterName = "pageSize", Value = pageSize };
-            var _query = new SqlParameter { ParameterName = "query", Value = query };
+            var _query = new SqlParameter { ParameterName = "query", Value = query ?? string.Empty };
             // Output parameter filled by the procedure; only readable after the result set is
             // fully read.
             var _totalRecordsCount = new SqlParameter { ParameterName = "totalRecordsCount", Value = 0, Direction = ParameterDirection.Output };
