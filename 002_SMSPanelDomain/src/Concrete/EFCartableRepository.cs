@@ -113,8 +113,7 @@ namespace SMSPanel.Domain.Concrete
             {
                 foreach (ResponsiblePost item in assignPosts)
                 {
-                    // A failed copy is swallowed and the loop goes on, so the return value
-                    // reflects only the last attempted save.
+                    // A failed copy does not stop the loop, but it makes the return value false.
                     try
                     {
                         Cartable newCartable = new Cartable
@@ -154,11 +153,11 @@ namespace SMSPanel.Domain.Concrete
                                                        RenewPanelRequests_ID_From = cartable.RenewPanelRequests_ID_From
                                                    };
 
-                        returnValue = Save(newCartable, entityState) > 0;
+                        returnValue = Save(newCartable, entityState) > 0 && returnValue;
                     }
                     catch (Exception)
                     {
-
+                        returnValue = false;
                     }
                 }
             }
