@@ -41,9 +41,9 @@ namespace SMSPanel.Domain.Concrete
 
         public bool SetOperatorStatus(int userId, int smsRouteId, int isActive)
         {
-            // The using block disposes the EF context's own connection, so later work on the same
-            // context has to reopen it.
-            using (var connection = _context.Database.Connection)
+            // The using block disposes a separate connection, so the EF context's own connection
+            // stays usable for later work.
+            using (var connection = DbConnection)
             {
                
                 var parameters = new DynamicParameters();
