@@ -38,9 +38,9 @@ namespace SMSPanel.Domain.Concrete
             // Trimming lets a code typed with surrounding spaces still match; a null code throws
             // here.
             code = code.Trim();
-            // Unlike DiscountExists and GetDiscountId, this requires an exact payment-type match,
-            // so a code stored as Both is not found.
-            var find = _discounts.FirstOrDefault(x => x.Code == code && x.UsageBasedOnPaymentType == paymentType);
+            // Like DiscountExists and GetDiscountId, a code stored as Both matches either payment
+            // type.
+            var find = _discounts.FirstOrDefault(x => x.Code == code && (x.UsageBasedOnPaymentType == paymentType || x.UsageBasedOnPaymentType == UsageDiscountCodeBasedOnPaymentType.Both));
             return find;
         }
 
