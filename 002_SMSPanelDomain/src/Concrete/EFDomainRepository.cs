@@ -21,7 +21,7 @@ namespace SMSPanel.Domain.Concrete
             var prmUserId = new SqlParameter { ParameterName = "userId", Value = userId };
             var prmPageNumber = new SqlParameter { ParameterName = "pageNumber", Value = pageNumber };
             var prmPageSize = new SqlParameter { ParameterName = "pageSize", Value = pageSize };
-            var prmQuery = new SqlParameter { ParameterName = "query", Value = query };
+            var prmQuery = new SqlParameter { ParameterName = "query", Value = query ?? string.Empty };
             // The procedure reports its total through an output parameter, which is read after
             // ToList has run it.
             var prmTotalRecordsCount = new SqlParameter { ParameterName = "totalRecordsCount", Value = 0, Direction = ParameterDirection.Output };
