@@ -323,12 +323,14 @@ namespace SMSPanel.Domain.Concrete
                 Value = id
             };
 
-            // Typed as Decimal with no precision or scale set; Convert.ToDecimal turns the
-            // returned value into a decimal.
+            // Typed as Decimal with precision 19 and scale 4, like the other cost outputs;
+            // Convert.ToDecimal turns the returned value into a decimal.
             var resultParameter = new SqlParameter
             {
                 ParameterName = "result",
                 SqlDbType = SqlDbType.Decimal,
+                Precision = 19,
+                Scale = 4,
                 Value = 0,
                 Direction = ParameterDirection.Output
             };
