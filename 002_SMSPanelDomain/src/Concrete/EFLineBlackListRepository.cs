@@ -17,7 +17,7 @@ namespace SMSPanel.Domain.Concrete
 
         public IEnumerable<LineBlackList> GetAll(int pageSize, int pageNumber, int userId, string query, DateTime fromDate, DateTime toDate, out int totalItemsCount)
         {
-            var _query = new SqlParameter { ParameterName = "query", Value = query };
+            var _query = new SqlParameter { ParameterName = "query", Value = query ?? string.Empty };
             var _userId = new SqlParameter { ParameterName = "userId", Value = userId };
             var _pageNumber = new SqlParameter { ParameterName = "pageNumber", Value = pageNumber };
             var _fromDate = new SqlParameter { ParameterName = "fromDate", Value = fromDate };
