@@ -256,7 +256,8 @@ namespace SMSPanel.Domain.Concrete
                             optionsString += string.Format("<option value='{0}'>{1}</option>", post.ID, HttpUtility.HtmlEncode(postString));
                             break;
                         case UserType.User:
-                            // User senders label options with Company only, with no name fallback.
+                        case UserType.Marketer:
+                            // User and marketer senders label options with Company only, with no name fallback.
                             postString = post.Owner.Company;
                             optionsString += string.Format("<option value='{0}'>{1}</option>", post.ID, HttpUtility.HtmlEncode(postString));
                             break;
@@ -286,6 +287,7 @@ namespace SMSPanel.Domain.Concrete
                             optionsString += string.Format("<option value='{0}'>{1}</option>", post.ID, HttpUtility.HtmlEncode(postString));
                             break;
                         case UserType.SysAdmin:
+                            postString = null;
                             switch (post.Owner.UserType)
                             {
                                 case UserType.User:
@@ -304,7 +306,8 @@ namespace SMSPanel.Domain.Concrete
                                     postString = (post.Name + " : " + post.Owner.FirstName + " " + post.Owner.LastName);
                                     break;
                             }
-                            optionsString += string.Format("<option value='{0}'>{1}</option>", post.ID, HttpUtility.HtmlEncode(postString));
+                            if (postString != null)
+                                optionsString += string.Format("<option value='{0}'>{1}</option>", post.ID, HttpUtility.HtmlEncode(postString));
                             break;
                     }
                 }
