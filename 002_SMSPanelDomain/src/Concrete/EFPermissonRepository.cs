@@ -71,50 +71,54 @@ namespace SMSPanel.Domain.Concrete
         /// <param name="userId"></param>
         public void ResetUserPermissions(int userId)
         {
-            // حذف کردن همه دسترسی های یوزر
-            context.Database.ExecuteSqlCommand(System.Data.Entity.TransactionalBehavior.DoNotEnsureTransaction,
-                                               "delete Permissions where (Users_ID = {0})",
-                                               userId);
-
-            // The delete above has already run, so a missing user throws NullReferenceException
-            // after the user's rights are gone.
-            var user = context.Users
-                         .AsNoTracking()
-                         .SingleOrDefault(x => x.ID == userId);
-
-            // Template rows are copied without their Products_ID, so the copies belong only to the
-            // user.
-            var productPermissions = context.Permissions.AsNoTracking()
-                .Where(x => x.Products_ID == user.Products_ID_Template); // Default Template
-
-            try
+            using (var transaction = context.Database.BeginTransaction())
             {
-                // Change detection is off while many entities are added and turned back on in
-                // finally, even if SaveChanges fails.
-                context.Configuration.AutoDetectChangesEnabled = false;
-                foreach (var permission in productPermissions)
+                // حذف کردن همه دسترسی های یوزر
+                context.Database.ExecuteSqlCommand(System.Data.Entity.TransactionalBehavior.DoNotEnsureTransaction,
+                                                   "delete Permissions where (Users_ID = {0})",
+                                                   userId);
+
+                // The delete above has already run, so a missing user throws NullReferenceException
+                // and the delete is rolled back with the transaction.
+                var user = context.Users
+                             .AsNoTracking()
+                             .SingleOrDefault(x => x.ID == userId);
+
+                // Template rows are copied without their Products_ID, so the copies belong only to the
+                // user.
+                var productPermissions = context.Permissions.AsNoTracking()
+                    .Where(x => x.Products_ID == user.Products_ID_Template); // Default Template
+
+                try
                 {
-                    context.Permissions.Add(new Permission
+                    // Change detection is off while many entities are added and turned back on in
+                    // finally, even if SaveChanges fails.
+                    context.Configuration.AutoDetectChangesEnabled = false;
+                    foreach (var permission in productPermissions)
                     {
-                        Users_ID = userId,
-                        Users_ID_Creator = userId,
-                        Users_ID_LastChanger = userId,
-                        CreateDateTime = System.DateTime.Now,
-                        LastChangeDateTime = System.DateTime.Now,
-                        CreatorIP = "",
-                        LastChangerIP = "",
-                        Access = permission.Access,
-                        SubEntities_ID = permission.SubEntities_ID,
-                        View = permission.View
-                    });
+                        context.Permissions.Add(new Permission
+                        {
+                            Users_ID = userId,
+                            Users_ID_Creator = userId,
+                            Users_ID_LastChanger = userId,
+                            CreateDateTime = System.DateTime.Now,
+                            LastChangeDateTime = System.DateTime.Now,
+                            CreatorIP = "",
+                            LastChangerIP = "",
+                            Access = permission.Access,
+                            SubEntities_ID = permission.SubEntities_ID,
+                            View = permission.View
+                        });
+                    }
+                    // Delete and insert run in one transaction; if this save fails, the delete is
+                    // rolled back.
+                    context.SaveChanges();
+                    transaction.Commit();
                 }
-                // Delete and insert run as separate commands; if this save fails, the user is left
-                // with no permissions.
-                context.SaveChanges();
-            }
-            finally
-            {
-                context.Configuration.AutoDetectChangesEnabled = true;
+                finally
+                {
+                    context.Configuration.AutoDetectChangesEnabled = true;
+                }
             }
 
 
@@ -129,45 +133,49 @@ namespace SMSPanel.Domain.Concrete
         /// <param name="userId"></param>
         public void ResetUserPermissions(int userId, int parentId)
         {
-            // حذف کردن همه دسترسی های یوزر
-            context.Database.ExecuteSqlCommand(System.Data.Entity.TransactionalBehavior.DoNotEnsureTransaction,
-                                               "delete Permissions where (Users_ID = {0})",
-                                               userId);
-
-            // Same ordering hazard as the single-argument overload: rights are deleted before the
-            // user is looked up.
-            var user = context.Users
-                         .AsNoTracking()
-                         .SingleOrDefault(x => x.ID == userId);
-
-            var productPermissions = context.Permissions.AsNoTracking()
-                .Where(x => x.Products_ID == user.Products_ID_Template); // Default Template
-
-            try
+            using (var transaction = context.Database.BeginTransaction())
             {
-                context.Configuration.AutoDetectChangesEnabled = false;
-                foreach (var permission in productPermissions)
+                // حذف کردن همه دسترسی های یوزر
+                context.Database.ExecuteSqlCommand(System.Data.Entity.TransactionalBehavior.DoNotEnsureTransaction,
+                                                   "delete Permissions where (Users_ID = {0})",
+                                                   userId);
+
+                // As in the single-argument overload, rights are deleted before the user is looked up;
+                // a failure rolls the delete back.
+                var user = context.Users
+                             .AsNoTracking()
+                             .SingleOrDefault(x => x.ID == userId);
+
+                var productPermissions = context.Permissions.AsNoTracking()
+                    .Where(x => x.Products_ID == user.Products_ID_Template); // Default Template
+
+                try
                 {
-                    context.Permissions.Add(new Permission
+                    context.Configuration.AutoDetectChangesEnabled = false;
+                    foreach (var permission in productPermissions)
                     {
-                        Users_ID = userId,
-                        Users_ID_Creator = userId,
-                        Users_ID_LastChanger = userId,
-                        CreateDateTime = System.DateTime.Now,
-                        LastChangeDateTime = System.DateTime.Now,
-                        CreatorIP = "",
-                        LastChangerIP = "",
-                        Access = Helper.ResellerNotAllowedEntityIdsToSubUsers.Contains((SubEntityType)permission.SubEntities_ID) ? false : permission.Access,
-                        SubEntities_ID = permission.SubEntities_ID,
-                        View = permission.View
-                    });
+                        context.Permissions.Add(new Permission
+                        {
+                            Users_ID = userId,
+                            Users_ID_Creator = userId,
+                            Users_ID_LastChanger = userId,
+                            CreateDateTime = System.DateTime.Now,
+                            LastChangeDateTime = System.DateTime.Now,
+                            CreatorIP = "",
+                            LastChangerIP = "",
+                            Access = Helper.ResellerNotAllowedEntityIdsToSubUsers.Contains((SubEntityType)permission.SubEntities_ID) ? false : permission.Access,
+                            SubEntities_ID = permission.SubEntities_ID,
+                            View = permission.View
+                        });
+                    }
+                    // parentId is not read; this overload differs only in the blocked-entity rule.
+                    context.SaveChanges();
+                    transaction.Commit();
                 }
-                // parentId is not read; this overload differs only in the blocked-entity rule.
-                context.SaveChanges();
-            }
-            finally
-            {
-                context.Configuration.AutoDetectChangesEnabled = true;
+                finally
+                {
+                    context.Configuration.AutoDetectChangesEnabled = true;
+                }
             }
         }
 
