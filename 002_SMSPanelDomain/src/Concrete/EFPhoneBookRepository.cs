@@ -140,9 +140,12 @@ namespace SMSPanel.Domain.Concrete
         public int Remove(string ids)
         {
             // Only entries that trim to a valid int are kept, so a null, empty or fully invalid
-            // list gives an empty string. That turns the statement into "ID in ()", which SQL
-            // Server rejects.
+            // list gives an empty string. Then nothing is deleted and zero is returned.
             var safeIds = string.Join(",", (ids ?? string.Empty).Split(',').Select(id => id.Trim()).Where(id => int.TryParse(id, out _)));
+            if (string.IsNullOrEmpty(safeIds))
+            {
+                return 0;
+            }
             // The delete and the row count run as one batch, so the single number read back is the
             // count of PhoneBooks rows this delete removed.
             var query = "delete dbo.PhoneBooks where (ID in (" + safeIds + ")) select @@ROWCOUNT";
