@@ -1186,7 +1186,7 @@ namespace SMSPanel.Domain.Concrete
         /// <summary>
         /// Writes the sent counter for an outbox row. On any exception it waits one second and
         /// calls itself again until the shared counter reaches the limit. After that, exceptions
-        /// are swallowed silently.
+        /// are swallowed silently. A successful write resets the counter.
         /// </summary>
         public void UpdateOutBoxSent(int id, int sent)
         {
@@ -1212,6 +1212,7 @@ namespace SMSPanel.Domain.Concrete
                                 "dbo.uspSmsOutBoxCounter_InsertOrUpdateSent @smsInOutBoxId, @sent",
                                 idParam,
                                 sentParam);
+                _UpdateOutBoxSentRetryCount = 0;
             }
             catch (Exception)
             {
@@ -1284,8 +1285,8 @@ namespace SMSPanel.Domain.Concrete
 
         /// <summary>
         /// Same as SetRefundProcess with a retry: on an exception it waits two seconds and calls
-        /// itself while the shared counter is below 15. The value this method returns after an
-        /// exception is false.
+        /// itself while the shared counter is below 15, returning the retry's result. Once the
+        /// limit is reached it returns false.
         /// </summary>
         public bool SetRefundProcessNew(int id, bool isDone)
         {
@@ -1324,7 +1325,7 @@ namespace SMSPanel.Domain.Concrete
                 if (_retry < _maxRetry)
                 {
                     Thread.Sleep(2000);
-                    SetRefundProcessNew(id, isDone);
+                    return SetRefundProcessNew(id, isDone);
                 }
                 return false;
             }
@@ -1670,7 +1671,7 @@ namespace SMSPanel.Domain.Concrete
                                               "dbo.uspSMSInOutBox_SetDeliveryReportRequest_New @smsInOutBoxId, @deliveryReportRequested",
                                               idParam,
                                               deliveryReportRequestedParam);
-
+                _setDeliveryRetry = 0;
             }
             catch (Exception)
             {
@@ -2153,12 +2154,14 @@ namespace SMSPanel.Domain.Concrete
                 Value = id
             };
 
-            // A decimal output parameter. Convert.ToDecimal reads it without a cast from a boxed
-            // type.
+            // A decimal output parameter with precision 19 and scale 4, like the other cost
+            // outputs. Convert.ToDecimal reads it without a cast from a boxed type.
             SqlParameter resultParam = new SqlParameter
             {
                 ParameterName = "result",
                 SqlDbType = SqlDbType.Decimal,
+                Precision = 19,
+                Scale = 4,
                 Value = 0,
                 Direction = ParameterDirection.Output
             };
@@ -3756,7 +3759,7 @@ namespace SMSPanel.Domain.Concrete
                 if (_DecreaseCostRetry <= _DecreaseCostMaxRetry)
                 {
                     Thread.Sleep(800);
-                    SetDecreaseCostIsDone(id);
+                    return SetDecreaseCostIsDone(id);
                 }
                 return false;
             }
@@ -3965,7 +3968,7 @@ namespace SMSPanel.Domain.Concrete
         }
 
         /// <summary>
-        /// Only the procedure name is sent, so the parameters are bound by name.
+        /// The parameters are named in the call text, so they are bound by name.
         /// </summary>
         public void UpdateStatusForIntelligentCorrespondingSMS(int smsId, EntityType entityType, SMSStatus status)
         {
@@ -3988,7 +3991,7 @@ namespace SMSPanel.Domain.Concrete
             };
 
             context.Database.ExecuteSqlCommand(TransactionalBehavior.DoNotEnsureTransaction,
-                       "uspSMSInOutBox_UpdateStatus_CorrespondingAndIntelligentSend", smsIdParam, entityIdParam, statusParam);
+                       "uspSMSInOutBox_UpdateStatus_CorrespondingAndIntelligentSend @smsId = @smsId, @entityId = @entityId, @status = @status", smsIdParam, entityIdParam, statusParam);
         }
 
         /// <summary>
