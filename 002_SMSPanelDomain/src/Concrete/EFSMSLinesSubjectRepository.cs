@@ -76,8 +76,8 @@ namespace SMSPanel.Domain.Concrete
         }
 
         /// <summary>
-        /// Unlike the overload above, this skips numbers ending in "*". It reads the result without
-        /// a null check, so a user with no matching line causes a null dereference.
+        /// Unlike the overload above, this skips numbers ending in "*". It returns null when the
+        /// user has no matching line.
         /// </summary>
         public string GetCandoolineForUser(int userId, out bool isSwapOperator)
         {
@@ -87,6 +87,9 @@ namespace SMSPanel.Domain.Concrete
                           .Where(s => s.Users_ID_Owner == userId && s.SMSLine.SMSRoutes_ID == smsRouteId && s.IsActive && !s.SMSLine.Number.EndsWith("*"))
                           .Select(s => s.SMSLine)
                           .FirstOrDefault();
+
+            if (candooNumberItem == null)
+                return null;
 
             string candooNumber = candooNumberItem.Number;
 
