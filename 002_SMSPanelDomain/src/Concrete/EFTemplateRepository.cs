@@ -100,6 +100,7 @@ namespace SMSPanel.Domain.Concrete
                 queryParameters.Add("@isActive", template.IsActive, System.Data.DbType.Boolean);
                 queryParameters.Add("@validToDate", template.ValidToDate, System.Data.DbType.DateTime);
                 queryParameters.Add("@IsAutoConfirm", template.IsAutoConfirm, System.Data.DbType.Boolean);
+                queryParameters.Add("@saaman", template.Saaman, System.Data.DbType.Boolean);
                 queryParameters.Add("@saamanIllegal", template.SaamanIllegal, System.Data.DbType.Boolean);
                 queryParameters.Add("@HodHod", template.HodHod, System.Data.DbType.Boolean);
                 queryParameters.Add("@HodHodIllegal", template.HodHodIllegal, System.Data.DbType.Boolean);
