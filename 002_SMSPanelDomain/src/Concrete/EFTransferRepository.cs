@@ -101,12 +101,12 @@ namespace SMSPanel.Domain.Concrete
         public bool BulkInsertOrEditNumbers(int id, string excelFileName, string textFileName, string textFieldTerminator, string textRowTerminator, bool allowDuplicate, bool isEdit, out string errorMessage)
         {
             var pTransferId = new SqlParameter { ParameterName = "transferId", Value = id };
-            var pExcelFileName = new SqlParameter { ParameterName = "excelFileName", Value = excelFileName };
-            var pTextFileName = new SqlParameter { ParameterName = "textFileName", Value = textFileName };
+            var pExcelFileName = new SqlParameter { ParameterName = "excelFileName", Value = excelFileName ?? (object)DBNull.Value };
+            var pTextFileName = new SqlParameter { ParameterName = "textFileName", Value = textFileName ?? (object)DBNull.Value };
             var pAllowDuplicate = new SqlParameter { ParameterName = "allowDuplicate", Value = allowDuplicate };
             var pIsEdit = new SqlParameter { ParameterName = "isEdit", Value = isEdit }; 
-            var pTextFieldTerminator = new SqlParameter { ParameterName = "textFieldTerminator", Value = textFieldTerminator };
-            var pTextRowTerminator = new SqlParameter { ParameterName = "textRowTerminator", Value = textRowTerminator };
+            var pTextFieldTerminator = new SqlParameter { ParameterName = "textFieldTerminator", Value = textFieldTerminator ?? (object)DBNull.Value };
+            var pTextRowTerminator = new SqlParameter { ParameterName = "textRowTerminator", Value = textRowTerminator ?? (object)DBNull.Value };
             var pResult = new SqlParameter { ParameterName = "result", Value = true, Direction = ParameterDirection.Output };
             // Output messages beyond 1000 characters are cut short.
             var pErrorMessage = new SqlParameter { ParameterName = "errorMessage", Value = string.Empty, Size = 1000, Direction = ParameterDirection.Output };
