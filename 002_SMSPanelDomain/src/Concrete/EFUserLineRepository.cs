@@ -21,14 +21,14 @@ namespace SMSPanel.Domain.Concrete
 
         public IEnumerable<UserLineList> List(int? userId, int pageNumber, int pageSize, string query, out int totalRecordsCount)
         {
-            var paramUserId = new SqlParameter { ParameterName = "userId", Value = userId };
+            var paramUserId = new SqlParameter { ParameterName = "userId", Value = userId == null ? DBNull.Value : (object)userId };
             var paramPageNumber = new SqlParameter { ParameterName = "pageNumber", Value = pageNumber };
             var paramPageSize = new SqlParameter { ParameterName = "pageSize", Value = pageSize };
-            var paramQuery = new SqlParameter { ParameterName = "query", Value = query };
+            var paramQuery = new SqlParameter { ParameterName = "query", Value = query ?? string.Empty };
             var paramTotalRecordsCount = new SqlParameter { ParameterName = "totalRecordsCount", Value = 0, Direction = ParameterDirection.Output };
 
-            // userId may be null. For a nullable int with no value, the parameter carries no
-            // usable value, so how a null user is treated depends on the stored procedure.
+            // userId may be null. A missing value is sent as SQL NULL, so how a null user is
+            // treated depends on the stored procedure.
             var data = context.Database.SqlQuery<UserLineList>("dbo.uspUserLines_List @userId, @pageNumber, @pageSize, @query, @totalRecordsCount out", paramUserId, paramPageNumber, paramPageSize, paramQuery, paramTotalRecordsCount).ToList();
             // The list is materialized first because a stored procedure's output parameter is
             // filled only after its result set has been read to the end. Reading the count before
@@ -384,7 +384,7 @@ namespace SMSPanel.Domain.Concrete
             var paramUserId = new SqlParameter { ParameterName = "userId", Value = userId };
             var paramPageNumber = new SqlParameter { ParameterName = "pageNumber", Value = pageNumber };
             var paramPageSize = new SqlParameter { ParameterName = "pageSize", Value = pageSize };
-            var paramQuery = new SqlParameter { ParameterName = "query", Value = query };
+            var paramQuery = new SqlParameter { ParameterName = "query", Value = query ?? string.Empty };
             var paramTotalRecordsCount = new SqlParameter { ParameterName = "totalRecordsCount", Value = 0, Direction = ParameterDirection.Output };
 
             var data = context.Database.SqlQuery<UserLineList>("dbo.uspUserLines_AssginedLines @userId, @pageNumber, @pageSize, @query, @totalRecordsCount out", paramUserId, paramPageNumber, paramPageSize, paramQuery, paramTotalRecordsCount).ToList();
@@ -423,7 +423,7 @@ namespace SMSPanel.Domain.Concrete
             var paramUserId = new SqlParameter { ParameterName = "userId", Value = userId };
             var paramPageNumber = new SqlParameter { ParameterName = "pageNumber", Value = pageNumber };
             var paramPageSize = new SqlParameter { ParameterName = "pageSize", Value = pageSize };
-            var paramQuery = new SqlParameter { ParameterName = "query", Value = query };
+            var paramQuery = new SqlParameter { ParameterName = "query", Value = query ?? string.Empty };
             var paramTotalRecordsCount = new SqlParameter { ParameterName = "totalRecordsCount", Value = 0, Direction = ParameterDirection.Output };
 
             var data = context.Database.SqlQuery<BulkAssginLineInfo>("dbo.uspUserLines_GetDedicatedLinesForBulkAssginLine @userId, @pageNumber, @pageSize, @query, @totalRecordsCount out", paramUserId, paramPageNumber, paramPageSize, paramQuery, paramTotalRecordsCount).ToList();
