@@ -28,12 +28,12 @@ namespace SMSPanel.Domain.Concrete
         }
 
         /// <summary>
-        /// Always marks the entity Modified, so it issues an update; true only when at least one
-        /// row changed.
+        /// Marks a new entity (ID 0) Added so it is inserted, otherwise Modified so it issues an
+        /// update; true only when at least one row changed.
         /// </summary>
         public bool AddOrUpdateVoiceFileInfo(VoiceFileInformation entity)
         {
-            context.Entry(entity).State = EntityState.Modified;
+            context.Entry(entity).State = entity.ID == 0 ? EntityState.Added : EntityState.Modified;
             if (context.SaveChanges() > 0)
             {
                 return true;
