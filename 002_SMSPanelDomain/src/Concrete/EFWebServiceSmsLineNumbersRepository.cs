@@ -62,7 +62,7 @@ namespace SMSPanel.Domain.Concrete
         /// </summary>
         public IEnumerable<WebServiceSmsLineNumbers> GetAll(string number, SMSRoutes route)
         {
-            SqlParameter paramQuery = new SqlParameter() { ParameterName = "query", Value = number };
+            SqlParameter paramQuery = new SqlParameter() { ParameterName = "query", Value = number ?? string.Empty };
             SqlParameter paramRoute = new SqlParameter() { ParameterName = "route", Value = route };
             return context.Database
                 .SqlQuery<WebServiceSmsLineNumbers>("dbo.uspWebServiceSmsLineNumbers_List @query, @route", paramQuery,paramRoute);
