@@ -144,9 +144,16 @@ namespace SMSPanel.Domain.Models
                     case TaskRecurrenceType.Yearly:
                         PersianCalendar pc = new PersianCalendar();
                         // Builds a Gregorian date from StartDateTime's year plus YearlyOnMonth and
-                        // YearlyOnDay. A null month or day becomes 0 and throws, as does an
-                        // impossible date such as February 30.
-                        yearlyDay = new DateTime(StartDateTime.Year, YearlyOnMonth.GetValueOrDefault(), YearlyOnDay.GetValueOrDefault());
+                        // YearlyOnDay. A null month or day, or a date missing from that year such
+                        // as February 30, leaves the date out of the text.
+                        int yearlyMonth = YearlyOnMonth.GetValueOrDefault();
+                        int yearlyDayOfMonth = YearlyOnDay.GetValueOrDefault();
+                        if (yearlyMonth < 1 || yearlyMonth > 12 || yearlyDayOfMonth < 1 || yearlyDayOfMonth > DateTime.DaysInMonth(StartDateTime.Year, yearlyMonth))
+                        {
+                            result = (YearlyEveryXYears.HasValue && YearlyEveryXYears > 1) ? string.Format("هر {0} سال یکبار", YearlyEveryXYears) : "هر سال";
+                            break;
+                        }
+                        yearlyDay = new DateTime(StartDateTime.Year, yearlyMonth, yearlyDayOfMonth);
                         // The day shown is the Persian day of that Gregorian date. For example, 21
                         // March 2021 gives 1.
                         yearlyDayPersian = pc.GetDayOfMonth(yearlyDay);
