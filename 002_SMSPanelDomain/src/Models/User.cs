@@ -1036,6 +1036,8 @@ namespace SMSPanel.Domain.Models
             this.UserMessages = new List<Message>();
             this.CreatorAddToPhoneBooks = new List<AddToPhoneBook>();
             this.LastChangerAddToPhoneBooks = new List<AddToPhoneBook>();
+            this.Logs = new List<Log>();
+            this.Permissions = new List<Permission>();
             // The last pair is initialized the same way, so no collection on a fresh User is ever
             // null.
             this.CreatorRenewPanelRequests = new List<RenewPanelRequest>();
