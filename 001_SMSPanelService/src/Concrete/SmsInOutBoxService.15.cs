@@ -290,8 +290,9 @@ namespace SMSPanel.Service.Concrete
                 // Only successfully sent items are queried. Items in the TedadJadid or
                 // DeliveryFromBatch state are also left out. The filter runs after the page of 100
                 // is fetched, so a page can hold fewer items.
+                var pageRows = _smsInOutBoxDetailRepository.GetListForManyToMany(entityType, entityId, resourceCounter, 100).ToList();
                 var batchItems =
-                    _smsInOutBoxDetailRepository.GetListForManyToMany(entityType, entityId, resourceCounter, 100)
+                    pageRows
                         .Where(x => x.Delivery != (int)SimCardSmsDelivery.TedadJadid && x.Delivery != (int)SimCardSmsDelivery.DeliveryFromBatch
                             && x.SendStatus == SMSSendStatus.Success)
                         .ToList();
@@ -317,7 +318,7 @@ namespace SMSPanel.Service.Concrete
 
 
 
-                while (batchItems.Any())
+                while (pageRows.Any())
                 {
                     var refItems = new RefItem[batchItems.Count];
 
@@ -374,8 +375,9 @@ namespace SMSPanel.Service.Concrete
                     }
 
                     resourceCounter++;
+                    pageRows = _smsInOutBoxDetailRepository.GetListForManyToMany(entityType, entityId, resourceCounter, 100).ToList();
                     batchItems =
-                         _smsInOutBoxDetailRepository.GetListForManyToMany(entityType, entityId, resourceCounter, 100)
+                         pageRows
                              .Where(x => x.Delivery != (int)SimCardSmsDelivery.TedadJadid && x.Delivery != (int)SimCardSmsDelivery.DeliveryFromBatch
                             && x.SendStatus == SMSSendStatus.Success)
                              .ToList();
@@ -525,8 +527,9 @@ namespace SMSPanel.Service.Concrete
 
             try
             {
+                var pageRows = _smsInOutBoxDetailRepository.GetListForManyToMany(entityType, entityId, resourceCounter, 100).ToList();
                 var batchItems =
-                    _smsInOutBoxDetailRepository.GetListForManyToMany(entityType, entityId, resourceCounter, 100)
+                    pageRows
                         .Where(x => x.Delivery != (int)SimCardSmsDelivery.TedadJadid && x.Delivery != (int)SimCardSmsDelivery.DeliveryFromBatch
                             && x.SendStatus == SMSSendStatus.Success)
                         .ToList();
@@ -537,7 +540,7 @@ namespace SMSPanel.Service.Concrete
                 var simCardUsername = simCardSetting.CandooC2User;
                 var simCardPassword = simCardSetting.CandooC2Password;
 
-                while (batchItems.Any())
+                while (pageRows.Any())
                 {
                     var refItems = new RefItem[batchItems.Count];
 
@@ -595,8 +598,9 @@ namespace SMSPanel.Service.Concrete
                     }
 
                     resourceCounter++;
+                    pageRows = _smsInOutBoxDetailRepository.GetListForManyToMany(entityType, entityId, resourceCounter, 100).ToList();
                     batchItems =
-                        _smsInOutBoxDetailRepository.GetListForManyToMany(entityType, entityId, resourceCounter, 100)
+                        pageRows
                             .Where(x => x.Delivery != (int)SimCardSmsDelivery.TedadJadid && x.Delivery != (int)SimCardSmsDelivery.DeliveryFromBatch
                             && x.SendStatus == SMSSendStatus.Success)
                             .ToList();
