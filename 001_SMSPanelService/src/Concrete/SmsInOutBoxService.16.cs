@@ -109,11 +109,12 @@ namespace SMSPanel.Service.Concrete
             try
             {
                 // Pages are 1-based and hold 1000 rows, and the filter is applied after paging. A
-                // page can therefore come back empty while later pages still hold rows, and the
-                // loop stops at the first empty page. Rows with RefId -8, -24 or -12 are skipped
-                // on the first page only, because the refetch below leaves out those three
+                // page can therefore come back empty while later pages still hold rows, so the
+                // loop stops at the first empty unfiltered page. Rows with RefId -8, -24 or -12 are
+                // skipped on the first page only, because the refetch below leaves out those three
                 // conditions.
-                var smsInOutBoxDetails = _smsInOutBoxDetailRepository.GetListForManyToMany(entityType, entityId, batchCount, 1000)
+                var pageRows = _smsInOutBoxDetailRepository.GetListForManyToMany(entityType, entityId, batchCount, 1000).ToList();
+                var smsInOutBoxDetails = pageRows
                     .Where(x => x.Delivery != (int)ArianTellSmsDelivery.Delivered
                                 && x.Delivery != (int)ArianTellSmsDelivery.UnDelivered
                                 && x.RefId != "-8"
@@ -129,7 +130,7 @@ namespace SMSPanel.Service.Concrete
                 // Each page is handled independently. The gateway is queried only when the
                 // repository still sees at least one row of the page in the Sent state on this
                 // route.
-                while (smsInOutBoxDetails.Any())
+                while (pageRows.Any())
                 {
                     var smsInOutBoxDetailDeliveryModels = new List<SMSInOutBoxDetailDeliveryModel>();
                     // RefItem is filled through array elements in place. This works whether it is
@@ -167,7 +168,8 @@ namespace SMSPanel.Service.Concrete
                         }
                     }
                     batchCount++;
-                    smsInOutBoxDetails = _smsInOutBoxDetailRepository.GetListForManyToMany(entityType, entityId, batchCount, 1000)
+                    pageRows = _smsInOutBoxDetailRepository.GetListForManyToMany(entityType, entityId, batchCount, 1000).ToList();
+                    smsInOutBoxDetails = pageRows
                                             .Where(x => x.Delivery != (int)ArianTellSmsDelivery.Delivered
                                                 && x.Delivery != (int)ArianTellSmsDelivery.UnDelivered
                                                 && x.SendStatus == SMSSendStatus.Sent
