@@ -28,7 +28,7 @@ namespace SMSPanel.Service.Concrete
             var queryParam = new SqlParameter
             {
                 ParameterName = "query",
-                Value = query
+                Value = query ?? string.Empty
             };
             var pageNumberParam = new SqlParameter
             {

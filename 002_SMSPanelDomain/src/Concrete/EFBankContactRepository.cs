@@ -315,7 +315,7 @@ namespace SMSPanel.Domain.Concrete
 			var queryParameter = new SqlParameter
 			{
 				ParameterName = "query",
-				Value = query
+				Value = query ?? string.Empty
 			};
 
 			return context.Database.SqlQuery<BankContact>("dbo.uspBankContacts_GetTopLevel @userId, @query", userIdParameter, queryParameter);

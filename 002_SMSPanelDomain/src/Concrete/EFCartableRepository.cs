@@ -52,7 +52,7 @@ namespace SMSPanel.Domain.Concrete
             var prmInvokeType = new SqlParameter { ParameterName = "invokeType", Value = invokeType };
             var prmPageNumber = new SqlParameter { ParameterName = "pageIndex", Value = pageNumber };
             var prmPageSize = new SqlParameter { ParameterName = "pageSize", Value = pageSize };
-            var prmQuery = new SqlParameter { ParameterName = "query", Value = query };
+            var prmQuery = new SqlParameter { ParameterName = "query", Value = query ?? string.Empty };
             var prmSenderUserName = new SqlParameter { ParameterName = "senderUserName", Value = senderUserName };
             // A missing date is sent as DBNull so the procedure receives SQL NULL rather than an
             // absent parameter.

@@ -44,7 +44,7 @@ namespace SMSPanel.Domain.Concrete
             var paramQuery = new SqlParameter
             {
                 ParameterName = "query",
-                Value = query
+                Value = query ?? string.Empty
             };
             var paramReturnAll = new SqlParameter
             {

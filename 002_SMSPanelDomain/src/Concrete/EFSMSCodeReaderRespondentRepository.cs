@@ -24,7 +24,7 @@ namespace SMSPanel.Domain.Concrete
             SqlParameter answerTypeParam = new SqlParameter { ParameterName = "answerType", Value = answerType };
             SqlParameter pageSizeParam = new SqlParameter { ParameterName = "pageSize", Value = pageSize };
             SqlParameter pageIndexParam = new SqlParameter { ParameterName = "pageIndex", Value = pageIndex };
-            SqlParameter queryParam = new SqlParameter { ParameterName = "query", Value = query };
+            SqlParameter queryParam = new SqlParameter { ParameterName = "query", Value = query ?? string.Empty };
             SqlParameter returnAllParam = new SqlParameter { ParameterName = "returnAll", Value = returnAll };
             // The result flag is bound as an output but never read, so only the error message
             // reports failure.

@@ -1853,7 +1853,7 @@ namespace SMSPanel.Domain.Concrete
             var queryParam = new SqlParameter
             {
                 ParameterName = "query",
-                Value = query,
+                Value = query ?? string.Empty,
             };
 
             var result = context.Database.SqlQuery<SMSInOutBoxList>(
@@ -2241,7 +2241,7 @@ namespace SMSPanel.Domain.Concrete
             var queryparam = new SqlParameter
             {
                 ParameterName = "query",
-                Value = query,
+                Value = query ?? string.Empty,
             };
 
             var resultParam = new SqlParameter
@@ -3477,7 +3477,7 @@ namespace SMSPanel.Domain.Concrete
             var queryParam = new SqlParameter
             {
                 ParameterName = "query",
-                Value = query,
+                Value = query ?? string.Empty,
             };
 
             var pageIndexParam = new SqlParameter
@@ -3803,7 +3803,7 @@ namespace SMSPanel.Domain.Concrete
             var queryParam = new SqlParameter
             {
                 ParameterName = "query",
-                Value = query,
+                Value = query ?? string.Empty,
             };
 
             var pageIndexParam = new SqlParameter

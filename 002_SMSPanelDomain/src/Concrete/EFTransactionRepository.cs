@@ -34,7 +34,7 @@ namespace SMSPanel.Domain.Concrete
 
 
             SqlParameter userIdParameter = new SqlParameter { ParameterName = "userId", Value = userId };
-            SqlParameter queryParameter = new SqlParameter { ParameterName = "query", Value = query };
+            SqlParameter queryParameter = new SqlParameter { ParameterName = "query", Value = query ?? string.Empty };
             SqlParameter returnParentTransactionParameter = new SqlParameter
             {
                 ParameterName = "returnParentTransaction",
