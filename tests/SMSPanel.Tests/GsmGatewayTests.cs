@@ -58,5 +58,34 @@ namespace SMSPanel.Tests
             Assert.Equal("20", priority.Message);
             Assert.False(service.GetSMSGatewaySMSPeriority(new SMSInOutBox { ID = 4102 }).Success);
         }
+
+        [Fact]
+        public void GatewayResultsSavedOnRetryAreCountedOnceAndTheReportWindowHoldsTheSummary()
+        {
+            var sent = new List<object[]>();
+            var box = new SMSInOutBox { ID = 4103, Users_ID_Creator = 1, From = "SimCard" };
+            var boxes = Fake<ISmsInOutBoxRepository>.With(On(("GetByID", a => box), ("UpdateOutBoxSent", a => { sent.Add(a); return null; })));
+            var saves = 0;
+            var details = Fake<ISMSInOutBoxDetailRepository>.With(On(
+                ("GetSMSInOutBoxDetailIdByNumbers", a => ((string[])a[1]).Select(m => new SmsOutboxDetailIdAndMobileModel { SmsOutboxDetailId = 1, Mobile = m }).ToList()),
+                ("BulkUpdate_RefId", a => ++saves == 1 ? throw new TimeoutException() : (object)null),
+                ("InsertSMSInOutBoxDetailsSuccessfullyPosted", a => null)));
+            var setting = new DeliveryReportSetting { LimitationIsActive = true, LimitationStartDateTime = DateTime.Today, LimitationEndDateTime = DateTime.Today, LimitationEndDateTimeHour = 23, LimitationEndDateTimeMinute = 59, LimitationMessage = "blocked" };
+            var settings = Fake<ISettingRepository>.With(On(("GetDeliveryReportSetting", a => setting)));
+            var users = Fake<IUserRepository>.With(On(("UserHasForceAccessToGetDelivery", a => false)));
+            var lines = Fake<ISMSLineRepository>.With(On(("HasDeliveryReport", a => true)));
+            var service = new SmsInOutBoxService(boxes, details, null, users, null, null, null, settings, null, lines, null, null, null, null);
+            var smsInfo = new SmsInfo { SMSRoute = SMSRoutes.MCISimCard, SendMethod = SMSSendMethod.Group, Message = "Hi", MobileNumbers = "09121234567 09351234567", vNumber = "SimCard" };
+
+            service.DoGroupSendSms(SMSSendInvokedType.Direct, new User { ID = 1 }, box.ID, SMSStatus.Sending, 2, ref smsInfo,
+                new SmsOperatorSetting(), "ip", 2, SimCardSmsProvider.SmsGatewayDevice, null);
+
+            // The first save throws and the retry saves: one count is written, by the retry.
+            Assert.Equal(2, saves);
+            Assert.Equal(new object[] { box.ID, 2 }, Assert.Single(sent));
+            var summary = service.SmsGatewayDeliverySummary(box);
+            Assert.False(summary.Success);
+            Assert.Equal("blocked", summary.Message);
+        }
     }
 }

@@ -83,6 +83,26 @@ namespace SMSPanel.Tests
         }
 
         [Fact]
+        public void ManyToManyReportPagesOnPastAPageWithNoSentRow()
+        {
+            // Page 1 holds only an unsent row, page 2 a sent one: the report must still ask about page 2.
+            var send = new CorrespondingSend { SenderLine = new SMSLine { Number = "Asanak" }, Users_ID_Creator = 1, TotalNumbersCount = 2, ActionDateTime = DateTime.Now.AddHours(-1) };
+            var sends = Fake<ICorrespondingSendRepository>.With(On(("GetByID", a => send), ("SetRefundProcess", a => false), ("SetDeliveryReportRequest", a => null)));
+            var pages = new[] { new[] { new SMSInOutBoxDetail { RefId = "11", SendStatus = SMSSendStatus.NotSent } }, new[] { new SMSInOutBoxDetail { RefId = "22", SendStatus = SMSSendStatus.Sent } }, new SMSInOutBoxDetail[0] };
+            var asked = new List<string>();
+            var details = Fake<ISMSInOutBoxDetailRepository>.With(On(
+                ("GetListForManyToMany", a => pages[(int)a[2] - 1]),
+                ("ExistNotDeliveredInBatchForManyToManySend", a => { asked.AddRange(((RefItem[])a[2]).Select(r => r.RefId)); return false; })));
+            var users = Fake<IUserRepository>.With(On(("GetTopParent", a => (int)UsersName.Welrira)));
+            var settings = Fake<ISettingRepository>.With(On(("GetAsanakSetting", a => new AsanakSetting())));
+            var service = new SmsInOutBoxService(null, details, null, users, null, null, null, settings, null, null, sends, null, null, null);
+
+            string errorMessage;
+            Assert.True(service.AsanakManyToManyPrepareDeliveryReport(EntityType.CorrespondingSend, 5, false, out errorMessage));
+            Assert.Equal(new[] { "22" }, asked);
+        }
+
+        [Fact]
         public void ManyToManyReportOfAnArianTellLineReachesItsAgeCheck()
         {
             // The ArianTell preparer accepts sends from yesterday's midnight on, with the one-week wording.
