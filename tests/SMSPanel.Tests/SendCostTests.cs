@@ -10,7 +10,7 @@ using Xunit;
 namespace SMSPanel.Tests
 {
     /// <summary>
-    /// Pricing of a send in SmsInOutBoxService (SmsInOutBoxService.7.cs): route from the sender
+    /// Pricing of a send in SmsInOutBoxService (SmsInOutBoxService.CostsAndNumberChecks.cs): route from the sender
     /// line, language and pages from the text, operator counts from the numbers; the tariff comes
     /// from the repositories, stood in for here.
     /// </summary>
@@ -77,7 +77,7 @@ namespace SMSPanel.Tests
 
             var total = Service().GetGroupSendSmsCost(new User { ID = 1 }, "100012345", numbers, new string('س', 71));
 
-            // SmsInOutBoxService.7.cs: "3 Irancell numbers at 34, 2 Hamrah Aval at 30 and 0 Rightel
+            // SmsInOutBoxService.CostsAndNumberChecks.cs: "3 Irancell numbers at 34, 2 Hamrah Aval at 30 and 0 Rightel
             // give 3*34 + 2*30 = 162".
             Assert.Equal(162m, total);
         }

@@ -42,7 +42,7 @@ namespace SMSPanel.Tests
         [InlineData("500041234", SMSRoutes.Armaghan1)]
         public void ResultHandlerCaseMatchesTheRouteOfTheLine(string line, SMSRoutes caseLabel)
         {
-            // A many-to-many send carries its line's carrier route; SmsInOutBoxService.4 picks the
+            // A many-to-many send carries its line's carrier route; SmsInOutBoxService.UpdateResults picks the
             // result handler by these case labels.
             Assert.Equal(caseLabel, CommonHelper.GetSmsRoute(line));
         }
