@@ -14,10 +14,10 @@ using static SMSPanel.Tests.Fake;
 namespace SMSPanel.Tests
 {
     /// <summary>
-    /// Review mends of SmsInOutBoxService: the refund after a failed send, the delivery-report
-    /// dispatchers and the SIM-card report page size, each through the service's public path.
+    /// SmsInOutBoxService: the refund after a failed send, the delivery-report dispatchers, the
+    /// SIM-card report page size and many-to-many report paging, each through the service's public path.
     /// </summary>
-    public class ReviewMendTests
+    public class SendAndReportTests
     {
         private const string WeekOver = "به علت اینکه مهلت یک هفته ای گرفتن گزارش پایان یافته است، امکان گرفتن گزارش تحویل  وجود ندارد";
 

@@ -9,9 +9,9 @@ using Xunit;
 namespace SMSPanel.Tests
 {
     /// <summary>
-    /// Review of the Domain models and the shared helpers their first-commit callers use.
+    /// The delivery-report limitation window of DeliveryReportSetting, as SmsInOutBoxService applies it.
     /// </summary>
-    public class ModelReviewTests
+    public class DeliveryLimitationTests
     {
         [Fact]
         public void DeliveryLimitationHoldsOnItsLastDay()
