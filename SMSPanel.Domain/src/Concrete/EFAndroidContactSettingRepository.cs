@@ -1,0 +1,33 @@
+namespace SMSPanel.Domain.Concrete
+{
+    using Abstract;
+    using Models;
+    using System.Data.SqlClient;
+    using System.Linq;
+
+    public class EFAndroidContactSettingRepository : EFRepository<ContactSetting>, IAndroidContactSettingRepository
+    {
+        public EFAndroidContactSettingRepository(ISmsPanelContext smsPanelContext)
+            : base(smsPanelContext)
+        {
+        }
+
+        public ContactSetting GetByDomainId(int domainId)
+        {
+            // SingleOrDefault throws if more than one setting shares the domain id.
+            return context.ContactSettings.Include("DomainOwnor").SingleOrDefault(x => x.DomainId == domainId);
+        }
+
+        public ContactSetting GetByDomainName(string domainName)
+        {
+            // Matches on the owner's domain name; throws on duplicate settings for one domain.
+            return context.ContactSettings.Include("DomainOwnor").SingleOrDefault(x => x.DomainOwnor.DomainName == domainName);
+        }
+
+        public bool ExistDomain(int domainId)
+        {
+            // True when a setting exists for the given domain id.
+            return context.ContactSettings.Any(x => x.DomainId == domainId);
+        }
+    }
+}
