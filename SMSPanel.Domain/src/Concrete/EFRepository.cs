@@ -108,14 +108,14 @@ namespace SMSPanel.Domain.Concrete
             try
             {
                 // SMSInOutBox saves also run the helper trigger logic before the entity is
-                // written; Unchanged is treated as an insert.
+                // written; like the write below, ID 0 or Added is an insert and any other an update.
                 if ((entity as SMSInOutBox) != null)
                 {
-                    if (entityState == EntityState.Unchanged || entityState == EntityState.Added)
+                    if ((entity as SMSInOutBox).ID == 0 || entityState == EntityState.Added)
                     {
                         SMSInOutBoxTriggers.AfterInsertTriggerExecuted(entity as SMSInOutBox);
                     }
-                    if (entityState == EntityState.Modified)
+                    else
                     {
                         SMSInOutBoxTriggers.AfterUpdateTriggerExecuted(entity as SMSInOutBox);
                     }
