@@ -420,8 +420,8 @@ namespace SMSPanel.Service.Concrete
 
         /// <summary>
         /// Report fetch for the second gateway. Unlike the first gateway, the refund runs before
-        /// the status fetch when the send is not yet refunded. When emailAlarm is set, a completion
-        /// mail follows.
+        /// the status fetch when the send is not yet refunded and its report is already done, so
+        /// the states are final. When emailAlarm is set, a completion mail follows.
         /// </summary>
         public bool AsanakPrepareDeliveryReport(SMSInOutBox smsInOutBox, bool emailAlarm, out string errorMessage)
         {
@@ -460,7 +460,7 @@ namespace SMSPanel.Service.Concrete
             // Records whether this call already performed the refund, so the post-loop and catch
             // paths do not refund or mail a second time.
             var refundIsDone = false;
-            if (!smsInOutBox.RefundProcessed)
+            if (!smsInOutBox.RefundProcessed && _smsInOutBoxRepository.DeliveryReportIsDone(smsInOutBox.ID))
             {
                 if (_smsInOutBoxRepository.SetRefundProcess(smsInOutBox.ID, true))
                 {
