@@ -72,8 +72,8 @@ namespace SMSPanel.Domain.Concrete
         }
 
         /// <summary>
-        /// Counts every call, not just failures, and is never reset. After ten calls on one
-        /// instance, a failure is logged but no longer retried.
+        /// Counts the attempts of one call and its retries; a successful write resets it, so every
+        /// call gets up to ten tries.
         /// </summary>
         int _successfullyPostedCounter = 0;
         public void InsertSMSInOutBoxDetailsSuccessfullyPosted(long[] smsInOutBoxDetailsIds)
@@ -101,6 +101,7 @@ namespace SMSPanel.Domain.Concrete
                         },
                         commandType: CommandType.StoredProcedure);
                 }
+                _successfullyPostedCounter = 0;
             }
             catch (Exception exp)
             {
@@ -209,8 +210,8 @@ namespace SMSPanel.Domain.Concrete
             return context.Database.SqlQuery<SMSInOutBoxDetail>("dbo.uspSMSInOutBoxDetails_GetNotSentList_ForBulkIDs @smsInOutBoxIds, @count", smsInOutBoxIdPram, countPram);
         }
         /// <summary>
-        /// Instance counters that are never reset. After 16 attempts on one instance, later calls
-        /// no longer retry.
+        /// Instance counters that a successful update resets, so every call retries up to 15
+        /// times.
         /// </summary>
         int updateRefIdRetryCount = 0;
         int maxUpdateRefIdRetryCount = 15;
@@ -231,6 +232,7 @@ namespace SMSPanel.Domain.Concrete
                 var refIdPram = new SqlParameter { ParameterName = "refId", Value = refId ?? string.Empty };
 
                 context.Database.ExecuteSqlCommand(query, refIdPram);
+                updateRefIdRetryCount = 0;
             }
             catch (Exception ex)
             {
@@ -252,13 +254,14 @@ namespace SMSPanel.Domain.Concrete
         /// </summary>
         public void BulkUpdate(string refId, IEnumerable<long> smsInOutBoxDetailIds, SMSSendStatus status)
         {
-            // Counted before the details-info attempt, so calls that succeed there also use up the
-            // shared budget of 15.
+            // Counted before the details-info attempt; a success on either path resets it, so
+            // every call has the budget of 15.
             _BulkUpdateRetryCount++;
 
             DataTable tvp = PrepareRefIdsToBulkInsertDetialsInfoTable(refId, smsInOutBoxDetailIds, status);
             if (BulkInsertIntoDetialsInfo(tvp))
             {
+                _BulkUpdateRetryCount = 0;
                 return;
             }
 
@@ -274,14 +277,19 @@ namespace SMSPanel.Domain.Concrete
                 var refIdPram = new SqlParameter { ParameterName = "refId", Value = refId ?? string.Empty };
 
                 context.Database.ExecuteSqlCommand(query, refIdPram);
+                _BulkUpdateRetryCount = 0;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 if (_BulkUpdateRetryCount < _BulkUpdateMaxRetry)
                 {
                     Thread.Sleep(1000);
                     // Each retry runs the details-info insert again before the direct update.
                     BulkUpdate(refId, smsInOutBoxDetailIds, status);
+                }
+                else
+                {
+                    QuickLog.Log("BulkUpdate Error", $"refId : {refId} *** status : {status.GetValue()} *** Error: {ex.Message} , InrErr : {ex.InnerException?.Message}", "");
                 }
             }
         }
@@ -310,6 +318,7 @@ namespace SMSPanel.Domain.Concrete
                 var result = new SqlParameter { ParameterName = "result", Value = true, Direction = ParameterDirection.Output };
 
                 context.Database.ExecuteSqlCommand("dbo.uspSMSInOutBoxDetailsRefId_BulkUpdate @data, @result out ", data, result);
+                _BulkUpdate_RefIdRetryCount = 0;
             }
             catch (Exception exp)
             {
@@ -355,8 +364,7 @@ namespace SMSPanel.Domain.Concrete
                 // Sets a 120-second timeout on the shared context, which stays in effect for later
                 // commands on the same context.
                 context.Database.CommandTimeout = 120;
-                // Never reset, and compared with the BulkUpdate_RefId limit of 10. Once it is
-                // spent, every later failure returns false at once.
+                // Reset by a success, and compared with the BulkUpdate_RefId limit of 10.
                 bulkInsertRetryCount++;
                 var data = new SqlParameter { ParameterName = "data", SqlDbType = SqlDbType.Structured, Value = smsDetailsRefIds, TypeName = "dbo.MobileMessageRefIdTableType" };
                 var result = new SqlParameter { ParameterName = "result", Value = true, Direction = ParameterDirection.Output };
@@ -365,6 +373,7 @@ namespace SMSPanel.Domain.Concrete
 
                 // The output parameter is seeded with true. If the procedure never assigns
                 // @result, true may come back and the fallback is skipped.
+                bulkInsertRetryCount = 0;
                 return Convert.ToBoolean(result.Value);
             }
             catch (Exception exp)
@@ -544,8 +553,8 @@ namespace SMSPanel.Domain.Concrete
             int result = 0;
             try
             {
-                // Counted per call and never reset; GetSmsTotalCost also increments it, so the two
-                // methods share one budget of 15.
+                // Counted per attempt and reset by a success; GetSmsTotalCost also increments it,
+                // so the two methods share one budget of 15.
                 _UpdateSmsCostRetryCount++;
                 var smsInOutBoxIdPram = new SqlParameter
                 {
@@ -576,15 +585,15 @@ namespace SMSPanel.Domain.Concrete
 
                 result = context.Database.SqlQuery<int>("declare @result int exec @result = dbo.uspSMSInOutBox_DoUpdateSMSCost @smsInOutBoxId, @mciCost, @mtnCost,@rightelCost select @result",
                     smsInOutBoxIdPram, mciCostPram, mtnCostPram, rightelCostPram).FirstOrDefault();
+                _UpdateSmsCostRetryCount = 0;
             }
             catch (Exception)
             {
                 if (_UpdateSmsCostRetryCount < _DoUpdateSmsCostMaxRetry)
                 {
                     Thread.Sleep(1000);
-                    // The recursive retry's result is dropped, and result stays 0, so any call
-                    // whose first try fails returns false.
-                    DoUpdateSmsCost(smsInOutBoxId, mciCost, mtnCost, rightelCost);
+                    // The recursive retry's result is the call's result.
+                    return DoUpdateSmsCost(smsInOutBoxId, mciCost, mtnCost, rightelCost);
                 }
             }
 
@@ -730,8 +739,8 @@ namespace SMSPanel.Domain.Concrete
 
         public bool BulkInsertNumbersFromFile(int smsInOutBoxId, int userId, string textFilePath, string textFieldTerminator)
         {
-            // Uses the class-level counter, which is never reset, so the single in-catch retry is
-            // available only for the first nine failing calls on an instance.
+            // Uses the class-level counter, which a downloaded file resets, so every call gets up
+            // to nine retries.
             _RetryCount++;
 
             string api = "http://files2.transfer.example/api/v1/TransferFile/Transfer";
@@ -746,21 +755,21 @@ namespace SMSPanel.Domain.Concrete
                 try
                 {
                     client.DownloadString(api);
+                    _RetryCount = 0;
                 }
                 catch (WebException ex)
                 {
-                    // One extra download attempt. If it throws, the exception leaves the method.
-                    // If the retry is skipped or succeeds, the database load still runs after the
-                    // log and alert.
+                    // The whole call is retried; once the retries are spent the file never
+                    // reached the database server, so the load does not run.
                     if (_RetryCount < _MaxCountRetry)
                     {
                         Thread.Sleep(200);
-                        client.DownloadString(api);
+                        return BulkInsertNumbersFromFile(smsInOutBoxId, userId, textFilePath, textFieldTerminator);
                     }
 
                     QuickLog.Log("BulkInsertNumbersFromFileError", ex.Message, "");
                     SlackNotification.SendMessageToSlack($"Error In DownloadFile with Api , ex : {ex.Message} , Inner : {ex.InnerException?.Message}", "smspanel");
-
+                    return false;
                 }
             }
 
@@ -1315,8 +1324,8 @@ namespace SMSPanel.Domain.Concrete
         int _retry = 0;
         int _maxRetry = 15;
         /// <summary>
-        /// The retry counter is an instance field that is never reset. The 15 attempts are
-        /// therefore shared by every call on this repository instance, not counted per call.
+        /// The retry counter is an instance field that a success resets, so every call gets up to
+        /// 15 attempts.
         /// </summary>
         public bool UpdateBatchDeliveryNew(IEnumerable<BatchDeliveryModel> batchDeliveries, bool is48HourDelivery = false)
         {
@@ -1339,16 +1348,17 @@ namespace SMSPanel.Domain.Concrete
                     is48HourDeliveryPram,
                     result);
 
+                _retry = 0;
                 return (bool)result.Value;
             }
             catch (Exception)
             {
-                // A recursive retry runs after a 2-second pause. Its return value is dropped, so a
-                // failed first attempt always returns false, even when a later retry succeeds.
+                // A recursive retry runs after a 2-second pause and its result is returned; false
+                // once the retries are spent.
                 if (_retry < _maxRetry)
                 {
                     Thread.Sleep(2000);
-                    UpdateBatchDeliveryNew(batchDeliveries, is48HourDelivery);
+                    return UpdateBatchDeliveryNew(batchDeliveries, is48HourDelivery);
                 }
                 return false;
             }
