@@ -1104,8 +1104,8 @@ namespace SMSPanel.Domain.Concrete
 
         /// <summary>
         /// This reads and writes the same cache fields as GetCandooSetting. If either method has
-        /// already filled the cache for 2191 or 2201, the other returns that object, whichever
-        /// fields it happens to have set.
+        /// already filled the cache for 2191 or 2201, the other returns that object; both fill the
+        /// main account, and the C2 account is the one the filling method set.
         /// </summary>
         public CandooSetting GetCandooC2Setting(int userId, bool fromCache = true)
         {
@@ -1121,6 +1121,8 @@ namespace SMSPanel.Domain.Concrete
             CandooSetting result = new CandooSetting();
             if (userId == 2201)
             {
+                result.CandooUser = Helper.CandooUsername;
+                result.CandooPassword = Helper.CandooPassword;
                 result.CandooC2User = "sample_vip";
                 result.CandooC2Password = "<CANDOO_C2_PASSWORD>";
             }
