@@ -565,8 +565,8 @@ namespace SMSPanel.Service.Concrete
 
                 serviceMessageId = messageId;
                 _smsInOutBoxDetailRepository.BulkUpdate(serviceMessageId, voiceSMSInfo.Ids, status);
-                // The sent count is the number of ids, even when the status is NotSend.
-                _smsInOutBoxRepository.UpdateOutBoxSent(smsInOutBoxId, voiceSMSInfo.Ids.Count());
+                // The sent count is the number of ids, or 0 when the status is NotSend.
+                _smsInOutBoxRepository.UpdateOutBoxSent(smsInOutBoxId, isFailed ? 0 : voiceSMSInfo.Ids.Count());
             }
             catch (Exception ex)
             {
