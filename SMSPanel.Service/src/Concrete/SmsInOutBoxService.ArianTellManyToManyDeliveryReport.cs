@@ -214,7 +214,7 @@ namespace SMSPanel.Service.Concrete
                     {
                         ArianTellManyToManyPrepareDeliveryReport(entityType, entityId, out errorMessage);
                     }
-                    string.Format("خطا در گزارش تحویل {3} {0} با کد پیگیری {1} : {2}", entityType.GetDescription(), entityId, DateTime.Now.ToPersianString("dddd d MMMM yy 'ساعت' HH:mm"), (operatorSenderNumber.GetSmsRoute()).GetDescription());
+                    string.Format("خطا در گزارش تحویل {3} {0} با کد پیگیری {1} : {2}", entityType.GetDescription(), entityId, DateTime.Now.ToPersianString("dddd d MMMM yy 'ساعت' HH:mm"), (operatorSenderNumber.GetSmsRoute()).GetDescription()).Log();
                 }
                 else if (entityType == EntityType.SmsTextIntelligentSend)
                 {
@@ -231,11 +231,11 @@ namespace SMSPanel.Service.Concrete
                     {
                         ArianTellManyToManyPrepareDeliveryReport(entityType, entityId, out errorMessage);
                     }
-                    string.Format("خطا در گزارش تحویل {3} {0} با کد پیگیری {1} : {2}", entityType.GetDescription(), entityId, DateTime.Now.ToPersianString("dddd d MMMM yy 'ساعت' HH:mm"), (operatorSenderNumber.GetSmsRoute()).GetDescription());
+                    string.Format("خطا در گزارش تحویل {3} {0} با کد پیگیری {1} : {2}", entityType.GetDescription(), entityId, DateTime.Now.ToPersianString("dddd d MMMM yy 'ساعت' HH:mm"), (operatorSenderNumber.GetSmsRoute()).GetDescription()).Log();
                 }
             }
-            // The method reaches true after any handled exception, so true does not mean every
-            // page was refreshed.
+            // The method reaches true after any handled exception, which is logged, so true does
+            // not mean every page was refreshed.
             return true;
         }
 
