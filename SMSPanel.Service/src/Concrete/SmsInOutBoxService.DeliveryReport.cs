@@ -375,9 +375,9 @@ namespace SMSPanel.Service.Concrete
                     newPeriority = newPeriority + "9";
                 }
 
-                // With an input below 10 the count is 0. The string is then just "-", and
-                // int.Parse throws FormatException.
-                return int.Parse(newPeriority);
+                // With an input below 10 the count is 0 and the result is 0, which the reverse
+                // conversion also gives.
+                return repeatCount == 0 ? 0 : int.Parse(newPeriority);
             }
             else
             {
