@@ -20,8 +20,9 @@ namespace SMSPanel.Domain.Concrete
 
         public ContactSetting GetByDomainName(string domainName)
         {
-            // Matches on the owner's domain name; throws on duplicate settings for one domain.
-            return context.ContactSettings.Include("DomainOwnor").SingleOrDefault(x => x.DomainOwnor.DomainName == domainName);
+            // Matches on the owner's domain name; two owners may register the same name, and the
+            // first setting found is returned.
+            return context.ContactSettings.Include("DomainOwnor").FirstOrDefault(x => x.DomainOwnor.DomainName == domainName);
         }
 
         public bool ExistDomain(int domainId)

@@ -55,7 +55,7 @@ namespace SMSPanel.Domain.Concrete
 
         public Models.Domain GetByDomainName(string domainName)
         {
-            return context.Domains.SingleOrDefault(x => x.DomainName == domainName);
+            return context.Domains.FirstOrDefault(x => x.DomainName == domainName);
         }
 
         /// <summary>

@@ -69,7 +69,8 @@ namespace SMSPanel.Domain.Concrete
                 totalRecordsCount = firstRow.TotalRecordsCount;
             }
 
-            return result;
+            // The report returns every row, so the 1-based page is cut here.
+            return result.Skip((pageIndex - 1) * pageSize).Take(pageSize).ToList();
         }
 
         public IEnumerable<OperatorCredit> GetCurrDayOperatorCredit(DateTime currDate)

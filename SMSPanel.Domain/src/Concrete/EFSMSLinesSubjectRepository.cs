@@ -23,8 +23,7 @@ namespace SMSPanel.Domain.Concrete
 
 
         /// <summary>
-        /// The subject argument is not used in the filter. Any of the user's lines with this number
-        /// and a non-null subject counts as a match.
+        /// Whether one of the user's lines with this number has this subject.
         /// </summary>
         public bool ExistLineAndSubject(string number, string subject, int userId)
         {
@@ -32,7 +31,7 @@ namespace SMSPanel.Domain.Concrete
                     .Any(ul =>
                             (ul.Users_ID_Creator == userId) &&
                             (ul.SMSLine.Number == number) &&
-                            (ul.SMSLine.Subject != null)
+                            (ul.SMSLine.Subject.Subject == subject)
                         );
         }
 
