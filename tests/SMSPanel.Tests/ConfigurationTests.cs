@@ -1,4 +1,6 @@
+using System.Runtime.Serialization;
 using SMSPanel.Common.Enums;
+using SMSPanel.Domain.Concrete;
 using SMSPanel.Domain.Helpers;
 using Xunit;
 
@@ -6,7 +8,7 @@ namespace SMSPanel.Tests
 {
     /// <summary>
     /// Configured id and route lists the send paths check (bulk-send permission, opt-out footer
-    /// routes); values come from App.config beside this file.
+    /// routes) and the carrier accounts of the settings; values come from App.config beside this file.
     /// </summary>
     public class ConfigurationTests
     {
@@ -17,6 +19,19 @@ namespace SMSPanel.Tests
             // Route items are member names (any case) or numbers of members; 999 and "bogus" are not.
             Assert.Equal(new[] { SMSRoutes.Rahyab, SMSRoutes.SLS, SMSRoutes.Armaghan }, Helper.NeedToOffWordRoutes);
             Assert.Empty(Helper.UsersToNotaddOffWord);
+        }
+
+        [Fact]
+        public void CandooC2SettingReadFirstStillCachesTheMainAccount()
+        {
+            // These two settings read no table, so the repository needs no context here.
+            var settings = (EFSettingRepository)FormatterServices.GetUninitializedObject(typeof(EFSettingRepository));
+            Helper.TaldeviaCandooSetting = null;
+
+            settings.GetCandooC2Setting((int)UsersName.Selnora);
+            var candoo = settings.GetCandooSetting((int)UsersName.Selnora);
+
+            Assert.Equal(new[] { "candoo-user", "candoo-password" }, new[] { candoo.CandooUser, candoo.CandooPassword });
         }
     }
 }

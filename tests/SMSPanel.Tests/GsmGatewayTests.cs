@@ -17,7 +17,7 @@ namespace SMSPanel.Tests
 {
     /// <summary>
     /// The SIM-card gateway jobs of SmsInOutBoxService: a group send queued on the gateway, then its
-    /// delivery summary and send priority.
+    /// delivery summary and send priority, and the priority's database form.
     /// </summary>
     public class GsmGatewayTests
     {
@@ -86,6 +86,16 @@ namespace SMSPanel.Tests
             var summary = service.SmsGatewayDeliverySummary(box);
             Assert.False(summary.Success);
             Assert.Equal("blocked", summary.Message);
+        }
+
+        [Fact]
+        public void PriorityBelowOneStepIsZeroInTheDatabaseForm()
+        {
+            var service = new SmsInOutBoxService(null, null, null, null, null, null, null, null, null, null, null, null, null, null);
+
+            Assert.Equal(0, service.TranslatePeriority(5, true));
+            Assert.Equal(0, service.TranslatePeriority(0, false));
+            Assert.Equal(-9999, service.TranslatePeriority(20, true));
         }
     }
 }

@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Text;
 using SMSPanel.Common.Enums;
 using SMSPanel.Domain.Abstract;
 using SMSPanel.Domain.Entities;
@@ -15,7 +19,8 @@ namespace SMSPanel.Tests
 {
     /// <summary>
     /// SmsInOutBoxService: the refund after a failed send, the delivery-report dispatchers, the
-    /// SIM-card report page size and many-to-many report paging, each through the service's public path.
+    /// SIM-card report page size, the Asanak report's refund, many-to-many report paging and
+    /// errors and the count of a voice send, each through the service's public path.
     /// </summary>
     public class SendAndReportTests
     {
@@ -116,6 +121,76 @@ namespace SMSPanel.Tests
             string errorMessage;
             Assert.False(service.PrepareDeliveryReportForManyToMany(EntityType.IntelligentSend, 5, false, out errorMessage));
             Assert.Equal(WeekOver, errorMessage);
+        }
+
+        [Fact]
+        public void AsanakReportRefundsAfterItReadTheStates()
+        {
+            // A send neither refunded nor done: the refund is claimed after the pages were read.
+            var calls = new List<string>();
+            var boxes = Fake<ISmsInOutBoxRepository>.With(On(("DeliveryReportIsDone", a => false), ("SetRefundProcess", a => { calls.Add("refund"); return false; }), ("SetDeliveryReportRequest", a => null)));
+            var details = Fake<ISMSInOutBoxDetailRepository>.With(On(("GetAsanakBatcthForDelivery", a => { calls.Add("page"); return new SMSInOutBoxDetail[0]; })));
+            var otpLines = Fake<IUserOTPLineRepository>.With(On(("IsOTPUserLineNumber", a => false)));
+            var users = Fake<IUserRepository>.With(On(("GetTopParent", a => (int)UsersName.Welrira)));
+            var settings = Fake<ISettingRepository>.With(On(("GetAsanakSetting", a => new AsanakSetting())));
+            var service = new SmsInOutBoxService(boxes, details, null, users, null, null, null, settings, null, null, null, null, otpLines, null);
+            var box = new SMSInOutBox { ID = 7, From = "Asanak", Count = 1, ActionDateTime = DateTime.Now.AddHours(-1) };
+
+            string errorMessage;
+            Assert.True(service.AsanakPrepareDeliveryReport(box, false, out errorMessage));
+            Assert.Equal(new[] { "page", "refund" }, calls);
+        }
+
+        [Fact]
+        public void ManyToManyArianTellReportLogsAFailedPage()
+        {
+            var send = new IntelligentSend { SenderLine = new SMSLine { Number = "99981234" }, Users_ID_Creator = 1, ActionDateTime = DateTime.Now.AddHours(-1) };
+            var sends = Fake<IIntelligentSendRepository>.With(On(("GetByID", a => send), ("DeliveryReportIsDone", a => false)));
+            var details = Fake<ISMSInOutBoxDetailRepository>.With(On(("GetListForManyToMany", a => throw new TimeoutException())));
+            var users = Fake<IUserRepository>.With(On(("GetTopParent", a => (int)UsersName.Selnora)));
+            var service = new SmsInOutBoxService(null, details, null, users, null, null, null, null, null, null, null, sends, null, null);
+            var log = new StringWriter();
+            var listener = new TextWriterTraceListener(log);
+
+            // With no database here, QuickLog writes its entry to the trace listeners.
+            Trace.Listeners.Add(listener);
+            try
+            {
+                string errorMessage;
+                Assert.True(service.ArianTellManyToManyPrepareDeliveryReport(EntityType.SmsTextIntelligentSend, 4201, out errorMessage));
+            }
+            finally
+            {
+                Trace.Listeners.Remove(listener);
+            }
+            Assert.Contains("با کد پیگیری 4201", log.ToString());
+        }
+
+        [Fact]
+        public void VoiceSendThatZarinCallRefusesCountsNoneSent()
+        {
+            // The ZarinCall API (ZarinCallApiUrl in App.config) answers message id -1.
+            var sent = new List<object[]>();
+            var boxes = Fake<ISmsInOutBoxRepository>.With(On(("UpdateOutBoxSent", a => { sent.Add(a); return null; })));
+            var details = Fake<ISMSInOutBoxDetailRepository>.With(On(("BulkUpdate", a => null)));
+            var service = new SmsInOutBoxService(boxes, details, null, null, null, null, null, null, null, null, null, null, null, null);
+            var voice = new VoiceSMSInfo { VoiceId = "v1", MobileNumbers = "09121234567", Ids = new long[] { 31 } };
+            using (var api = new HttpListener())
+            {
+                api.Prefixes.Add("http://localhost:18731/");
+                api.Start();
+                var answer = api.GetContextAsync().ContinueWith(t =>
+                {
+                    var body = Encoding.UTF8.GetBytes("{\"Data\":{\"MessageId\":\"-1\"}}");
+                    t.Result.Response.ContentType = "application/json";
+                    t.Result.Response.OutputStream.Write(body, 0, body.Length);
+                    t.Result.Response.Close();
+                });
+
+                Assert.True(service.GroupSendVoiceSms(new User { ID = 1 }, ref voice, 9, "ip", 3, 1));
+                answer.Wait(5000);
+            }
+            Assert.Equal(new object[] { 9, 0 }, Assert.Single(sent));
         }
     }
 }
