@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -177,7 +178,7 @@ namespace SMSPanel.Tests
             var voice = new VoiceSMSInfo { VoiceId = "v1", MobileNumbers = "09121234567", Ids = new long[] { 31 } };
             using (var api = new HttpListener())
             {
-                api.Prefixes.Add("http://localhost:18731/");
+                api.Prefixes.Add(ConfigurationManager.AppSettings["ZarinCallApiUrl"]);
                 api.Start();
                 var answer = api.GetContextAsync().ContinueWith(t =>
                 {

@@ -371,9 +371,9 @@ namespace SMSPanel.Domain.Concrete
 
                 context.Database.ExecuteSqlCommand("dbo.uspSMSInOutBoxDetailsInfo_Insert @data, @result out ", data, result);
 
+                bulkInsertRetryCount = 0;
                 // The output parameter is seeded with true. If the procedure never assigns
                 // @result, true may come back and the fallback is skipped.
-                bulkInsertRetryCount = 0;
                 return Convert.ToBoolean(result.Value);
             }
             catch (Exception exp)
